@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Resource = IOLCfgTool.Properties.Resources;
+using IOLCfgTool.DataManagement;
+using Resource = IOLCfgTool.Resource;
 
 
 namespace IOLCfgTool

@@ -314,7 +314,7 @@ namespace IOLCfgTool
             set1Info = DataManager.SelectLinkerSetting1Info(this.mStartIoNum, this.mUnitID);
             if (set1Info != null)
             {
-                if (set1Info.state != LinkerSetting1Info.SettingState.NoSetting)
+                if (set1Info.state != LinkerSetting1Info.SettingState.None)
                 {
                     this.mSet1Info.SetLinkerSetting1Info(set1Info);
                     this.mNowSet1Info = this.mSet1Info;
@@ -807,7 +807,7 @@ namespace IOLCfgTool
 
             if (set1Info != null)
             {
-                if (set1Info.state != LinkerSetting1Info.SettingState.NoSetting)
+                if (set1Info.state != LinkerSetting1Info.SettingState.None)
                 {
                     this.mSet1Info.SetLinkerSetting1Info(set1Info);
                     this.mNowSet1Info = this.mSet1Info;

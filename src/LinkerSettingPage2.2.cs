@@ -6,7 +6,6 @@ using IOLCfgTool.Communication;
 using IOLCfgTool.DataManagement;
 using IOLCfgTool.BackupRestore;
 using IOLCfgTool.Common;
-using IOLCfgTool.SubForm;
 using System.Threading.Tasks;
 
 namespace IOLCfgTool
@@ -33,23 +32,23 @@ namespace IOLCfgTool
             switch (result)
             {
 
-                case (int)BackupRestoreManager.ExitCode.RESTORE_EXCLUDED:
+                case (int)BackupRestoreManager.EnumResult.CFG_EXCLUDED_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_TEMPLATE_EXCLUDED,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)BackupRestoreManager.ExitCode.DATA_INVALID:
+                case (int)BackupRestoreManager.EnumResult.CFG_DATA_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_TEMPLATE_DATA,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)BackupRestoreManager.ExitCode.FILE_NOT_FOUND:
+                case (int)BackupRestoreManager.EnumResult.FILE_NOT_FOUND_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_NOT_FOUND,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)MasterManager.ExitCode.CERTIFICATION_TIMEOUT:
+                case (int)SequencerManager.EnumResult.TIMEOUT_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case (int)BackupRestoreManager.ExitCode.SUCCESS:
+                case (int)BackupRestoreManager.EnumResult.SUCCESS:
 
                     // A successful restore may carry no I/O layout. In that case the channel 0
                     // controls stay as they are and only a success message is shown.
@@ -116,23 +115,23 @@ namespace IOLCfgTool
             switch (result)
             {
 
-                case (int)BackupRestoreManager.ExitCode.RESTORE_EXCLUDED:
+                case (int)BackupRestoreManager.EnumResult.CFG_EXCLUDED_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_TEMPLATE_EXCLUDED,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)BackupRestoreManager.ExitCode.DATA_INVALID:
+                case (int)BackupRestoreManager.EnumResult.CFG_DATA_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_TEMPLATE_DATA,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)BackupRestoreManager.ExitCode.FILE_NOT_FOUND:
+                case (int)BackupRestoreManager.EnumResult.FILE_NOT_FOUND_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CFG_NOT_FOUND,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     break;
-                case (int)MasterManager.ExitCode.CERTIFICATION_TIMEOUT:
+                case (int)SequencerManager.EnumResult.TIMEOUT_ERR:
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                         Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case (int)BackupRestoreManager.ExitCode.SUCCESS:
+                case (int)BackupRestoreManager.EnumResult.SUCCESS:
 
                     if (targetInfo != null)
                     {
@@ -241,7 +240,7 @@ namespace IOLCfgTool
 							// the user can close the box.
 							ProcessingMessage.Instance.Visible = false;
 
-                            if (ret == (int)MasterManager.ExitCode.CERTIFICATION_TIMEOUT)
+                            if (ret == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                             {
                                 // A temporary top-most form owns each message box, so the box
                                 // shows above other windows even though it is raised from a
@@ -257,7 +256,7 @@ namespace IOLCfgTool
                                 // the blank state from before the read.
                                 return;
                             }
-							else if (ret != (int)BackupRestoreManager.ExitCode.SUCCESS)
+							else if (ret != (int)BackupRestoreManager.EnumResult.SUCCESS)
 							{
 								using (Form parent = new Form())
 								{

@@ -1,8 +1,8 @@
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using IOLCfgTool.DataManagement;
 using static IOLCfgTool.DataManagement.DataManager;
-using static IOLCfgTool.DataManagement.DataWriter;
 using static IOLCfgTool.Communication.SequencerManager;
 
 namespace IOLCfgTool
@@ -19,9 +19,9 @@ namespace IOLCfgTool
             LinkerSetting2Info set2Info = SelectLinkerSetting2Info(mStartIoNum, mUnitID);
             if(null != set2Info)
             {
-                // A record in the NotSetting state is left out of mSet2Info, so the page keeps its
+                // A record in the None state is left out of mSet2Info, so the page keeps its
                 // defaults.
-                if(LinkerSetting2Info.SettingState.NotSetting != set2Info.state)
+                if(LinkerSetting2Info.SettingState.None != set2Info.state)
                 {
                     mSet2Info.SetLinkerSetting2Info(set2Info);
                     // mNowSet2Info now refers to the same object as mSet2Info, so later

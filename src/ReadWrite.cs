@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Resources;
 
-namespace IOLCfgTool
+namespace IOLCfgTool.DataManagement
 {
     //デバイスチャンネル毎の設定情報
     public class DeviceSettingInfo

@@ -1,5 +1,4 @@
 using IOLCfgTool.BackupRestore;
-using IOLCfgTool.Class;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using IOLCfgTool.Define;
 using IOLCfgTool.Utiltiy;
 
 namespace IOLCfgTool.Communication

@@ -1,7 +1,5 @@
 using System;
 using System.Threading;
-using IOLCfgTool.CommandAccess;
-using ExceptionLog;
 
 namespace IOLCfgTool.Communication
 {

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using IOLCfgTool.CommandAccess;
 using IOLCfgTool.FileControl;
-using ExceptionLog;
 using IOLCfgTool.DataManagement;
-using IOLCfgTool.Model;
 
 namespace IOLCfgTool.Communication
 {
@@ -16,6 +13,14 @@ namespace IOLCfgTool.Communication
     public class IollDeviceSequence
     {
         #region enum
+        /// <summary>
+        /// チャンネル
+        /// </summary>
+        public enum EnumCh
+        {
+            CH0 = 0,
+            CH1 = 1
+        }
         /// <summary>
         /// 処理結果
         /// </summary>

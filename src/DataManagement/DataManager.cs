@@ -2,7 +2,7 @@ using IOLCfgTool.FileControl;
 using System.Collections.Generic;
 using System.Data;
 
-using Resource = IOLCfgTool.Properties.Resources;
+using Resource = IOLCfgTool.Resource;
 
 namespace IOLCfgTool.DataManagement
 {

@@ -3,8 +3,7 @@ using IOLCfgTool.FileControl;
 using System;
 using System.Collections.Generic;
 
-using Log = IOLCfgTool.Log;
-using Resource = IOLCfgTool.Properties.Resources;
+using Resource = IOLCfgTool.Resource;
 
 namespace IOLCfgTool.DataManagement
 {

@@ -3,8 +3,7 @@ using IOLCfgTool.FileControl;
 using System;
 using System.Collections.Generic;
 
-using Log = IOLCfgTool.Log;
-using Resource = IOLCfgTool.Properties.Resources;
+using Resource = IOLCfgTool.Resource;
 
 namespace IOLCfgTool.DataManagement
 {
@@ -122,7 +121,7 @@ namespace IOLCfgTool.DataManagement
             if (36000 < usEventCode && 36351 >= usEventCode)
             {
                 // This covers 36001 to 36351 inclusive.
-                return Resource.IDS_MST_EVENT_H7F00;
+                return Resource.IDS_MST_EVENT_H8CA0;
             }
             // 0xFFxx台
             if (65280 < usEventCode && 65535 >= usEventCode)
