@@ -14,9 +14,10 @@
  * AWST_Close keeps it.
  *
  * Build: gcc -shared -fPIC -O2 -o libAWSTEZSocketLibrary.so stubs/AWSTEZSocketLibrary.c
- * Beside the exe put libAWSTEZSocketLibrary.so and libAWSTEZSocketLibraryW.so (a symlink, a hard
- * link or a copy). A copy loaded under another name finds libAWSTEZSocketLibrary.so in its own
- * folder and uses that file's state, so both names always share one system.
+ * The W library name must reach this same file: a dllmap of AWSTEZSocketLibraryW.dll to
+ * libAWSTEZSocketLibrary.so in the exe's .config, or libAWSTEZSocketLibraryW.so beside it (a
+ * symlink, a hard link or a copy). A copy loaded under another name finds libAWSTEZSocketLibrary.so
+ * in its own folder and uses that file's state, so both names always share one system.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -156,8 +157,9 @@ static void run_command(struct linker *l)
     case 0x01:                                          /* ISDU read, whole or split */
         if (!o) { img[5] = 0x280C; img[6] = err; break; }
         if (split == 0) { off = 0; n = total ? total : o->len; }
-        else { if (start) C->rd_off = 0; off = C->rd_off; n = split; C->rd_off += split; }
+        else { if (start) C->rd_off = 0; off = C->rd_off; n = split; }
         if (n > 20) n = 20;
+        if (split) C->rd_off = off + n;
         {
             uint8_t b[20] = {0};
             for (int i = 0; i < n; i++) b[i] = off + i < o->len ? o->data[off + i] : 0;
@@ -318,7 +320,9 @@ static void load_config(struct sim *s, const char *path)
         key = trim(p);
         val = trim(val);
         if (sect == 1 && !strcasecmp(key, "start")) {
-            m->start = strtoul(val, NULL, 16);
+            unsigned long st = strtoul(val, NULL, 16);
+            if (st > BITS - 0x20) goto bad;
+            m->start = st;
         } else if (sect == 1 && !strcasecmp(key, "cpu")) {
             m->cpu = strtoul(val, NULL, 0);
         } else if (sect == 1 && !strncasecmp(key, "buf.", 4)) {
@@ -357,7 +361,7 @@ static void load_config(struct sim *s, const char *path)
             e = trim(e + 2);
             if (*e == '"') {
                 char *q2 = strchr(e + 1, '"');
-                o->len = q2 ? q2 - e - 1 : strlen(e + 1);
+                o->len = q2 ? (size_t)(q2 - e - 1) : strlen(e + 1);
                 if (o->len > OBJ_MAX) o->len = OBJ_MAX;
                 memcpy(o->data, e + 1, o->len);
             } else {
