@@ -31,6 +31,14 @@ namespace IOLCfgTool.Tests
             thread.Start();
             ready.WaitOne();
             sInvoker = invoker;
+            // The program reads its files at AppDomain.BaseDirectory + name, as beside its exe;
+            // the test domain's base lacks the closing separator.
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+            // Short poll timeouts for the whole run.
+            IOLCfgTool.FileControl.IniAppSetting.Instance.PutCommTimeOut(1);
+            IOLCfgTool.FileControl.IniAppSetting.Instance.PutCommRetry(1);
         }
 
         /// <summary>Runs the action on the UI thread and rethrows what it threw.</summary>
