@@ -144,7 +144,7 @@ namespace IOLCfgTool.Communication
 
             // 接続台数取得
             int iConnectionIDNumber = 0;
-            aslinkMasterSequence.GetConnectionIDNumber(out iConnectionIDNumber);
+            iResult = aslinkMasterSequence.GetConnectionIDNumber(out iConnectionIDNumber);
             if (iResult != 0)
             {
                 UtilityLogOut.Instance.errorLogOut("[SequencerManager] InquireUnderAslinkMaster GetConnectionIDNumber error, startIoNum={0}, result={1}", startIoNumber, iResult);
