@@ -162,6 +162,9 @@ namespace IOLCfgTool
 			mStartIoNum = strStartIoNum;
 			mUnitID = lUnitID;
 
+			// Page 2's tab may not have been shown yet. Its handle is made here, so the read it
+			// starts hands its result to the UI thread (Mono runs Invoke inline without a handle).
+			IntPtr page2Handle = tabPage2.Controls[0].Handle;
 			((LinkerSettingPage1)tabPage1.Controls[0]).ChangeIolLinker(mStartIoNum,mUnitID);
 			((LinkerSettingPage2)tabPage2.Controls[0]).ChangeIolLinker(mStartIoNum,mUnitID);
 

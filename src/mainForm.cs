@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -612,10 +612,10 @@ namespace IOLCfgTool
 
                 //IOLリンカ設定編集フォーム表示
                 mLinkerSetForm.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-                // For linker rows the target is set before Show, while for device rows it is set
-                // after Show.
-                mLinkerSetForm.ChangeIolLinker(strUnitName, startIoNumber);
+                // The form is shown before the target is set, as for device rows, so the pages'
+                // read results are marshalled to the UI thread.
                 mLinkerSetForm.Show();
+                mLinkerSetForm.ChangeIolLinker(strUnitName, startIoNumber);
             }
             else if (unitListGrid.Rows[rowIndex].Cells[3].Value.ToString() == "IollDeviceSettingForm")
             {
