@@ -258,6 +258,42 @@ namespace IOLCfgTool.Tests
         }
 
         [Fact]
+        public void LeavingTabOrLinkerWithEdits_AsksFirst_CancelStays()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    var form = OpenLinker(session, out page1, out page2);
+                    var tabs = Ui.Field<TabControl>(form, "linkerSettingTab");
+                    Text(page1, "ch0IoDelayText").Text = "9";
+                    var asked = new System.Collections.Generic.List<string>();
+                    var answer = DialogResult.Cancel;
+                    using (Ui.Answer(f => { asked.Add(Ui.MessageText(f)); return Ui.Close(f, Ui.MessageText(f) == Resource.IDS_MSG_SETTING_CHANGE ? answer : DialogResult.OK); }))
+                    {
+                        tabs.SelectedIndex = 1;
+                        Assert.Equal(0, tabs.SelectedIndex);
+                        Assert.Equal("9", Text(page1, "ch0IoDelayText").Text);
+
+                        var e = new DataGridViewCellCancelEventArgs(0, session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                        Ui.Call(session.Form, "unitListGrid_RowValidating", session.Grid, e);
+                        Assert.True(e.Cancel);
+                        Assert.True(form.Visible);
+                        Assert.True(Ui.PumpUntil(() => asked.Contains(Resource.IDS_MSG_SETTING_READ_SUCCESS)));
+                        Assert.Equal(new[] { Resource.IDS_MSG_SETTING_CHANGE, Resource.IDS_MSG_SETTING_CHANGE }, asked.Take(2));
+
+                        Text(page1, "ch0IoDelayText").Text = "9";
+                        answer = DialogResult.OK;
+                        tabs.SelectedIndex = 1;
+                        Assert.Equal(1, tabs.SelectedIndex);
+                    }
+                }
+            });
+        }
+
+        [Fact]
         public void OpenLinker_BothPagesFillFromLinker_SecondVisitFromCache()
         {
             Ui.Run(() =>
@@ -275,6 +311,17 @@ namespace IOLCfgTool.Tests
                     Assert.Equal("0", Ui.Field<TextBox>(page2, "ch0Sens1RangeText1").Text);
                     Assert.Equal("7", Ui.Field<TextBox>(page2, "ch0Sens1RangeText2").Text);
                     Assert.False(form.IsSettingup());
+
+                    // Back from the second linker: both pages show the first one's values without a read.
+                    OpenLinker(session, out page1, out page2, 0, 1);
+                    var messages = new System.Collections.Generic.List<string>();
+                    using (AnswerOk(messages))
+                    {
+                        Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                    }
+                    Assert.Empty(messages);
+                    Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
+                    Assert.Equal("1", Text(page2, "ch0IoPos2Text").Text);
                 }
             });
         }
