@@ -56,8 +56,31 @@ namespace AdvancedDataGridView
             e.Handled = true;
         }
 
+        private bool mValidationCancelled;
+
+        // Mono's DataGridView raises no RowValidating: a click on another row raises it here
+        // first, and a cancelled validation keeps the current row and drops the click.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            int row = HitTest(e.X, e.Y).RowIndex;
+            mValidationCancelled = false;
+            if (row >= 0 && CurrentCellAddress.Y >= 0 && row != CurrentCellAddress.Y)
+            {
+                var args = new DataGridViewCellCancelEventArgs(CurrentCellAddress.X, CurrentCellAddress.Y);
+                OnRowValidating(args);
+                mValidationCancelled = args.Cancel;
+            }
+            if (!mValidationCancelled) base.OnMouseDown(e);
+        }
+
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            if (!mValidationCancelled) base.OnCellClick(e);
+        }
+
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
+            if (mValidationCancelled) return;
             TreeGridNode node = GetNodeForRow(e.RowIndex);
             if (e.ColumnIndex == 0 && node != null && node.Nodes.Count > 0 && e.X < (node.Level + 1) * Indent)
             {
