@@ -1649,15 +1649,15 @@ namespace IOLCfgTool.Communication
                     foreach (ushort usData in usGetSet)
                     {
                         string strGetLowTemp = "";
-                        strGetLowTemp = ((usData & 0x00FF) >> RuleManager.ConstDefine.Sift00).ToString("X2");
+                        strGetLowTemp = ((usData & 0xFF00) >> RuleManager.ConstDefine.Sift08).ToString("X2");
                         strGetLowTemp += " ";
                         ++cntMax;
                         if (cntMax < usGetSize)
                         {
                             // The high byte is placed in front of the low byte in the text, so the
                             // word 0x1234 with two bytes gives "12 34". An odd final byte is
-                            // written alone from the low byte.
-                            strGetLowTemp = ((usData & 0xFF00) >> RuleManager.ConstDefine.Sift08).ToString("X2") + " " + strGetLowTemp;
+                            // written alone from the high byte, where the device data puts it.
+                            strGetLowTemp += ((usData & 0x00FF) >> RuleManager.ConstDefine.Sift00).ToString("X2") + " ";
                             ++cntMax;
                         }
                         parameter.data += strGetLowTemp;
@@ -1754,10 +1754,10 @@ namespace IOLCfgTool.Communication
             // example, 0x0145 gives CH0 = 5 and CH1 = 5.
             sendData1.ch0IoDelay = (ushort)(iCh1parameter[17] & 0x003F);
             sendData1.ch1IoDelay = (ushort)((iCh1parameter[17] & 0x0FC0) >> 6);
-            // Bits 14 and 15 of the nineteenth word become the packed device-change value: bit 14
+            // Bits 14 and 15 of the same word become the packed device-change value: bit 14
             // adds 1 and bit 15 adds 2. For example, 0xC000 gives 1 + 2 = 3 and 0x8000 gives 2.
             // This matches the encoding that WriteLinkerSeting1 unpacks.
-            sendData1.deviceChange = (ushort)((((iCh1parameter[18] & 0x4000) >> 14) + (((iCh1parameter[18] & 0x8000) >> 15) * 2)));
+            sendData1.deviceChange = (ushort)((((iCh1parameter[17] & 0x4000) >> 14) + (((iCh1parameter[17] & 0x8000) >> 15) * 2)));
 
             // The restore reuses the normal setting-1 write path, so the unit is selected again
             // and the same unit ID check applies.
@@ -1849,6 +1849,11 @@ namespace IOLCfgTool.Communication
                     if (cnt < strSet.Length)
                     {
                         strGetTemp = strGetTemp + strSet[cnt];
+                    }
+                    // 奇数個目の最後の1バイトは上位バイトとする
+                    else
+                    {
+                        strGetTemp = strGetTemp + "00";
                     }
 
                     // 16進数として変換

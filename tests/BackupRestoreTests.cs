@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AdvancedDataGridView;
+using IOLCfgTool.BackupRestore;
+using IOLCfgTool.Communication;
+using IOLCfgTool.DataManagement;
+using Xunit;
+
+namespace IOLCfgTool.Tests
+{
+    public class BackupRestoreTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly string mDir = Path.Combine(Path.GetTempPath(), "iolcfg-br-" + Guid.NewGuid().ToString("N"));
+        readonly List<string> mMessages = new List<string>();
+
+        public BackupRestoreTests()
+        {
+            Directory.CreateDirectory(mDir);
+        }
+
+        /// <summary>
+        /// Answers what the program asks while a job runs: the file or folder dialog gets the path
+        /// (or is cancelled when it is null), confirmations get OK, message boxes are noted and closed.
+        /// </summary>
+        IDisposable Answer(string path)
+        {
+            return Ui.Answer(f =>
+            {
+                object owner = f.GetType().GetField("owner", Private)?.GetValue(f);
+                if (owner is FileDialog file)
+                {
+                    if (path == null) return Ui.Close(f, DialogResult.Cancel);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(file)).Text = path;
+                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(file, new object[] { null, EventArgs.Empty });
+                    return true;
+                }
+                if (owner is FolderBrowserDialog folder)
+                {
+                    if (path == null) return Ui.Close(f, DialogResult.Cancel);
+                    typeof(FolderBrowserDialog).GetField("selectedPath", Private).SetValue(folder, path);
+                    return Ui.Close(f, DialogResult.OK);
+                }
+                if (f is ParamRWMsgDlg)
+                {
+                    mMessages.Add(((ParamRWMsgDlg)f).messageText);
+                    return Ui.Close(f, DialogResult.OK);
+                }
+                if (Ui.MessageText(f) != null)
+                {
+                    mMessages.Add(Ui.MessageText(f));
+                    return Ui.Close(f, DialogResult.OK);
+                }
+                return false;
+            });
+        }
+
+        /// <summary>Right-clicks the node's row and picks バックアップ or リストア, answering with the path.</summary>
+        void Menu(Session session, TreeGridNode node, string handler, string path)
+        {
+            int row = session.RowOf(node);
+            session.Grid.CurrentCell = session.Grid.Rows[row].Cells[2];
+            using (Answer(path))
+            {
+                Ui.Call(session.Form, handler, null, EventArgs.Empty);
+            }
+        }
+
+        static LinkerSetting1Info ReadSetting1(ushort unitID)
+        {
+            var info = new LinkerSetting1Info();
+            Assert.Equal(0, SequencerManager.ReadLinkerSeting1("0000", unitID, info));
+            return info;
+        }
+
+        static void WriteSetting1(ushort unitID, ushort ioDelay, ushort deviceChange)
+        {
+            LinkerSetting1Info info = ReadSetting1(unitID);
+            info.ch0IoDelay = ioDelay;
+            info.deviceChange = deviceChange;
+            Assert.Equal(0, SequencerManager.WriteLinkerSeting1("0000", unitID, info));
+        }
+
+        static List<ushort> ReadObject(ushort unitID, ushort ch, short index, short subIndex)
+        {
+            var od = new OnRequestDataInfo();
+            var column = new ODColumnInfo { index = index, subIndex = subIndex };
+            od.odList.Add(column);
+            Assert.Equal(0, SequencerManager.ReadOnRequestData("0000", unitID, ch, od)[2]);
+            return od.odList[0].rwData.ToList();
+        }
+
+        static void WriteObject(ushort unitID, ushort ch, short index, short subIndex, ushort size, params ushort[] words)
+        {
+            var od = new OnRequestDataInfo();
+            var column = new ODColumnInfo { index = index, subIndex = subIndex, rwDataSize = size };
+            column.rwData.AddRange(words);
+            od.odList.Add(column);
+            ushort[] error;
+            Assert.Equal(0, SequencerManager.WriteOnRequestData("0000", unitID, ch, od, out error)[2]);
+        }
+
+        [Fact]
+        public void Linker_BackupChangeRestore_PutsSettingsBack()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    TreeGridNode linker = session.CpuNode.Nodes[0].Nodes[0];
+                    WriteSetting1(0x200, 9, 3);
+                    Menu(session, linker, "backupToolStripMenuItem_Click", mDir);
+                    Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+                    WriteSetting1(0x200, 5, 0);
+
+                    Menu(session, linker, "restoreToolStripMenuItem_Click", Path.Combine(mDir, "Linker0"));
+                    Assert.Equal(Resource.IDS_MSG_RESTORE_SUCCESS, mMessages.Last());
+                    LinkerSetting1Info back = ReadSetting1(0x200);
+                    WriteSetting1(0x200, 5, 0);
+                    Assert.Equal(9, back.ch0IoDelay);
+                    Assert.Equal(3, back.deviceChange);
+                }
+            });
+        }
+            static ushort[] Words(string text)
+        {
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text);
+            return Enumerable.Range(0, (bytes.Length + 1) / 2)
+                .Select(i => (ushort)((bytes[2 * i] << 8) | (2 * i + 1 < bytes.Length ? bytes[2 * i + 1] : 0))).ToArray();
+        }
+
+        [Fact]
+        public void Device_BackupChangeRestore_PutsObjectsBack()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    TreeGridNode device = session.CpuNode.Nodes[0].Nodes[0].Nodes[0];
+                    string file = Path.Combine(mDir, "device.cfg");
+                    WriteObject(0x200, 0, 0x41, 0, 3, Words("ABC"));
+                    Menu(session, device, "backupToolStripMenuItem_Click", file);
+                    Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+                    WriteObject(0x200, 0, 0x41, 0, 2, Words("XX"));
+                    WriteObject(0x200, 0, 0x40, 0, 2, 0x0007);
+
+                    Menu(session, device, "restoreToolStripMenuItem_Click", file);
+                    List<ushort> text = ReadObject(0x200, 0, 0x41, 0), value = ReadObject(0x200, 0, 0x40, 0);
+                    WriteObject(0x200, 0, 0x41, 0, 26, Words("Line-1 Station-4 Sensor-A1"));
+                    Assert.Contains(Resource.IDS_MSG_RESTORE_CHEKE_PRODUCT2, mMessages);
+                    Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+                    Assert.Equal(Words("ABC"), text);
+                    Assert.Equal(new ushort[] { 0x0064 }, value);
+                }
+            });
+        }
+
+        [Fact]
+        public void Master_BackupChangeRestore_PutsLinkersAndDevicesBack()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    TreeGridNode master = session.CpuNode.Nodes[0];
+                    Menu(session, master, "backupToolStripMenuItem_Click", mDir);
+                    Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+                    WriteSetting1(0x201, 12, 0);
+                    WriteObject(0x201, 0, 0x40, 0, 2, 0x0007);
+
+                    Menu(session, master, "restoreToolStripMenuItem_Click", Path.Combine(mDir, "Master0"));
+                    Assert.Equal(Resource.IDS_MSG_RESTORE_SUCCESS, mMessages.Last());
+                    Assert.Equal(0, ReadSetting1(0x201).ch0IoDelay);
+                    Assert.Equal(new ushort[] { 0x01F4 }, ReadObject(0x201, 0, 0x40, 0));
+                }
+            });
+        }
+
+        [Fact]
+        public void Restore_FolderWithoutBackupOrOtherProduct_IsRefusedWithMessage()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    TreeGridNode linker0 = session.CpuNode.Nodes[0].Nodes[0], linker1 = session.CpuNode.Nodes[0].Nodes[1];
+                    Menu(session, linker1, "restoreToolStripMenuItem_Click", mDir);
+                    Assert.Equal(Resource.IDS_ERR_RESTORE_CFG_NOT_FOUND, mMessages.Last());
+
+                    string file = Path.Combine(mDir, "valve.cfg");
+                    Menu(session, linker0.Nodes[1], "backupToolStripMenuItem_Click", file);
+                    Menu(session, linker1.Nodes[0], "restoreToolStripMenuItem_Click", file);
+                    Assert.Contains(Resource.IDS_MSG_RESTORE_CHEKE_PRODUCT1, mMessages);
+                    Assert.Equal(new ushort[] { 0x01F4 }, ReadObject(0x201, 0, 0x40, 0));
+                }
+            });
+        }
+    }
+}
