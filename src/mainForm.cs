@@ -1687,12 +1687,14 @@ namespace IOLCfgTool
 
             // The tree has already been cleared and the linker list emptied. A file with no CPU
             // series or no connection method still leaves an empty tree, and the message appears
-            // only when the search itself succeeded.
+            // only when the search itself succeeded. The connection is closed, so the state is
+            // reset as on an open failure below.
             if ((cpuSeriesType == 0) || (ioSettingState == 0))
             {
                 if (ret == 0)
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CPU_INF_ERR, Resource.IDS_TITLE_FILE_OPEN_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
+                mCpuSeries = 0;
                 return;
             }
 

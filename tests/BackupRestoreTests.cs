@@ -29,17 +29,26 @@ namespace IOLCfgTool.Tests
         /// </summary>
         IDisposable Answer(string path)
         {
+            var answered = new HashSet<object>();
             return Ui.Answer(f =>
             {
+                if (Ui.MessageText(f) != null)
+                {
+                    mMessages.Add(Ui.MessageText(f));
+                    return Ui.Close(f, DialogResult.OK);
+                }
                 object owner = f.GetType().GetField("owner", Private)?.GetValue(f);
-                if (owner is FileDialog file)
+                if (owner is FileDialog file && answered.Add(owner))
                 {
                     if (path == null) return Ui.Close(f, DialogResult.Cancel);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(file)).Text = path;
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(file, new object[] { null, EventArgs.Empty });
+                    // As a user would: go to the folder, type the file name, press the button.
+                    object view = typeof(FileDialog).GetField("mwfFileView", Private).GetValue(file);
+                    view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Private).GetValue(file)).Text = Path.GetFileName(path);
+                    f.BeginInvoke(new Action(() => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", Private).Invoke(file, new object[] { null, EventArgs.Empty })));
                     return true;
                 }
-                if (owner is FolderBrowserDialog folder)
+                if (owner is FolderBrowserDialog folder && answered.Add(owner))
                 {
                     if (path == null) return Ui.Close(f, DialogResult.Cancel);
                     typeof(FolderBrowserDialog).GetField("selectedPath", Private).SetValue(folder, path);
@@ -48,11 +57,6 @@ namespace IOLCfgTool.Tests
                 if (f is ParamRWMsgDlg)
                 {
                     mMessages.Add(((ParamRWMsgDlg)f).messageText);
-                    return Ui.Close(f, DialogResult.OK);
-                }
-                if (Ui.MessageText(f) != null)
-                {
-                    mMessages.Add(Ui.MessageText(f));
                     return Ui.Close(f, DialogResult.OK);
                 }
                 return false;
@@ -200,6 +204,120 @@ namespace IOLCfgTool.Tests
                     Menu(session, linker1.Nodes[0], "restoreToolStripMenuItem_Click", file);
                     Assert.Contains(Resource.IDS_MSG_RESTORE_CHEKE_PRODUCT1, mMessages);
                     Assert.Equal(new ushort[] { 0x01F4 }, ReadObject(0x201, 0, 0x40, 0));
+                }
+            });
+        }
+            /// <summary>
+        /// Reads both linkers' page 1 and 2 settings and their devices' objects into the program's
+        /// data as the linker pages and the device form do, and chooses File - Save (no file name yet).
+        /// </summary>
+        string ReadAndSave(Session session)
+        {
+            foreach (ushort id in new ushort[] { 0x200, 0x201 })
+            {
+                LinkerSetting1Info set1 = ReadSetting1(id);
+                set1.state = LinkerSetting1Info.SettingState.Read;
+                DataManager.AddIolLinkerInfo("0000", id, set1);
+                var set2 = new LinkerSetting2Info { state = LinkerSetting2Info.SettingState.Read };
+                Assert.Equal(0, SequencerManager.ReadLinkerSeting2("0000", id, set2));
+                DataManager.AddIolLinkerInfo("0000", id, set2);
+                for (short ch = 0; ch < (id == 0x200 ? 2 : 1); ch++)
+                {
+                    var od = new OnRequestDataInfo();
+                    Assert.Equal(0, SequencerManager.ReadOnRequestDataAll("0000", id, (ushort)ch, od));
+                    DataManager.AddIolLinkerInfo("0000", id, ch, od);
+                }
+            }
+            typeof(BackupRestoreManager).GetProperty("FileNameSetting").SetValue(BackupRestoreManager.Instance, null);
+            string file = Path.Combine(mDir, "all.cfg");
+            using (Answer(file))
+            {
+                Ui.Call(session.Form, "saveMenuItem_Click", null, EventArgs.Empty);
+            }
+            return file;
+        }
+
+        void Open(Session session, string file)
+        {
+            using (Answer(file))
+            {
+                Ui.Call(session.Form, "openMenuItem_Click", null, EventArgs.Empty);
+                Assert.True(Ui.PumpUntil(() => mMessages.Count > 1));
+            }
+        }
+
+        [Fact]
+        public void Save_WithoutName_GoesToSaveAs_AndWritesTheReadSettings()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    typeof(BackupRestoreManager).GetProperty("FileNameSetting").SetValue(BackupRestoreManager.Instance, null);
+                    using (Answer(null))
+                    {
+                        Ui.Call(session.Form, "saveMenuItem_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Empty(Directory.GetFiles(mDir));
+                    Assert.Empty(mMessages);
+
+                    string text = File.ReadAllText(ReadAndSave(session));
+                    Assert.Equal(new[] { Resource.IDS_MSG_FILE_SAVE_SETTING, Resource.IDS_MSG_SAVE_SUCCESS }, mMessages);
+                    foreach (string part in new[] { "<aslink-master>", "<unit_id>0201</unit_id>", "<io_delay>05</io_delay>", "<position>02</position>", "<data>64 00</data>", "<data>34 12 78 56</data>" })
+                    {
+                        Assert.Contains(part, text);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void Open_SavedCfg_ReconnectsAndPutsSavedSettingsInFrontOfTheUser()
+        {
+            Ui.Run(() =>
+            {
+                string file;
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    WriteObject(0x200, 0, 0x40, 0, 4, 0x0001, 0x0203);
+                    file = ReadAndSave(session);
+                    WriteObject(0x200, 0, 0x40, 0, 2, 0x0064);
+                    WriteSetting1(0x200, 9, 0);
+                }
+                using (var session = new Session())
+                {
+                    mMessages.Clear();
+                    Open(session, file);
+                    WriteSetting1(0x200, 5, 0);
+                    // The second linker has no CH1 device, so the file holds none for it.
+                    Assert.Equal(Resource.DEVSETTING_CH1_NONE, mMessages.Last());
+                    Assert.Equal(2, session.CpuNode.Nodes[0].Nodes.Count);
+                    LinkerSetting1Info set1 = DataManager.SelectLinkerSetting1Info("0000", 0x200);
+                    Assert.Equal(LinkerSetting1Info.SettingState.Restore, set1.state);
+                    Assert.Equal(5, set1.ch0IoDelay);
+                    ODColumnInfo value = DataManager.SelectDeviceSettingInfo("0000", 0x200, 0).onRequestData.odList.Single(c => c.index == 0x40);
+                    Assert.Equal(new ushort[] { 0x0001, 0x0203 }, value.rwData);
+                }
+            });
+        }
+
+        [Fact]
+        public void Open_FileNotOfThisProgram_GivesMessage()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    string file = Path.Combine(mDir, "other.cfg");
+                    File.WriteAllText(file, "not a setting file");
+                    Open(session, file);
+                    Assert.Equal(Resource.IDS_ERR_CFG_EXCLUDED, mMessages.Last());
+                    var watch = System.Diagnostics.Stopwatch.StartNew();
+                    Ui.Call(session.Form, "Application_ApplicationExit", null, EventArgs.Empty);
+                    Assert.True(watch.ElapsedMilliseconds < 500, "exit waited on a closed connection");
                 }
             });
         }

@@ -1898,18 +1898,12 @@ namespace IOLCfgTool.BackupRestore
                             foreach (UInt16 byteData in odColumnInfo.rwData)
                             {
                                 // Each 16-bit rwData word is written low byte first,
-                                // space-separated, and the high byte is added only when it is
-                                // nonzero. For example, 0x1234 becomes "34 12", while 0x0034
-                                // becomes only "34". Restore pairs the tokens back up two at a
-                                // time, so a word with a zero high byte shifts every later pairing
-                                // unless it is the last word.
+                                // space-separated: 0x1234 becomes "34 12" and 0x0034 becomes
+                                // "34 00". Restore pairs the tokens back up two at a time.
                                 odInfoIndex.data = odInfoIndex.data + (byteData & 0xFF).ToString("X2");
                                 odInfoIndex.data = odInfoIndex.data + " ";
-                                if ((byteData & 0xFF00) != 0)
-                                {
-                                    odInfoIndex.data = odInfoIndex.data + ((byteData & 0xFF00) >> 8).ToString("X2");
-                                    odInfoIndex.data = odInfoIndex.data + " ";
-                                }
+                                odInfoIndex.data = odInfoIndex.data + ((byteData & 0xFF00) >> 8).ToString("X2");
+                                odInfoIndex.data = odInfoIndex.data + " ";
                             }
                             odInfoIndex.data = odInfoIndex.data.Trim();
                             devNode.odInfo[odInfoSetting.devCh].indexList.Add(odInfoIndex);
