@@ -12,7 +12,7 @@ using Xunit;
 
 namespace IOLCfgTool.Tests
 {
-    public class BackupRestoreTests
+    public class BackupRestoreTests : IDisposable
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string mDir = Path.Combine(Path.GetTempPath(), "iolcfg-br-" + Guid.NewGuid().ToString("N"));
@@ -21,6 +21,11 @@ namespace IOLCfgTool.Tests
         public BackupRestoreTests()
         {
             Directory.CreateDirectory(mDir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(mDir, true);
         }
 
         /// <summary>
