@@ -1700,7 +1700,6 @@ namespace IOLCfgTool
                                 else
                                 {
                                     Value = ConvertDisplayMethod(mPdDisMethd[mDevCh], pdContent, 1);
-                                    Value = ConvertDisplayMethod(DisplayMethod.Hexadecimal, pdContent, 1);
                                 }
                             }
                         }
