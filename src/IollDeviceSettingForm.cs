@@ -475,7 +475,7 @@ namespace IOLCfgTool
             var Grid = (DataGridView)sender;
 
             //編集していない時に、検証を行わない。
-            if ((e.RowIndex == Grid.NewRowIndex || !Grid.IsCurrentCellDirty))
+            if ((e.RowIndex == Grid.NewRowIndex || !Grid.IsCurrentCellInEditMode))
             {
                 return;
             }
@@ -3062,9 +3062,6 @@ namespace IOLCfgTool
         /// </summary>
         public void UpdateOnRequestDataInfo()
         {
-            // The grid is disabled while its contents are stored. It stays disabled when no
-            // settings or restore data are found.
-            odListGrid.Enabled = false;
             DeviceSettingInfo indexInfo = DataManagement.DataManager.SelectDeviceSettingInfo(this.mStartIoNum, this.mUnitID, this.mDevCh);
 
             if (indexInfo == null)
