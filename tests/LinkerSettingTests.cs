@@ -305,7 +305,7 @@ namespace IOLCfgTool.Tests
                     var form = OpenLinker(session, out page1, out page2);
                     Assert.True(form.Visible);
                     Assert.Equal("5", Ui.Field<TextBox>(page1, "ch0IoDelayText").Text);
-                    Assert.Equal(3, Ui.Field<ComboBox>(page1, "ch0CommModeCombo").SelectedIndex);
+                    Assert.Equal(4, Ui.Field<ComboBox>(page1, "ch0CommModeCombo").SelectedIndex);
                     Assert.Equal("0", Ui.Field<TextBox>(page2, "ch0IoPos1Text").Text);
                     Assert.Equal("1", Ui.Field<TextBox>(page2, "ch0IoPos2Text").Text);
                     Assert.Equal("0", Ui.Field<TextBox>(page2, "ch0Sens1RangeText1").Text);

@@ -17,13 +17,7 @@ namespace IOLCfgTool.Tests
 
         public Session()
         {
-            // The processing dialog is one for the process, owned by the main window: a main window
-            // closed by an earlier test (Program.Main) closes it too. Give the new window a live one.
-            var dialog = typeof(IOLCfgTool.Communication.ProcessingMessage).GetField("mProcesMsg", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            if (((Form)dialog.GetValue(IOLCfgTool.Communication.ProcessingMessage.Instance)).IsDisposed)
-            {
-                dialog.SetValue(IOLCfgTool.Communication.ProcessingMessage.Instance, new ProcessingMsgDlg());
-            }
+            Ui.FreshProcessingDialog();
             Form = new mainForm();
             Form.Show();
         }

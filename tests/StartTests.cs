@@ -6,6 +6,9 @@ using System.Windows.Forms;
 using IOLCfgTool.FileControl;
 using IOLCfgTool.Utiltiy;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("IOLCfgTool.Tests.StartTestsFirst", "IOLCfgTool.Tests")]
 
 namespace IOLCfgTool.Tests
 {
@@ -87,7 +90,11 @@ namespace IOLCfgTool.Tests
         {
             string versionText = null;
             Ui.Run(() => IniAppSetting.Instance.PutStartupHide(false));
-            var program = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location));
+            var program = new Thread(() =>
+            {
+                Ui.FreshProcessingDialog();
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location);
+            });
             program.SetApartmentState(ApartmentState.STA);
             program.Start();
             try
@@ -157,6 +164,15 @@ namespace IOLCfgTool.Tests
                 File.WriteAllText(ini, saved);
                 UtilityLogOut.Instance.setLogLevel("");
             }
+        }
+    }
+
+    /// <summary>The program is started before other tests leave their windows and timers behind.</summary>
+    public class StartTestsFirst : ITestCollectionOrderer
+    {
+        public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(c => c.DisplayName.Contains(nameof(StartTests)) ? 0 : 1);
         }
     }
 }

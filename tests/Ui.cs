@@ -108,6 +108,16 @@ namespace IOLCfgTool.Tests
             return true;
         }
 
+        /// <summary>
+        /// The processing dialog is one for the process, owned by the main window, and each test
+        /// makes a main window of its own: give the new one a live dialog made on its thread.
+        /// </summary>
+        public static void FreshProcessingDialog()
+        {
+            typeof(IOLCfgTool.Communication.ProcessingMessage).GetField("mProcesMsg", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(IOLCfgTool.Communication.ProcessingMessage.Instance, new ProcessingMsgDlg());
+        }
+
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
