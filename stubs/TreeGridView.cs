@@ -1,6 +1,6 @@
 // Stand-in for the AdvancedDataGridView library (TreeGridView), which is not served here: a
 // DataGridView that shows TreeGridNode rows as a tree. A node's children show as rows below it
-// while it is expanded; a click on the +/- box of the tree column expands or collapses it.
+// while it is expanded; a press on the +/- box of the tree column expands or collapses it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -56,37 +56,39 @@ namespace AdvancedDataGridView
             e.Handled = true;
         }
 
-        private bool mValidationCancelled;
+        private bool mSkipClick;
 
-        // Mono's DataGridView raises no RowValidating: a click on another row raises it here
-        // first, and a cancelled validation keeps the current row and drops the click.
+        // A press on the +/- box only expands or collapses its node. Mono's DataGridView raises
+        // no RowValidating: a press on another row raises it here first, and a cancelled
+        // validation keeps the current row. Either way the click that follows is dropped.
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            int row = HitTest(e.X, e.Y).RowIndex;
-            mValidationCancelled = false;
-            if (row >= 0 && CurrentCellAddress.Y >= 0 && row != CurrentCellAddress.Y)
+            HitTestInfo hit = HitTest(e.X, e.Y);
+            TreeGridNode node = GetNodeForRow(hit.RowIndex);
+            mSkipClick = false;
+            if (hit.ColumnIndex == 0 && node != null && node.Nodes.Count > 0
+                && e.X - hit.ColumnX < (node.Level + 1) * Indent)
+            {
+                if (node.IsExpanded) node.Collapse(); else node.Expand();
+                mSkipClick = true;
+            }
+            else if (hit.RowIndex >= 0 && CurrentCellAddress.Y >= 0 && hit.RowIndex != CurrentCellAddress.Y)
             {
                 var args = new DataGridViewCellCancelEventArgs(CurrentCellAddress.X, CurrentCellAddress.Y);
                 OnRowValidating(args);
-                mValidationCancelled = args.Cancel;
+                mSkipClick = args.Cancel;
             }
-            if (!mValidationCancelled) base.OnMouseDown(e);
+            if (!mSkipClick) base.OnMouseDown(e);
         }
 
         protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
-            if (!mValidationCancelled) base.OnCellClick(e);
+            if (!mSkipClick) base.OnCellClick(e);
         }
 
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
         {
-            if (mValidationCancelled) return;
-            TreeGridNode node = GetNodeForRow(e.RowIndex);
-            if (e.ColumnIndex == 0 && node != null && node.Nodes.Count > 0 && e.X < (node.Level + 1) * Indent)
-            {
-                if (node.IsExpanded) node.Collapse(); else node.Expand();
-            }
-            base.OnCellMouseClick(e);
+            if (!mSkipClick) base.OnCellMouseClick(e);
         }
     }
 
