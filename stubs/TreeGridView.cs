@@ -67,7 +67,7 @@ namespace AdvancedDataGridView
             TreeGridNode node = GetNodeForRow(hit.RowIndex);
             mSkipClick = false;
             if (hit.ColumnIndex == 0 && node != null && node.Nodes.Count > 0
-                && e.X - hit.ColumnX < (node.Level + 1) * Indent)
+                && e.X - GetCellDisplayRectangle(0, hit.RowIndex, false).X < (node.Level + 1) * Indent)
             {
                 if (node.IsExpanded) node.Collapse(); else node.Expand();
                 mSkipClick = true;
