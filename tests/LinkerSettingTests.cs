@@ -242,8 +242,7 @@ namespace IOLCfgTool.Tests
                         Assert.Equal(new[] { Resource.IDS_ERR_RESTORE_CFG_TEMPLATE_EXCLUDED }, Import(page2, "ch0TemplateButton", other));
                         Assert.Equal("9", Text(page2, "ch0IoPos1Text").Text);
 
-                        // CH1 on the second linker, whose channel use leaves the CH1 group enabled.
-                        OpenLinker(session, out page1, out page2, 1, 1);
+                        // CH1 of the same linker, which uses both channels.
                         Assert.Equal(new[] { Resource.IDS_MSG_LOAD_SUCCESS }, Import(page2, "ch1TemplateButton", template));
                         Assert.Equal(new[] { "9", "10" }, new[] { "ch1IoPos1Text", "ch1IoPos2Text" }.Select(n => Text(page2, n).Text));
                         Assert.Equal("16", Text(page2, "ch1Sens1RangeText1").Text);

@@ -15,9 +15,9 @@ namespace IOLCfgTool.Common
         /// <summary>使用CH設定</summary>
         public enum UseCHSetting
         {
-            USECH_CH0 = 0,
-            USECH_CH1 = 1,
-            USECH_CH0_CH1 = 2,
+            USECH_CH0_CH1 = 0,
+            USECH_CH0 = 1,
+            USECH_CH1 = 2,
         }
     }
 }

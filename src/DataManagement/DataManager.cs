@@ -319,11 +319,12 @@ namespace IOLCfgTool.DataManagement
             table.Columns.Add("ID", typeof(string));
             table.Columns.Add("VALUE", typeof(string));
 
-            // Entries 0 and 1 select a single channel, and entry 2 selects both channels.
+            // Entry 0 selects both channels, and entries 1 and 2 a single channel (SequencerManager
+            // reads CH0 unless the value is 2 and CH1 unless it is 1).
             Dictionary<string, string> tableValue = new Dictionary<string, string>();
-            tableValue.Add("0 : " + Resource.IDS_MST_USE_CH_SETTING0, Resource.IDS_MST_USE_CH_SETTING0);       // CH0のみ(1点)
-            tableValue.Add("1 : " + Resource.IDS_MST_USE_CH_SETTING1, Resource.IDS_MST_USE_CH_SETTING1);       // CH1のみ(1点)
-            tableValue.Add("2 : " + Resource.IDS_MST_USE_CH_SETTING2, Resource.IDS_MST_USE_CH_SETTING2);       // CH0・CH1 2点
+            tableValue.Add("0 : " + Resource.IDS_MST_USE_CH_SETTING0, Resource.IDS_MST_USE_CH_SETTING0);       // CH0・CH1 2点
+            tableValue.Add("1 : " + Resource.IDS_MST_USE_CH_SETTING1, Resource.IDS_MST_USE_CH_SETTING1);       // CH0のみ(1点)
+            tableValue.Add("2 : " + Resource.IDS_MST_USE_CH_SETTING2, Resource.IDS_MST_USE_CH_SETTING2);       // CH1のみ(1点)
 
             int index = 0;
             foreach (var key in tableValue)
