@@ -81,6 +81,14 @@ namespace AdvancedDataGridView
             if (!mSkipClick) base.OnMouseDown(e);
         }
 
+        // Mono starts editing a clicked cell even under EditProgrammatically; the tree is not
+        // edited by the user.
+        protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+        {
+            e.Cancel = EditMode == DataGridViewEditMode.EditProgrammatically;
+            base.OnCellBeginEdit(e);
+        }
+
         protected override void OnCellClick(DataGridViewCellEventArgs e)
         {
             if (!mSkipClick) base.OnCellClick(e);
