@@ -2578,6 +2578,11 @@ namespace IOLCfgTool
                         // row is used once.
                         i = i + 1;
                     }
+                    //奇数バイトの最後の1バイトは、読込みと同じく上位バイトに置く
+                    if (1 == col.rwDataSize % 2)
+                    {
+                        col.rwData[col.rwData.Count - 1] = (UInt16)(col.rwData[col.rwData.Count - 1] << 8);
+                    }
                     odInfo.odList.Add(col);
                 }
             }
@@ -2814,7 +2819,7 @@ namespace IOLCfgTool
                         byte[] aValue = System.Text.Encoding.ASCII.GetBytes(strValue);
 
                         // A single character stays in the low byte without a swap. For example,
-                        // "A" gives 0x0041.
+                        // "A" gives 0x0041; GetOdListGrid moves a lone last byte to the high byte.
                         usValue = aValue[0];
                         if (1 < aValue.Length)
                         {

@@ -710,16 +710,16 @@ namespace IOLCfgTool
         }
 
         /// <summary>
-        /// Returns true if the CH0 IO position boxes differ from mNowSet2Info. Only the first
-        /// mCh0IoPos.Count slots are compared.
+        /// Returns true if the CH0 IO position boxes differ from mNowSet2Info. Each of the four
+        /// boxes is compared, so a position added or removed on the grid counts as an edit.
         /// </summary>
         private bool IsEditingCh0IoInfo()
         {
 
             // A changed IO count means the settings were edited, without looking at each position.
-            if (mNowSet2Info.ch0DevIoNum != mCh0IoPos.Count) { return true; }
+            if (mNowSet2Info.ch0DevIoNum != GetCh0IoPoint()) { return true; }
 
-            if (1 <= mCh0IoPos.Count)
+            //I/O位置1
             {
                 if (ch0IoPos1Text.Text == "")
                 {
@@ -735,7 +735,7 @@ namespace IOLCfgTool
                     if ((mNowSet2Info.ch0PdIoPos1 - 1) != ushort.Parse(ch0IoPos1Text.Text)) { return true; }
                 }
             }
-            if (2 <= mCh0IoPos.Count)
+            //I/O位置2
             {
                 if (ch0IoPos2Text.Text == "")
                 {
@@ -747,7 +747,7 @@ namespace IOLCfgTool
                 }
 
             }
-            if (3 <= mCh0IoPos.Count)
+            //I/O位置3
             {
                 if (ch0IoPos3Text.Text == "")
                 {
@@ -759,7 +759,7 @@ namespace IOLCfgTool
                 }
 
             }
-            if (4 <= mCh0IoPos.Count)
+            //I/O位置4
             {
                 if (ch0IoPos4Text.Text == "")
                 {
@@ -789,9 +789,9 @@ namespace IOLCfgTool
         private bool IsEditingCh1IoInfo()
         {
 
-            if (mNowSet2Info.ch1DevIoNum != mCh1IoPos.Count) { return true; }
+            if (mNowSet2Info.ch1DevIoNum != GetCh1IoPoint()) { return true; }
 
-            if (1 <= mCh1IoPos.Count)
+            //I/O位置1
             {
                 if (ch1IoPos1Text.Text == "")
                 {
@@ -802,7 +802,7 @@ namespace IOLCfgTool
                     if ((mNowSet2Info.ch1PdIoPos1 - 1) != ushort.Parse(ch1IoPos1Text.Text)) { return true; }
                 }
             }
-            if (2 <= mCh1IoPos.Count)
+            //I/O位置2
             {
                 if (ch1IoPos2Text.Text == "")
                 {
@@ -814,7 +814,7 @@ namespace IOLCfgTool
                 }
 
             }
-            if (3 <= mCh1IoPos.Count)
+            //I/O位置3
             {
                 if (ch1IoPos3Text.Text == "")
                 {
@@ -826,7 +826,7 @@ namespace IOLCfgTool
                 }
 
             }
-            if (4 <= mCh1IoPos.Count)
+            //I/O位置4
             {
                 if (ch1IoPos4Text.Text == "")
                 {

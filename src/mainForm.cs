@@ -1431,6 +1431,8 @@ namespace IOLCfgTool
             switch (ret)
             {
                 case 0:
+                    //リストアした設定を次の表示で読み直す
+                    mLinkerSetForm.ClearIolLinker();
                     MessageBox.Show(this, Resource.IDS_MSG_RESTORE_SUCCESS, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case (int)ERR_RET.RET_CFG_EXCLUDED:
@@ -1515,6 +1517,8 @@ namespace IOLCfgTool
             switch (ret)
             {
                 case 0:
+                    //リストアした設定を次の表示で読み直す
+                    mLinkerSetForm.ClearIolLinker();
                     MessageBox.Show(this, Resource.IDS_MSG_RESTORE_SUCCESS, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case (int)ERR_RET.RET_CFG_EXCLUDED:

@@ -126,13 +126,21 @@ namespace IOLCfgTool.Tests
                     Menu(session, linker, "backupToolStripMenuItem_Click", mDir);
                     Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
                     WriteSetting1(0x200, 5, 0);
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    LinkerSettingTests.OpenLinker(session, out page1, out page2);
+                    Assert.Equal("5", Ui.Field<TextBox>(page1, "ch0IoDelayText").Text);
 
                     Menu(session, linker, "restoreToolStripMenuItem_Click", Path.Combine(mDir, "Linker0"));
                     Assert.Equal(Resource.IDS_MSG_RESTORE_SUCCESS, mMessages.Last());
                     LinkerSetting1Info back = ReadSetting1(0x200);
+                    // The same linker's row again: the form shows the restored settings.
+                    LinkerSettingTests.OpenLinker(session, out page1, out page2);
+                    string shown = Ui.Field<TextBox>(page1, "ch0IoDelayText").Text;
                     WriteSetting1(0x200, 5, 0);
                     Assert.Equal(9, back.ch0IoDelay);
                     Assert.Equal(3, back.deviceChange);
+                    Assert.Equal("9", shown);
                 }
             });
         }
@@ -181,13 +189,16 @@ namespace IOLCfgTool.Tests
                     TreeGridNode master = session.CpuNode.Nodes[0];
                     Menu(session, master, "backupToolStripMenuItem_Click", mDir);
                     Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+                    WriteObject(0x200, 1, 0x50, 0, 2, 0x0007);
                     WriteSetting1(0x201, 12, 0);
                     WriteObject(0x201, 0, 0x40, 0, 2, 0x0007);
 
+                    // The CH0-only linker 0x201 was selected last; 0x200's CH1 device is restored too.
                     Menu(session, master, "restoreToolStripMenuItem_Click", Path.Combine(mDir, "Master0"));
                     Assert.Equal(Resource.IDS_MSG_RESTORE_SUCCESS, mMessages.Last());
                     Assert.Equal(0, ReadSetting1(0x201).ch0IoDelay);
                     Assert.Equal(new ushort[] { 0x01F4 }, ReadObject(0x201, 0, 0x40, 0));
+                    Assert.Equal(new ushort[] { 0x1234, 0x5678 }, ReadObject(0x200, 1, 0x50, 0));
                 }
             });
         }

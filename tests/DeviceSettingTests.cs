@@ -11,6 +11,7 @@ namespace IOLCfgTool.Tests
     /// The IO-Link device form (IollDeviceSettingForm) on the stand-in's linker 0x200: process data,
     /// events, on-request data and the event detail dialog.
     /// </summary>
+    [TestCaseOrderer("IOLCfgTool.Tests.WrittenOrder", "IOLCfgTool.Tests")]
     public class DeviceSettingTests
     {
         /// <summary>
@@ -90,6 +91,10 @@ namespace IOLCfgTool.Tests
                     var left = new EventDataInfo();
                     Assert.Equal(0, SequencerManager.ReadEventData((string)session.CpuNode.Nodes[0].Nodes[0].Cells[4].Value, 0x200, 0, left));
                     Assert.All(left.eventCode, c => Assert.Equal(0, c));
+
+                    // CH1's event keeps 0x200's pending bit on; the next linker's CH0 event still shows.
+                    Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[1].Nodes[0]));
+                    Assert.True(Ui.PumpUntil(() => Text(form, "eventCodeText") == "1800" && Ui.Field<int>(form, "mUnitID") == 0x201), "no event of the second linker");
                 }
             });
         }
@@ -103,9 +108,9 @@ namespace IOLCfgTool.Tests
                 {
                     var form = Open(session, 1, 0);
                     Click(form, "pdDecRadio");
-                    Assert.Equal("291", Text(form, "pdSens1Text"));
+                    Assert.Equal("1110", Text(form, "pdSens1Text"));
                     Click(form, "pdHexRadio");
-                    Assert.Equal("123", Text(form, "pdSens1Text"));
+                    Assert.Equal("456", Text(form, "pdSens1Text"));
 
                     SetRows(form, "64,0,0064", "65,0,4c69", "65,0,6e65");
                     Click(form, "odDecRadio");
@@ -149,6 +154,16 @@ namespace IOLCfgTool.Tests
                     string error = Execute(form, "onExecRWButton");
                     Assert.StartsWith(Resource.IDS_ERR_WRITE_FAILED, error);
                     Assert.Contains("280C", error);
+
+                    // An odd last byte goes out as the high byte of its word, as reads give it.
+                    Click(form, "odStrRadio");
+                    SetRows(form, "98,2,ABCDE");
+                    Assert.Equal(Resource.IDS_MSG_SETTING_WRITE_SUCCESS, Execute(form, "onExecRWButton"));
+                    Click(form, "odHexRadio");
+                    Click(form, "odReadRadio");
+                    SetRows(form, "98,2,");
+                    Execute(form, "onExecRWButton");
+                    Assert.Equal(new[] { "98,2,4142", "98,2,4344", "98,2,4500" }, Rows(form));
                 }
             });
         }

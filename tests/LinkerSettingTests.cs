@@ -13,7 +13,7 @@ namespace IOLCfgTool.Tests
     public class LinkerSettingTests
     {
         /// <summary>Connects, clicks the first linker row and waits until both pages show what was read.</summary>
-        static LinkerSettingForm OpenLinker(Session session, out LinkerSettingPage1 page1, out LinkerSettingPage2 page2, int tab = 0, int linker = 0)
+        internal static LinkerSettingForm OpenLinker(Session session, out LinkerSettingPage1 page1, out LinkerSettingPage2 page2, int tab = 0, int linker = 0)
         {
             if (session.CpuNode.Nodes.Count == 0) session.Connect(0, 0);
             var form = Ui.Field<LinkerSettingForm>(session.Form, "mLinkerSetForm");
@@ -183,9 +183,11 @@ namespace IOLCfgTool.Tests
                     ClickCell(page2, 2, 6);                             // b9
                     Assert.Equal("9", Text(page2, "ch0IoPos4Text").Text);
                     Assert.Equal("3", Text(page2, "ch0IoNumText").Text);
+                    Assert.True(page2.IsSettingup());
                     ClickCell(page2, 2, 6);                             // released again
                     Assert.Equal("", Text(page2, "ch0IoPos4Text").Text);
                     Assert.Equal("2", Text(page2, "ch0IoNumText").Text);
+                    Assert.False(page2.IsSettingup());
 
                     // A bit inside sensing range 1 (after Leave) cannot be picked.
                     SetRange(page2, "16", "23");

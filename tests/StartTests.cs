@@ -7,6 +7,7 @@ using IOLCfgTool.FileControl;
 using IOLCfgTool.Utiltiy;
 using Xunit;
 using Xunit.Abstractions;
+using Xunit.Sdk;
 
 [assembly: TestCollectionOrderer("IOLCfgTool.Tests.StartTestsFirst", "IOLCfgTool.Tests")]
 
@@ -173,6 +174,15 @@ namespace IOLCfgTool.Tests
         public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> collections)
         {
             return collections.OrderBy(c => c.DisplayName.Contains(nameof(StartTests)) ? 0 : 1);
+        }
+    }
+
+    /// <summary>Runs a class's tests in the order they are written: a device's events are read once.</summary>
+    public class WrittenOrder : ITestCaseOrderer
+    {
+        public System.Collections.Generic.IEnumerable<T> OrderTestCases<T>(System.Collections.Generic.IEnumerable<T> testCases) where T : ITestCase
+        {
+            return testCases.OrderBy(t => ((IReflectionMethodInfo)t.TestMethod.Method).MethodInfo.MetadataToken);
         }
     }
 }

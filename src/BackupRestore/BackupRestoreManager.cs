@@ -795,6 +795,12 @@ namespace IOLCfgTool.BackupRestore
 
             UInt16 CHInfo = 0xFFFF;
             UInt16 devCH;
+            //対象のリンカを選択してから使用チャンネル設定を読む
+            result = ParameterAreaControl.Instance.SelectParamMemoryNumber(startIoNumber, unitID);
+            if (result != (int)EnumResult.SUCCESS)
+            {
+                return result;
+            }
             // Only the fourth output, devCH, is used from this call. All the other outputs go into
             // the throwaway CHInfo.
             result = ParameterAreaControl.Instance.GetParameter2(out CHInfo,out CHInfo ,out CHInfo ,out devCH ,out CHInfo ,out CHInfo ,out CHInfo );

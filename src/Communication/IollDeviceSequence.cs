@@ -81,6 +81,10 @@ namespace IOLCfgTool.Communication
         /// </summary>
         private static bool ch1EventFlag;
         /// <summary>
+        /// イベントコードフラグを設定したユニット
+        /// </summary>
+        private static string eventFlagUnit;
+        /// <summary>
         /// スタートI/O番号
         /// </summary>
         private string mStartIoNum { get; set; }
@@ -364,13 +368,13 @@ namespace IOLCfgTool.Communication
                 if (mUnitID < 0x600)
                 {
                     //プロセスデータ入力情報(ch0:8-11,ch1:12-15)
-                    addr = (0x3028);
-                    ret = EZSocketControl.ReadBufferMemory(mStartIoNum, addr, out data);
+                    int[] area;
+                    ret = ParameterAreaControl.Instance.GetParameterStrageArea(out area);
                     if (0 != ret)
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)data;
+                    wordInput[devChCnt + devCh * workCH] = (UInt16)area[0x28];
                     break;
                 }
             }
@@ -405,8 +409,14 @@ namespace IOLCfgTool.Communication
                 //ステータス詳細取得失敗
                 return ret;
             }
-            // Bit 0x0100 of the detailed status means an event is pending; when it is clear both
-            // channel flags are reset so the next event is read again.
+            // Bit 0x0100 of the detailed status means an event is pending; when it is clear, or
+            // another unit is polled, both channel flags are reset so the next event is read again.
+            if (eventFlagUnit != mStartIoNum + ":" + mUnitID)
+            {
+                ch0EventFlag = false;
+                ch1EventFlag = false;
+                eventFlagUnit = mStartIoNum + ":" + mUnitID;
+            }
             if ((detailStatus & 0x0100) == 0)
             {
                 //事象なし
