@@ -109,7 +109,7 @@ namespace IOLCfgTool.Tests
                     Assert.Equal("CPUユニット", grid.Rows[0].Cells[0].Value);
                     Assert.Equal(3, Ui.Field<MenuStrip>(main, "mainMenuStrip").Items.Count);
                 }));
-                main.BeginInvoke(new Action(() => Ui.Field<ToolStripMenuItem>(main, "versionMenuItem").PerformClick()));
+                IAsyncResult shown = main.BeginInvoke(new Action(() => Ui.Field<ToolStripMenuItem>(main, "versionMenuItem").PerformClick()));
                 Form version = WaitForForm<VersionInfoDlg>();
                 SpinWait.SpinUntil(() =>
                 {
@@ -117,6 +117,8 @@ namespace IOLCfgTool.Tests
                     return versionText.Contains(Resource.IDS_VERSION_INFO_COPYRIGHT_MESSAGE);
                 }, 10000);
                 version.Invoke(new Action(() => version.Close()));
+                // Exit only once the dialog's own loop has ended, or that loop takes the quit.
+                Assert.True(shown.AsyncWaitHandle.WaitOne(10000));
                 main.BeginInvoke(new Action(() => Ui.Field<ToolStripMenuItem>(main, "exitMenuItem").PerformClick()));
                 Assert.True(program.Join(20000));
             }
@@ -135,7 +137,9 @@ namespace IOLCfgTool.Tests
             Assert.True(SpinWait.SpinUntil(() =>
             {
                 found = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is T);
-                return found != null && found.IsHandleCreated && found.Visible;
+                // InvokeRequired: Mono notes the form's thread only after its handle exists, and
+                // runs Invoke inline (beside the form's Load) until then.
+                return found != null && found.IsHandleCreated && found.Visible && found.InvokeRequired;
             }, 20000), typeof(T).Name + " did not show: " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + "/" + f.Text)));
             return found;
         }
