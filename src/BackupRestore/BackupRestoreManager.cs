@@ -796,7 +796,7 @@ namespace IOLCfgTool.BackupRestore
             UInt16 CHInfo = 0xFFFF;
             UInt16 devCH;
             //対象のリンカを選択してから使用チャンネル設定を読む
-            result = ParameterAreaControl.Instance.SelectParamMemoryNumber(startIoNumber, unitID);
+            result = new IolLinkerSequence().SelectLinker(startIoNumber, unitID);
             if (result != (int)EnumResult.SUCCESS)
             {
                 return result;
