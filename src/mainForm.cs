@@ -1517,8 +1517,9 @@ namespace IOLCfgTool
             switch (ret)
             {
                 case 0:
-                    //リストアした設定を次の表示で読み直す
+                    //リストアした設定を開いているフォームに表示し直す
                     mLinkerSetForm.ClearIolLinker();
+                    mLinkerSetForm.ChangeIolLinker(rootNode.Cells[4].Value.ToString(), ushort.Parse(rootNode.Cells[5].Value.ToString()));
                     MessageBox.Show(this, Resource.IDS_MSG_RESTORE_SUCCESS, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     break;
                 case (int)ERR_RET.RET_CFG_EXCLUDED:

@@ -128,19 +128,22 @@ namespace IOLCfgTool.Tests
                     WriteSetting1(0x200, 5, 0);
                     LinkerSettingPage1 page1;
                     LinkerSettingPage2 page2;
-                    LinkerSettingTests.OpenLinker(session, out page1, out page2);
+                    var form = LinkerSettingTests.OpenLinker(session, out page1, out page2);
                     Assert.Equal("5", Ui.Field<TextBox>(page1, "ch0IoDelayText").Text);
 
                     Menu(session, linker, "restoreToolStripMenuItem_Click", Path.Combine(mDir, "Linker0"));
                     Assert.Equal(Resource.IDS_MSG_RESTORE_SUCCESS, mMessages.Last());
                     LinkerSetting1Info back = ReadSetting1(0x200);
-                    // The same linker's row again: the form shows the restored settings.
-                    LinkerSettingTests.OpenLinker(session, out page1, out page2);
+                    // The open form shows the restored settings at once, with no edits to ask about.
                     string shown = Ui.Field<TextBox>(page1, "ch0IoDelayText").Text;
+                    int commMode = Ui.Field<ComboBox>(page1, "ch0CommModeCombo").SelectedIndex;
+                    bool edited = form.IsSettingup();
                     WriteSetting1(0x200, 5, 0);
                     Assert.Equal(9, back.ch0IoDelay);
                     Assert.Equal(3, back.deviceChange);
                     Assert.Equal("9", shown);
+                    Assert.Equal(4, commMode);
+                    Assert.False(edited);
                 }
             });
         }
