@@ -147,7 +147,8 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
-            static ushort[] Words(string text)
+
+        static ushort[] Words(string text)
         {
             byte[] bytes = System.Text.Encoding.ASCII.GetBytes(text);
             return Enumerable.Range(0, (bytes.Length + 1) / 2)
