@@ -324,6 +324,38 @@ namespace IOLCfgTool.Tests
         }
 
         [Fact]
+        public void Open_FileOfOtherUnitVersionsOrRoute_SaysWhatWasNotRestored()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    string text = File.ReadAllText(ReadAndSave(session));
+                    string file = Path.Combine(mDir, "other.cfg");
+                    // The first linker (0100) is of another version, the second (0102) matches.
+                    File.WriteAllText(file, text.Replace("<version>0100</version>", "<version>0101</version>"));
+                    mMessages.Clear();
+                    Open(session, file);
+                    Assert.Equal(Resource.IDS_LSETTING1_LSETTING2_DEVSETTING_CH0CH1_ERROR, mMessages.Last());
+
+                    // Both linkers of another version: the first has CH0 and CH1 data, the second CH0.
+                    File.WriteAllText(file, text.Replace("<version>0100</version>", "<version>0101</version>").Replace("<version>0102</version>", "<version>0103</version>"));
+                    mMessages.Clear();
+                    Open(session, file);
+                    Assert.Equal(Resource.IDS_LSETTING1_LSETTING2_DEVSETTING_CH0CH1_ERROR, mMessages.Last());
+
+                    // A route (unit type) that this installation does not define.
+                    File.WriteAllText(file, text.Replace("<UnitType>0013</UnitType>", "<UnitType>3001</UnitType>"));
+                    mMessages.Clear();
+                    Open(session, file);
+                    Assert.Equal(Resource.IDS_ERR_RESTORE_CPU_INF_ERR, mMessages.Last());
+                    Assert.Equal(0, session.CpuNode.Nodes.Count);
+                }
+            });
+        }
+
+        [Fact]
         public void Open_FileNotOfThisProgram_GivesMessage()
         {
             Ui.Run(() =>

@@ -339,7 +339,8 @@ namespace IOLCfgTool.BackupRestore
             {
                 UInt16 data;
                 // パケットはSPやIGの影響を受ける
-                for (int hexIndexUneedKip = 1; 3 > hexIndexUneedKip; hexIndexUneedKip++)
+                int hexIndexUneedKip;
+                for (hexIndexUneedKip = 1; 3 > hexIndexUneedKip; hexIndexUneedKip++)
                 {
                     // ユニット形式
                     data = IniCpuSeries.Instance.GetUnitType((UInt16)index, (UInt16)hexIndexUneedKip);
@@ -347,6 +348,12 @@ namespace IOLCfgTool.BackupRestore
                     {
                         continue;
                     }
+                    break;
+                }
+                // No unit type of this index matches the file's.
+                if (3 == hexIndexUneedKip)
+                {
+                    continue;
                 }
                 
                 // プロトコルタイプ
@@ -455,18 +462,17 @@ namespace IOLCfgTool.BackupRestore
                                 // CH0 ON_ch0Request/ON_ch0ResponseにデータがあればCH0にODI処理実行
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                 {
-                                    // On-request data for channel 0 adds 1 and for channel 1 adds
-                                    // 2, so count_ONR ends at 1, 2 or 3 to tell which channels
-                                    // were affected. The count keeps growing across units, and
-                                    // totals above 3 match none of the codes below.
-                                    count_ONR = count_ONR + 1;
+                                    // On-request data for channel 0 sets bit 1 and for channel 1
+                                    // sets bit 2, so count_ONR ends at 1, 2 or 3 to tell which
+                                    // channels were affected, across all units.
+                                    count_ONR = count_ONR | 1;
                                     isDeviceSettingNodeSuccess = false;
                                 }
 
                                 // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                 if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                 {
-                                    count_ONR = count_ONR + 2;
+                                    count_ONR = count_ONR | 2;
                                     isDeviceSettingNodeSuccess = false;
                                 }
                             }
@@ -513,14 +519,14 @@ namespace IOLCfgTool.BackupRestore
                                     // CH0 ON_ch0Request/ON_ch0ResponseにデータがあればCH0にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                     {
-                                        count_ONR = count_ONR + 1;
+                                        count_ONR = count_ONR | 1;
                                         isDeviceSettingNodeSuccess = false;
                                     }
 
                                     // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                     {
-                                        count_ONR = count_ONR + 2;
+                                        count_ONR = count_ONR | 2;
                                         isDeviceSettingNodeSuccess = false;
                                     }
                                 }
@@ -589,10 +595,11 @@ namespace IOLCfgTool.BackupRestore
                             {
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber].ContainsKey(iolLinker.unit_id))
                                 {
-                                    // Both out counters are overwritten here, not added to, so
-                                    // counts gathered earlier in the loop from unmounted or
-                                    // mismatched units are replaced by this unit's result.
-                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out ONR_ch0Count,out count_ONR);
+                                    // ONR_ch0Count is this unit's result; the channels with no
+                                    // connected device join those gathered earlier in the loop.
+                                    int deviceChConnectJudge;
+                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out ONR_ch0Count,out deviceChConnectJudge);
+                                    count_ONR = count_ONR | deviceChConnectJudge;
                                     // 0xFFFF from RestoreCfgDeviceSetting means a device channel
                                     // was not connected. This is recorded as a partial failure so
                                     // that the remaining settings still restore.
@@ -607,12 +614,16 @@ namespace IOLCfgTool.BackupRestore
                                 }
                                 else
                                 {
+                                    // The file has no device settings for this unit: neither
+                                    // channel is restored.
                                     isDeviceSettingNodeSuccess = false;
+                                    count_ONR = count_ONR | 3;
                                 }
                             }
                             else
                             {
                                 isDeviceSettingNodeSuccess = false;
+                                count_ONR = count_ONR | 3;
                             }
                         }
                         else
@@ -625,8 +636,7 @@ namespace IOLCfgTool.BackupRestore
                 }
             }
             // Failure codes from 257 to 271 encode which sections could not be restored and, for
-            // device settings, which channels were affected (count_ONR 1, 2 or 3). Combinations
-            // that match no branch fall through to the ONR_ch0Count check.
+            // device settings, which channels were affected (count_ONR 1, 2 or 3).
             if(!isLinkerSetting1NodeSuccess || !isLinkerSetting2NodeSuccess || !isDeviceSettingNodeSuccess)
             {
                 if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
