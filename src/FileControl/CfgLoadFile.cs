@@ -192,12 +192,15 @@ namespace IOLCfgTool.FileControl
             iolDevice_state = false;
             setting1_state = false;
             setting2_state = false;
+            deviceSetting_state = false;
 
             aslinkMaster = null;
             iolLinker = null;
             iolDevice = null;
             setting1 = null;
             setting2 = null;
+            deviceSetting = null;
+            StartupForm = null;
             templateIoInfo_state = false;
             templateIoInfo = null;
             templateOdInfo_state = false;

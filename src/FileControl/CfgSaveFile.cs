@@ -106,18 +106,17 @@ namespace IOLCfgTool.FileControl
                 bSaved = true;
             }
 
-            // StartupForm is written whenever it has text, whatever the state flags say, but it
-            // does not mark the file as saved.
+            // StartupForm is written whenever it has text, whatever the state flags say.
             if (!string.IsNullOrWhiteSpace(StartupForm))
             {
                 XmlElement  elem;
                 elem = mXmlDocument.CreateElement("StartupForm");
                 elem.InnerText = StartupForm;
                 rootElem.AppendChild(elem);
+                bSaved = true;
             }
 
-            // When no section was written, the root is emptied. That also removes a StartupForm
-            // element added above, leaving an empty root.
+            // When nothing was written, the root is emptied.
             if (!bSaved)
             {
                 rootElem.InnerText = "";
