@@ -132,6 +132,16 @@ namespace IOLCfgTool.BackupRestore
                 UtilityLogOut.Instance.errorLogOut("[SaveCfgFileSetting] SaveFile error, XmlException:{0}", xmlEx.Message);
                 return (int)EnumResult.FAILED;
             }
+            catch (IOException ioEx)
+            {
+                UtilityLogOut.Instance.errorLogOut("[SaveCfgFileSetting] SaveFile error, XmlException:{0}", ioEx.Message);
+                return (int)EnumResult.FAILED;
+            }
+            catch (UnauthorizedAccessException unauthorizedAccessEx)
+            {
+                UtilityLogOut.Instance.errorLogOut("[SaveCfgFileSetting] SaveFile error, XmlException:{0}", unauthorizedAccessEx.Message);
+                return (int)EnumResult.FAILED;
+            }
 
             return (int)EnumResult.SUCCESS;
         }
@@ -814,6 +824,10 @@ namespace IOLCfgTool.BackupRestore
             // Only the fourth output, devCH, is used from this call. All the other outputs go into
             // the throwaway CHInfo.
             result = ParameterAreaControl.Instance.GetParameter2(out CHInfo,out CHInfo ,out CHInfo ,out devCH ,out CHInfo ,out CHInfo ,out CHInfo );
+            if (result != (int)EnumResult.SUCCESS)
+            {
+                return result;
+            }
             foreach (AdvancedDataGridView.TreeGridNode unitDataNode in rootNode.Nodes)
             {
                 startIoNumber = unitDataNode.Cells[4].Value.ToString();
@@ -824,10 +838,10 @@ namespace IOLCfgTool.BackupRestore
                 if(loadFileName != null)
                 {
                     // An empty string means the user cancelled the file choice. This ends the
-                    // restore as SUCCESS, before the unit write and the reload.
+                    // restore as CANCEL, before the unit write and the reload.
                     if(loadFileName == "")
                     {
-                        return (int)EnumResult.SUCCESS;
+                        return (int)EnumResult.CANCEL;
                     }
                     else
                     {
