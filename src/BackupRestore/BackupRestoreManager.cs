@@ -472,8 +472,8 @@ namespace IOLCfgTool.BackupRestore
                                 // CH0 ON_ch0Request/ON_ch0ResponseにデータがあればCH0にODI処理実行
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                 {
-                                    // On-request data for channel 0 sets bit 1 and for channel 1
-                                    // sets bit 2, so count_ONR ends at 1, 2 or 3 to tell which
+                                    // On-request data for channel 0 ors in 1 and for channel 1
+                                    // ors in 2, so count_ONR ends at 1, 2 or 3 to tell which
                                     // channels were affected, across all units.
                                     count_ONR = count_ONR | 1;
                                     isDeviceSettingNodeSuccess = false;
