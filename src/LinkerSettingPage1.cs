@@ -796,7 +796,7 @@ namespace IOLCfgTool
 
             if ((this.mStartIoNum == strStartIoNum) &&
                 (this.mUnitID == lUnitID) &&
-                (set1Info.state != LinkerSetting1Info.SettingState.Restore))
+                (set1Info == null || set1Info.state != LinkerSetting1Info.SettingState.Restore))
             {
                 return;
             }

@@ -192,9 +192,9 @@ namespace IOLCfgTool
 		public void ChangeIolLinker(string strStartIoNum, Int32 lUnitID)
 		{
 			LinkerSetting2Info set2Info = DataManager.SelectLinkerSetting2Info(strStartIoNum, lUnitID);
-			// Reselecting the current unit does nothing, unless its cached settings are marked
-			// Restore. Then they are reapplied so the restored values show.
-			if ( mStartIoNum == strStartIoNum && mUnitID == lUnitID && set2Info.state != LinkerSetting2Info.SettingState.Restore )
+			// Reselecting the current unit does nothing (also when nothing is stored for it), unless
+			// its cached settings are marked Restore. Then they are reapplied so the restored values show.
+			if ( mStartIoNum == strStartIoNum && mUnitID == lUnitID && ( set2Info == null || set2Info.state != LinkerSetting2Info.SettingState.Restore ) )
 			{
 				return;
 			}

@@ -326,5 +326,24 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
+
+        [Fact]
+        public void Reselect_LinkerWithNothingStored_PagesKeepTheirValues()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    OpenLinker(session, out page1, out page2);
+                    // The linker table is emptied (as opening a file does) while the form keeps its linker.
+                    DataManager.ClearIolLinkerInfo();
+                    Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                    Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
+                    Assert.Equal("1", Text(page2, "ch0IoPos2Text").Text);
+                }
+            });
+        }
     }
 }
