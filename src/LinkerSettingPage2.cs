@@ -50,6 +50,12 @@ namespace IOLCfgTool
                 Communication.ProcessingMessage.Instance.messageText = Resource.IDS_PROCESSINGDLG_MESSAGE3;
                 Communication.ProcessingMessage.Instance.Visible = true;
 
+                // A unit with no stored record is read into a new one, which is stored below.
+                if(null == set2Info)
+                {
+                    set2Info = new LinkerSetting2Info();
+                }
+
                 // The device read runs on a worker thread so the UI stays responsive. All control
                 // access after it goes through Invoke.
                 System.Threading.Tasks.Task.Run(() =>
