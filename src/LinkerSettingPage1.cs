@@ -1271,10 +1271,6 @@ namespace IOLCfgTool
 
                 this.Invoke((Action)(() =>
                 {
-                    if (SetPage1_Load_Result != 0)
-                    {
-                        return;
-                    }
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 

@@ -278,6 +278,8 @@ namespace IOLCfgTool.Tests
                         Assert.Equal(0, tabs.SelectedIndex);
                         Assert.Equal("9", Text(page1, "ch0IoDelayText").Text);
 
+                        // As a failed linker load leaves it; the read below still ends and shows its result.
+                        LinkerSettingPage1.SetPage1_Load_Result = (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR;
                         var e = new DataGridViewCellCancelEventArgs(0, session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
                         Ui.Call(session.Form, "unitListGrid_RowValidating", session.Grid, e);
                         Assert.True(e.Cancel);
