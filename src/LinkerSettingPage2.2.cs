@@ -706,8 +706,8 @@ namespace IOLCfgTool
         {
             if (mNowSet2Info == null)
             {
-                if ("" == ch0IoPos1Text.Text && "" == ch0IoPos2Text.Text && "" == ch0IoPos3Text.Text && "" == ch0IoPos4Text.Text &&
-                    "" == ch1IoPos1Text.Text && "" == ch1IoPos2Text.Text && "" == ch1IoPos3Text.Text && "" == ch1IoPos4Text.Text &&
+                if ("" != ch0IoPos1Text.Text || "" != ch0IoPos2Text.Text || "" != ch0IoPos3Text.Text || "" != ch0IoPos4Text.Text ||
+                    "" != ch1IoPos1Text.Text || "" != ch1IoPos2Text.Text || "" != ch1IoPos3Text.Text || "" != ch1IoPos4Text.Text ||
                     "" != ch0Sens1RangeText1.Text || "" != ch0Sens1RangeText2.Text || "" != ch0SensBitRangeText1.Text || "" != ch0SensBitRangeText2.Text ||
                     "" != ch1Sens1RangeText1.Text || "" != ch1Sens1RangeText2.Text || "" != ch1SensBitRangeText1.Text || "" != ch1SensBitRangeText2.Text ||
                     -1 != ch0InLedCombo.SelectedIndex || -1 != ch1InLedCombo.SelectedIndex)

@@ -178,7 +178,7 @@ namespace IOLCfgTool.Tests
                 {
                     LinkerSettingPage1 page1;
                     LinkerSettingPage2 page2;
-                    OpenLinker(session, out page1, out page2, 1);
+                    var form = OpenLinker(session, out page1, out page2, 1);
                     Ui.Field<RadioButton>(page2, "ch0IoPos4Radio").Checked = true;
                     ClickCell(page2, 2, 6);                             // b9
                     Assert.Equal("9", Text(page2, "ch0IoPos4Text").Text);
@@ -200,6 +200,12 @@ namespace IOLCfgTool.Tests
                     Ui.Call(page2, "ch0Sens2RangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), digit);
                     Assert.True(letter.Handled);
                     Assert.False(digit.Handled);
+
+                    // With nothing loaded (the form cleared, as a master restore does), a position picked is an edit.
+                    form.ClearIolLinker();
+                    ClickCell(page2, 2, 6);                             // b9
+                    Assert.Equal("9", Text(page2, "ch0IoPos4Text").Text);
+                    Assert.True(form.IsSettingup());
                 }
             });
         }
