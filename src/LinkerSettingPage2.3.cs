@@ -745,13 +745,12 @@ namespace IOLCfgTool
 
         /// <summary>
         /// Returns true when two closed ranges share at least one bit. Example: 3 to 5 and 5 to 9
-        /// share bit 5, so the result is true. Any bound of 0 or less returns false, so 0 and the
-        /// -1 meaning "no range" never overlap. The four tests cover either range holding an end of
-        /// the other.
+        /// share bit 5, so the result is true. Bit 0 is a valid bound; a negative bound (-1 means
+        /// "no range") returns false. The four tests cover either range holding an end of the other.
         /// </summary>
         private bool CheckSensRange(int sens1Range1, int sens1Range2, int sens2Range1, int sens2Range2)
         {
-            if (sens1Range1 <= 0 || sens1Range2 <= 0 || sens2Range1 <= 0 || sens2Range2 <= 0) { return false; };
+            if (sens1Range1 < 0 || sens1Range2 < 0 || sens2Range1 < 0 || sens2Range2 < 0) { return false; };
             if (sens1Range1 <= sens2Range1 && sens1Range2 >= sens2Range1) { return true; };
             if (sens1Range1 <= sens2Range2 && sens1Range2 >= sens2Range2) { return true; };
             if (sens2Range1 <= sens1Range1 && sens2Range2 >= sens1Range1) { return true; };
