@@ -820,7 +820,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.Visible = true;
                     Task.Run(() =>
                     {
-                        SetPage1_Load_Result = SequencerManager.ReadLinkerSeting1(mStartIoNum, (UInt16)mUnitID, set1Info);
+                        SetPage1_Load_Result = SequencerManager.ReadLinkerSeting1(strStartIoNum, (UInt16)lUnitID, set1Info);
                         SetPage1_Load_Flag = true;
                         this.Invoke((Action)(() =>
                         {
@@ -830,7 +830,12 @@ namespace IOLCfgTool
                             }
                             set1Info.state = LinkerSetting1Info.SettingState.Read;
                             SetPage1_Load_Chack = CheckLinkerSetting1(set1Info);
-                            DataManager.AddIolLinkerInfo(mStartIoNum, mUnitID, set1Info);
+                            DataManager.AddIolLinkerInfo(strStartIoNum, lUnitID, set1Info);
+                            // Another linker chosen meanwhile keeps its own page.
+                            if (mStartIoNum != strStartIoNum || mUnitID != lUnitID)
+                            {
+                                return;
+                            }
 
                             if (mNowSet1Info == null)
                             {

@@ -226,9 +226,9 @@ namespace IOLCfgTool
 						LinkerSettingPage1.SetPage1_Load_Flag = false;
 
 						set2Info = new LinkerSetting2Info();
-						// mStartIoNum and mUnitID are read when the task runs. If the user
-						// switches units first, the read targets the newer unit.
-						int ret = SequencerManager.ReadLinkerSeting2(mStartIoNum, (ushort)mUnitID, set2Info);
+						// The unit asked for is read and its data stored under it, even if the
+						// user switches units meanwhile; the page shows it only while still selected.
+						int ret = SequencerManager.ReadLinkerSeting2(strStartIoNum, (ushort)lUnitID, set2Info);
 						// Everything after the read touches controls, so it is marshalled back to
 						// the UI thread.
 						this.Invoke(new Action(() =>
@@ -295,7 +295,11 @@ namespace IOLCfgTool
 							}
 
 							//キャッシュに登録
-							DataManager.AddIolLinkerInfo(mStartIoNum, mUnitID, set2Info);
+							DataManager.AddIolLinkerInfo(strStartIoNum, lUnitID, set2Info);
+							if( mStartIoNum != strStartIoNum || mUnitID != lUnitID )
+							{
+								return;
+							}
 
 							// mNowSet2Info is pointed at the page's own mSet2Info object, and the
 							// values read are copied into it.

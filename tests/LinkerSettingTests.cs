@@ -353,5 +353,32 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
+
+        [Fact]
+        public void SwitchLinkerDuringLoad_ReadStoredUnderItsLinker_OtherKeepsItsPage()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    OpenLinker(session, out page1, out page2, 0, 1);    // the second linker, now stored
+                    string start = Ui.Field<string>(page1, "mStartIoNum");
+                    var messages = new System.Collections.Generic.List<string>();
+                    using (AnswerOk(messages))
+                    {
+                        // The first linker is loading when the second is chosen again.
+                        Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                        Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[1]));
+                        Assert.True(Ui.PumpUntil(() => messages.Count > 0 && !Application.OpenForms.Cast<Form>().Any(f => f is ProcessingMsgDlg && f.Visible)));
+                    }
+                    Assert.Equal(3, DataManager.SelectLinkerSetting1Info(start, 0x200).ch1CommMode);
+                    Assert.Equal(LinkerSetting2Info.SettingState.Read, DataManager.SelectLinkerSetting2Info(start, 0x200).state);
+                    Assert.Equal(1, DataManager.SelectLinkerSetting1Info(start, 0x201).ch1CommMode);
+                    Assert.Equal(1, Ui.Field<ComboBox>(page1, "ch1CommModeCombo").SelectedIndex);
+                }
+            });
+        }
     }
 }
