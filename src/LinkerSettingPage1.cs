@@ -136,6 +136,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch0CommModeCombo.Font).Width);
             }
             this.ch0CommModeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             dtCommMode = DataManager.MakeCommModeMst();
             this.ch1CommModeCombo.DataSource = dtCommMode;
@@ -149,6 +150,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch1CommModeCombo.Font).Width);
             }
             this.ch1CommModeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Digital time mode
             DataTable dtDgtalTimeMode = DataManager.MakeDigtalTimeMst();
@@ -163,6 +165,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch0DigTimeCombo.Font).Width);
             }
             this.ch0DigTimeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             dtDgtalTimeMode = DataManager.MakeDigtalTimeMst();
             this.ch1DigTimeCombo.DataSource = dtDgtalTimeMode;
@@ -176,6 +179,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch1DigTimeCombo.Font).Width);
             }
             this.ch1DigTimeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Device exchange mode
             DataTable dtDevExchange = DataManager.MakeDevExchangeMst();
@@ -190,6 +194,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch0DevModeCombo.Font).Width);
             }
             this.ch0DevModeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             dtDevExchange = DataManager.MakeDevExchangeMst();
             this.ch1DevModeCombo.DataSource = dtDevExchange;
@@ -203,6 +208,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch1DevModeCombo.Font).Width);
             }
             this.ch1DevModeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Sensing level
             DataTable dtSensingLv = DataManager.MakeSensingLvMst();
@@ -217,6 +223,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtSensingLv.Rows[i][0].ToString(), this.sensLvCombo.Font).Width);
             }
             this.sensLvCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Change byte communication setting
             DataTable dtChangeByte = DataManager.MakeChangeByteMst();
@@ -231,6 +238,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch0ChangeByteCombo.Font).Width);
             }
             this.ch0ChangeByteCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             dtChangeByte = DataManager.MakeChangeByteMst();
             this.ch1ChangeByteCombo.DataSource = dtChangeByte;
@@ -244,6 +252,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch1ChangeByteCombo.Font).Width);
             }
             this.ch1ChangeByteCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Use CH setting
             DataTable dtUseChSetting = DataManager.MakeUseChSettingMst();
@@ -258,6 +267,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtUseChSetting.Rows[i][0].ToString(), this.useCHSettingCombo.Font).Width);
             }
             this.useCHSettingCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Device change setting
             DataTable dtDeviceChange = DataManager.MakeDeviceChangeMst();
@@ -272,6 +282,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtDeviceChange.Rows[i][0].ToString(), this.deviceChangeCombo.Font).Width);
             }
             this.deviceChangeCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // Sensor bit communication specification
             DataTable dtSensBitComm = DataManager.MakeSensBitCommMst();
@@ -286,6 +297,7 @@ namespace IOLCfgTool
                 num = (int)Math.Max(num, graphics.MeasureString(dtSensBitComm.Rows[i][0].ToString(), this.sensBitCombo.Font).Width);
             }
             this.sensBitCombo.DropDownWidth = num;
+            graphics.Dispose();
 
             // For IO delay (Only Numeric Values)
             SetWindowLongW(this.ch0IoDelayText.Handle, GWL_STYLE, GetWindowLongW(this.ch0IoDelayText.Handle, GWL_STYLE) | ES_NUMBER);
@@ -734,6 +746,7 @@ namespace IOLCfgTool
                                     MessageBoxIcon.Warning);
 
                     this.ch0IoDelayText.Focus();
+                    this.ch0IoDelayText.Text = "0";
                 }
             }
             else
@@ -771,6 +784,7 @@ namespace IOLCfgTool
                                     MessageBoxIcon.Warning);
 
                     this.ch1IoDelayText.Focus();
+                    this.ch1IoDelayText.Text = "0";
                 }
             }
             else

@@ -928,12 +928,14 @@ namespace IOLCfgTool
 
             // The user must confirm the restore before the path is returned. A cancel here
             // discards the file choice.
-            ParamRWMsgDlg msgDlg = new ParamRWMsgDlg();
-            msgDlg.titleText = Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE;
-            msgDlg.messageText = Resource.IDS_MSG_RESTORE_CFG_TEMPLATE;
-            if (DialogResult.OK != msgDlg.ShowDialog())
+            using (ParamRWMsgDlg msgDlg = new ParamRWMsgDlg())
             {
-                return "";
+                msgDlg.titleText = Resource.IDS_TITLE_RESTORE_TEMPLATE_MESSAGE;
+                msgDlg.messageText = Resource.IDS_MSG_RESTORE_CFG_TEMPLATE;
+                if (DialogResult.OK != msgDlg.ShowDialog())
+                {
+                    return "";
+                }
             }
             return ofd.FileName;
         }
