@@ -1279,7 +1279,8 @@ namespace IOLCfgTool
 
         public void ReadLinkerSettingPage1(string strStartIoNum, int lUnitID)
         {
-            var set1Info = DataManager.SelectLinkerSetting1Info(strStartIoNum, lUnitID);
+            // With nothing stored for the linker, the read fills a new record.
+            var set1Info = DataManager.SelectLinkerSetting1Info(strStartIoNum, lUnitID) ?? new LinkerSetting1Info();
             ProcessingMessage.Instance.EnabledControl = false;
             ProcessingMessage.Instance.messageText = Resource.IDS_PROCESSINGDLG_MESSAGE3;
             ProcessingMessage.Instance.Visible = true;

@@ -350,6 +350,17 @@ namespace IOLCfgTool.Tests
                     Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
                     Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
                     Assert.Equal("1", Text(page2, "ch0IoPos2Text").Text);
+
+                    // Leaving it with an edit, Cancel: page 1 is read again.
+                    Text(page1, "ch0IoDelayText").Text = "9";
+                    mainForm.cancelFlag = false;
+                    var asked = new System.Collections.Generic.List<string>();
+                    using (Ui.Answer(f => { asked.Add(Ui.MessageText(f)); return Ui.Close(f, Ui.MessageText(f) == Resource.IDS_MSG_SETTING_CHANGE ? DialogResult.Cancel : DialogResult.OK); }))
+                    {
+                        Ui.Call(session.Form, "unitListGrid_RowValidating", session.Grid, new DataGridViewCellCancelEventArgs(0, session.RowOf(session.CpuNode.Nodes[0].Nodes[0])));
+                        Assert.True(Ui.PumpUntil(() => asked.Contains(Resource.IDS_MSG_SETTING_READ_SUCCESS)));
+                    }
+                    Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
                 }
             });
         }
