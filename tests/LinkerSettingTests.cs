@@ -353,7 +353,6 @@ namespace IOLCfgTool.Tests
 
                     // Leaving it with an edit, Cancel: page 1 is read again.
                     Text(page1, "ch0IoDelayText").Text = "9";
-                    mainForm.cancelFlag = false;
                     var asked = new System.Collections.Generic.List<string>();
                     using (Ui.Answer(f => { asked.Add(Ui.MessageText(f)); return Ui.Close(f, Ui.MessageText(f) == Resource.IDS_MSG_SETTING_CHANGE ? DialogResult.Cancel : DialogResult.OK); }))
                     {
