@@ -192,9 +192,9 @@ namespace IOLCfgTool
 		public void ChangeIolLinker(string strStartIoNum, Int32 lUnitID)
 		{
 			LinkerSetting2Info set2Info = DataManager.SelectLinkerSetting2Info(strStartIoNum, lUnitID);
-			// Reselecting the current unit does nothing, unless its cached settings are marked
-			// Restore. Then they are reapplied so the restored values show.
-			if ( mStartIoNum == strStartIoNum && mUnitID == lUnitID && set2Info.state != LinkerSetting2Info.SettingState.Restore )
+			// Reselecting the current unit does nothing (also when nothing is stored for it), unless
+			// its cached settings are marked Restore. Then they are reapplied so the restored values show.
+			if ( mStartIoNum == strStartIoNum && mUnitID == lUnitID && ( set2Info == null || set2Info.state != LinkerSetting2Info.SettingState.Restore ) )
 			{
 				return;
 			}
@@ -226,9 +226,9 @@ namespace IOLCfgTool
 						LinkerSettingPage1.SetPage1_Load_Flag = false;
 
 						set2Info = new LinkerSetting2Info();
-						// mStartIoNum and mUnitID are read when the task runs. If the user
-						// switches units first, the read targets the newer unit.
-						int ret = SequencerManager.ReadLinkerSeting2(mStartIoNum, (ushort)mUnitID, set2Info);
+						// The unit asked for is read and its data stored under it, even if the
+						// user switches units meanwhile; the page shows it only while still selected.
+						int ret = SequencerManager.ReadLinkerSeting2(strStartIoNum, (ushort)lUnitID, set2Info);
 						// Everything after the read touches controls, so it is marshalled back to
 						// the UI thread.
 						this.Invoke(new Action(() =>
@@ -295,7 +295,11 @@ namespace IOLCfgTool
 							}
 
 							//キャッシュに登録
-							DataManager.AddIolLinkerInfo(mStartIoNum, mUnitID, set2Info);
+							DataManager.AddIolLinkerInfo(strStartIoNum, lUnitID, set2Info);
+							if( mStartIoNum != strStartIoNum || mUnitID != lUnitID )
+							{
+								return;
+							}
 
 							// mNowSet2Info is pointed at the page's own mSet2Info object, and the
 							// values read are copied into it.
@@ -706,8 +710,8 @@ namespace IOLCfgTool
         {
             if (mNowSet2Info == null)
             {
-                if ("" == ch0IoPos1Text.Text && "" == ch0IoPos2Text.Text && "" == ch0IoPos3Text.Text && "" == ch0IoPos4Text.Text &&
-                    "" == ch1IoPos1Text.Text && "" == ch1IoPos2Text.Text && "" == ch1IoPos3Text.Text && "" == ch1IoPos4Text.Text &&
+                if ("" != ch0IoPos1Text.Text || "" != ch0IoPos2Text.Text || "" != ch0IoPos3Text.Text || "" != ch0IoPos4Text.Text ||
+                    "" != ch1IoPos1Text.Text || "" != ch1IoPos2Text.Text || "" != ch1IoPos3Text.Text || "" != ch1IoPos4Text.Text ||
                     "" != ch0Sens1RangeText1.Text || "" != ch0Sens1RangeText2.Text || "" != ch0SensBitRangeText1.Text || "" != ch0SensBitRangeText2.Text ||
                     "" != ch1Sens1RangeText1.Text || "" != ch1Sens1RangeText2.Text || "" != ch1SensBitRangeText1.Text || "" != ch1SensBitRangeText2.Text ||
                     -1 != ch0InLedCombo.SelectedIndex || -1 != ch1InLedCombo.SelectedIndex)

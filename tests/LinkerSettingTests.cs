@@ -178,7 +178,7 @@ namespace IOLCfgTool.Tests
                 {
                     LinkerSettingPage1 page1;
                     LinkerSettingPage2 page2;
-                    OpenLinker(session, out page1, out page2, 1);
+                    var form = OpenLinker(session, out page1, out page2, 1);
                     Ui.Field<RadioButton>(page2, "ch0IoPos4Radio").Checked = true;
                     ClickCell(page2, 2, 6);                             // b9
                     Assert.Equal("9", Text(page2, "ch0IoPos4Text").Text);
@@ -200,6 +200,12 @@ namespace IOLCfgTool.Tests
                     Ui.Call(page2, "ch0Sens2RangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), digit);
                     Assert.True(letter.Handled);
                     Assert.False(digit.Handled);
+
+                    // With nothing loaded (the form cleared, as a master restore does), a position picked is an edit.
+                    form.ClearIolLinker();
+                    ClickCell(page2, 2, 6);                             // b9
+                    Assert.Equal("9", Text(page2, "ch0IoPos4Text").Text);
+                    Assert.True(form.IsSettingup());
                 }
             });
         }
@@ -278,6 +284,8 @@ namespace IOLCfgTool.Tests
                         Assert.Equal(0, tabs.SelectedIndex);
                         Assert.Equal("9", Text(page1, "ch0IoDelayText").Text);
 
+                        // As a failed linker load leaves it; the read below still ends and shows its result.
+                        LinkerSettingPage1.SetPage1_Load_Result = (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR;
                         var e = new DataGridViewCellCancelEventArgs(0, session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
                         Ui.Call(session.Form, "unitListGrid_RowValidating", session.Grid, e);
                         Assert.True(e.Cancel);
@@ -323,6 +331,62 @@ namespace IOLCfgTool.Tests
                     Assert.Empty(messages);
                     Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
                     Assert.Equal("1", Text(page2, "ch0IoPos2Text").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void Reselect_LinkerWithNothingStored_PagesKeepTheirValues()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    OpenLinker(session, out page1, out page2);
+                    // The linker table is emptied (as opening a file does) while the form keeps its linker.
+                    DataManager.ClearIolLinkerInfo();
+                    Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                    Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
+                    Assert.Equal("1", Text(page2, "ch0IoPos2Text").Text);
+
+                    // Leaving it with an edit, Cancel: page 1 is read again.
+                    Text(page1, "ch0IoDelayText").Text = "9";
+                    var asked = new System.Collections.Generic.List<string>();
+                    using (Ui.Answer(f => { asked.Add(Ui.MessageText(f)); return Ui.Close(f, Ui.MessageText(f) == Resource.IDS_MSG_SETTING_CHANGE ? DialogResult.Cancel : DialogResult.OK); }))
+                    {
+                        Ui.Call(session.Form, "unitListGrid_RowValidating", session.Grid, new DataGridViewCellCancelEventArgs(0, session.RowOf(session.CpuNode.Nodes[0].Nodes[0])));
+                        Assert.True(Ui.PumpUntil(() => asked.Contains(Resource.IDS_MSG_SETTING_READ_SUCCESS)));
+                    }
+                    Assert.Equal("5", Text(page1, "ch0IoDelayText").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void SwitchLinkerDuringLoad_ReadStoredUnderItsLinker_OtherKeepsItsPage()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    LinkerSettingPage1 page1;
+                    LinkerSettingPage2 page2;
+                    OpenLinker(session, out page1, out page2, 0, 1);    // the second linker, now stored
+                    string start = Ui.Field<string>(page1, "mStartIoNum");
+                    var messages = new System.Collections.Generic.List<string>();
+                    using (AnswerOk(messages))
+                    {
+                        // The first linker is loading when the second is chosen again.
+                        Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[0]));
+                        Ui.Call(session.Form, "CellClickUnitListGrid", session.RowOf(session.CpuNode.Nodes[0].Nodes[1]));
+                        Assert.True(Ui.PumpUntil(() => messages.Count > 0 && !Application.OpenForms.Cast<Form>().Any(f => f is ProcessingMsgDlg && f.Visible)));
+                    }
+                    Assert.Equal(3, DataManager.SelectLinkerSetting1Info(start, 0x200).ch1CommMode);
+                    Assert.Equal(LinkerSetting2Info.SettingState.Read, DataManager.SelectLinkerSetting2Info(start, 0x200).state);
+                    Assert.Equal(1, DataManager.SelectLinkerSetting1Info(start, 0x201).ch1CommMode);
+                    Assert.Equal(1, Ui.Field<ComboBox>(page1, "ch1CommModeCombo").SelectedIndex);
                 }
             });
         }
