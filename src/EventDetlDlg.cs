@@ -88,6 +88,12 @@ namespace IOLCfgTool
                 mEventInfo.SetEventDataInfo(info);      //イベントコード情報を設定
                 mNowEventInfo = mEventInfo;
             }
+            else
+            {
+                // No master info for this unit: an empty code list, which UpdatePage draws from
+                // the channel's stock alone.
+                mNowEventInfo = new EventDataInfo() { eventCode = new ushort[0] };
+            }
 
             // Adds codes only until the first non-zero one, so allzero is non-zero exactly when
             // that array holds any non-zero code; the cast back to ushort cannot wrap here.
@@ -184,6 +190,11 @@ namespace IOLCfgTool
                         }
                         else if (mCh0EventCodeStock[k] == 0)
                         {
+                            // An empty stock clears the rows of the channel shown before.
+                            if (k == 0)
+                            {
+                                this.eventGrid.Rows.Clear();
+                            }
                             ch0EventFlag = true;
                             ch1EventFlag = false;
                             break;
@@ -274,6 +285,11 @@ namespace IOLCfgTool
                         }
                         else if (mCh1EventCodeStock[k] == 0)
                         {
+                            // An empty stock clears the rows of the channel shown before.
+                            if (k == 0)
+                            {
+                                this.eventGrid.Rows.Clear();
+                            }
                             ch0EventFlag = false;
                             ch1EventFlag = true;
                             break;
@@ -388,14 +404,13 @@ namespace IOLCfgTool
 
             i = 0;
 
-            // New codes are written in reverse order into indexes j-1 down to 0. This assumes the
-            // non-zero codes sit at indexes 0 to j-1; a later non-zero code would give a negative
-            // index.
+            // New codes are written in reverse order into indexes j-1 down to 0, wherever they sit
+            // in the event data.
             for (; i < mNowEventInfo.eventCode.Length; i++)
             {
                 if (mNowEventInfo.eventCode[i] != 0)
                 {
-                    mCh0EventCodeStock[j - 1 - i] = mNowEventInfo.eventCode[i];
+                    mCh0EventCodeStock[--j] = mNowEventInfo.eventCode[i];
                 }
             }
         }
@@ -435,7 +450,7 @@ namespace IOLCfgTool
             {
                 if (mNowEventInfo.eventCode[i] != 0)
                 {
-                    mCh1EventCodeStock[j - 1 - i] = mNowEventInfo.eventCode[i];
+                    mCh1EventCodeStock[--j] = mNowEventInfo.eventCode[i];
                 }
             }
         }

@@ -3211,8 +3211,8 @@ namespace IOLCfgTool
                     {
                         // New codes are placed in reverse, so the last nonzero code in eventCode
                         // lands at index 0. For example, eventCode [a, b, 0, ...] puts b at 0 and
-                        // a at 1.
-                        EventDetlDlg.mDeviceCh0EventCodeStock[StockCount - 1 - Count] =
+                        // a at 1, and [0, a, b, ...] does the same.
+                        EventDetlDlg.mDeviceCh0EventCodeStock[--StockCount] =
                             mNowDevInfo.eventData.eventCode[Count];
                     }
                 }
@@ -3233,7 +3233,7 @@ namespace IOLCfgTool
                 {
                     if (mNowDevInfo.eventData.eventCode[Count] != 0)
                     {
-                        EventDetlDlg.mDeviceCh1EventCodeStock[StockCount - 1 - Count] =
+                        EventDetlDlg.mDeviceCh1EventCodeStock[--StockCount] =
                             mNowDevInfo.eventData.eventCode[Count];
                     }
                 }
