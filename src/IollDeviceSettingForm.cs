@@ -392,9 +392,21 @@ namespace IOLCfgTool
                 {
                     string cbVal = (string)data.GetData(DataFormats.StringFormat);
 
+                    // Pasted data passes the same check as typed data.
+                    UInt16 cbValue = 0;
+                    if (p.X == ODGRID_COL_DATA && false == string.IsNullOrWhiteSpace(cbVal)
+                        && false == this.ConvertDisplayMethod(mOdDisMethd[mDevCh], cbVal, out cbValue))
+                    {
+                        MessageBox.Show(this, Resource.IDS_ERR_ODINFO_DATA
+                            , Resource.IDS_TITLE_IOL_LINKER_MESSAGE
+                            , MessageBoxButtons.OK
+                            , MessageBoxIcon.Exclamation);
+                        return;
+                    }
+
                     // The value is assigned only when it differs, so an identical paste does not
-                    // mark the cell changed.
-                    if (cbVal != (string)this.odListGrid.Rows[p.Y].Cells[p.X].Value)
+                    // mark the cell changed. A cell may hold a number after a display change.
+                    if (cbVal != Convert.ToString(this.odListGrid.Rows[p.Y].Cells[p.X].Value))
                     { 
                         this.odListGrid.Rows[p.Y].Cells[p.X].Value = cbVal;
                     }
@@ -616,9 +628,13 @@ namespace IOLCfgTool
             {
                 //クリップボードにデータが入ったら、<tab>区切りでsplitする。
                 string[] rowItems = rowStr.Split(new char[] { '\t' });
-                // Every line needs exactly as many tab fields as there are columns. A bad line
-                // stops the paste, and the rows already inserted stay.
-                if (rowItems.Length != odListGrid.ColumnCount)
+                // Every line needs exactly as many tab fields as there are columns, and data that
+                // passes the same check as typed data. A bad line stops the paste, and the rows
+                // already inserted stay.
+                UInt16 itemValue = 0;
+                if (rowItems.Length != odListGrid.ColumnCount
+                    || (false == string.IsNullOrWhiteSpace(rowItems[ODGRID_COL_DATA])
+                        && false == this.ConvertDisplayMethod(mOdDisMethd[mDevCh], rowItems[ODGRID_COL_DATA], out itemValue)))
                 {
                     //列数が合わない場合、データが入らない。
                     return;
@@ -718,10 +734,11 @@ namespace IOLCfgTool
                         , MessageBoxIcon.Information);
                     return;
                 }
-                for(int i = 0;i < odInfo.odList.Count; i++)
+                for(int i = 0;i < odListGrid.Rows.Count; i++)
                 {
                     // A row with an index but no subindex stops the run before anything is sent to
-                    // the device.
+                    // the device. Every grid row is checked: blank and merged rows make the list
+                    // shorter than the grid.
                     if (odListGrid.Rows[i].Cells[0].Value != null && odListGrid.Rows[i].Cells[1].Value == null)
                     {
                         //エラーの場合、処理をキャンセルする
@@ -753,7 +770,9 @@ namespace IOLCfgTool
                 ? Resource.IDS_PRWMDLG_MESSAGE3
                 : Resource.IDS_PRWMDLG_MESSAGE4;
 
-            if (DialogResult.OK != pmsg.ShowDialog())
+            DialogResult answer = pmsg.ShowDialog();
+            pmsg.Dispose();
+            if (DialogResult.OK != answer)
             {
                 //問い合わせメッセージ処理を終わる
                 Communication.ProcessingMessage.Instance.EnabledControl = true;
@@ -928,7 +947,9 @@ namespace IOLCfgTool
             ParamRWMsgDlg pmsg = new ParamRWMsgDlg();
             pmsg.messageText = Resource.IDS_PRWMDLG_MESSAGE5;
 
-            if (DialogResult.OK != pmsg.ShowDialog())
+            DialogResult answer = pmsg.ShowDialog();
+            pmsg.Dispose();
+            if (DialogResult.OK != answer)
             {
                 //問い合わせメッセージ処理を終わる
                 Communication.ProcessingMessage.Instance.EnabledControl = true;

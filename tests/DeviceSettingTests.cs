@@ -123,6 +123,14 @@ namespace IOLCfgTool.Tests
                     Assert.Equal("65,0,Line", Rows(form)[1]);
                     Click(form, "odHexRadio");
                     Assert.Equal(new[] { "64,0,0064", "65,0,4c69", "65,0,6e65" }, Rows(form));
+
+                    // The string mode left numbers in the index cells; Ctrl+V into one still pastes.
+                    var grid = Grid(form);
+                    grid.CurrentCell = grid[2, 0];
+                    Ui.Call(form, "odListGrid_KeyDown", grid, new KeyEventArgs(Keys.Control | Keys.C));
+                    grid.CurrentCell = grid[0, 1];
+                    Ui.Call(form, "odListGrid_KeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+                    Assert.Equal("0064,0,4c69", Rows(form)[1]);
                 }
             });
         }
@@ -200,6 +208,24 @@ namespace IOLCfgTool.Tests
                     }
                     Assert.Equal(Resource.IDS_ERR_ODINFO_DATA, message);
                     Assert.Equal(2, grid.CurrentCell.ColumnIndex);
+                    grid.CancelEdit();
+                    grid.EndEdit();
+
+                    // Pasted text passes the same check: non-numeric text in decimal mode is refused.
+                    Click(form, "odDecRadio");
+                    Clipboard.SetDataObject("1e3");
+                    message = null;
+                    using (Ui.Answer(f => (message = Ui.MessageText(f)) != null && Ui.Close(f, DialogResult.OK)))
+                    {
+                        Ui.Call(form, "odListGrid_KeyDown", grid, new KeyEventArgs(Keys.Control | Keys.V));
+                    }
+                    Assert.Equal(Resource.IDS_ERR_ODINFO_DATA, message);
+                    Assert.Equal("64,0,100", Rows(form)[0]);
+
+                    // A row with an index but no subindex is found below merged rows too.
+                    SetRows(form, "64,0,100", "64,0,101");
+                    grid.Rows.Add("65", null, "");
+                    Assert.Equal(Resource.IDS_MSG_OD_SUBINDEX_NONE, Execute(form, "onExecRWButton"));
                 }
             });
         }
