@@ -105,10 +105,9 @@ namespace IOLCfgTool.DataManagement
                 return mEventContentTable[usEventCode];
             }
             // H0x1800台
-            if (6144 < usEventCode && 6399 >= usEventCode)
+            if (6144 <= usEventCode && 6399 >= usEventCode)
             {
-                // The lower bound is exclusive: 6144 itself is not matched here, and the upper
-                // bound 6399 is included.
+                // This covers 6144 (0x1800) to 6399 (0x18FF) inclusive.
                 return Resource.IDS_MST_EVENT_H1800;
             }
             // H0x7701台
@@ -117,10 +116,10 @@ namespace IOLCfgTool.DataManagement
                 // This covers 30466 to 30479, and each code reuses the text stored for 30465.
                 return mEventContentTable[30465];
             }
-            // H0x7Fx0台
-            if (36000 < usEventCode && 36351 >= usEventCode)
+            // H0x8CA0台
+            if (36000 <= usEventCode && 36351 >= usEventCode)
             {
-                // This covers 36001 to 36351 inclusive.
+                // This covers 36000 (0x8CA0) to 36351 (0x8DFF) inclusive.
                 return Resource.IDS_MST_EVENT_H8CA0;
             }
             // 0xFFxx台
