@@ -818,6 +818,11 @@ namespace IOLCfgTool
                     }));
                 });
             }
+            else
+            {
+                // A form closed without OK (Ctrl+F4) is disposed; the next click builds a new one.
+                mCpuSelectForm = null;
+            }
 
         }
 

@@ -91,5 +91,21 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
+
+        [Fact]
+        public void CpuSelect_ClosedWithoutOk_OpensAgain()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.OpenCpuSelect().Close();
+                    CpuSelectForm select = session.OpenCpuSelect();
+                    Assert.False(select.IsDisposed);
+                    Assert.True(select.Visible);
+                    select.Close();
+                }
+            });
+        }
     }
 }
