@@ -1746,9 +1746,9 @@ namespace IOLCfgTool
                 this.Invoke(new Action(() =>
                 {
                     // The file's settings are applied only after the inquiry has rebuilt the tree
-                    // and linker list. The inquiry's own result is replaced by this call's result,
-                    // so only the restore outcome is reported.
-                    ret = BackupRestoreManager.Instance.RestoreCfgSetting(loadFileName);
+                    // and linker list. A failed inquiry is reported instead, and nothing is restored.
+                    if (ret == 0)
+                        ret = BackupRestoreManager.Instance.RestoreCfgSetting(loadFileName);
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
                     switch (ret)

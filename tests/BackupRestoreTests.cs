@@ -341,5 +341,37 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
+
+        [System.Runtime.InteropServices.DllImport("AWSTEZSocketLibrary.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+        static extern int AWST_WriteW(string device, uint deviceLength, long[] data, uint points);
+
+        [Fact]
+        public void Open_InquiryFails_ReportsTheInquiryError()
+        {
+            Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    string file = ReadAndSave(session);
+                    mMessages.Clear();
+                    // The master's error signal X1 is on while the file opens.
+                    Assert.Equal(0, AWST_WriteW("X1\0", 3, new long[] { 1 }, 1));
+                    try
+                    {
+                        using (Answer(file))
+                        {
+                            Ui.Call(session.Form, "openMenuItem_Click", null, EventArgs.Empty);
+                            Assert.True(Ui.PumpUntil(() => mMessages.Count > 1));
+                        }
+                    }
+                    finally
+                    {
+                        AWST_WriteW("X1\0", 3, new long[] { 0 }, 1);
+                    }
+                    Assert.Equal(Resource.IDS_ERR_INPUTSIGNAL_X1_FAILED, mMessages.Last());
+                }
+            });
+        }
     }
 }
