@@ -135,7 +135,7 @@ namespace IOLCfgTool
 					"" != this.ipAddressBox3.Text && "" != this.ipAddressBox4.Text)
 				{
 					string szIpAddress = this.connectIpAddress();
-					mIpAddress = ("" == szIpAddress ? null : szIpAddress);
+					mIpAddress = ("" == szIpAddress || "ERROR" == szIpAddress ? null : szIpAddress);
 				}
 			}
 			else
@@ -394,7 +394,7 @@ namespace IOLCfgTool
 					this.ipAddressBox4.Text;
 
 				// 値のチェック
-				string regStr = @"(([1-9]?\d|[1]\d{2}|[2][0-4]\d|[2][5][0-5]).){3}([1-9]?\d|[1]\d{2}|[2][0-4]\d|[2][5][0-5])";
+				string regStr = @"^(([1-9]?\d|[1]\d{2}|[2][0-4]\d|[2][5][0-5])\.){3}([1-9]?\d|[1]\d{2}|[2][0-4]\d|[2][5][0-5])$";
 				// A pattern mismatch also yields "ERROR", which callers compare against instead of
 				// catching an exception.
 				bool chkBool = System.Text.RegularExpressions.Regex.IsMatch(szIpAddress, regStr);

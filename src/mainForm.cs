@@ -891,6 +891,8 @@ namespace IOLCfgTool
             }
 
             List<AslinkMaserInfo> maserList = new List<AslinkMaserInfo>();
+            // The static list follows this inquiry from its start, so no earlier CPU's masters stay.
+            masterInfoList = maserList;
             // Walks the 256 start I/O slots. Empty strings are skipped by advancing i inside the
             // inner loop, and the first null entry ends the scan. Every master found is queried in
             // slot order, so tree order follows slot order.
@@ -1097,9 +1099,12 @@ namespace IOLCfgTool
                             ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
 
                             // Unused outputs are all written into retNo, so retNo's value after
-                            // these calls means nothing.
-                            ret = ParameterAreaControl.Instance.GetParameter1(out con0No, out con1No, out retNo, out retNo, out retNo);
-                            ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out param4, out retNo, out retNo, out retNo);
+                            // these calls means nothing. A failed select or read leaves the
+                            // connector numbers 0, so the linker is marked as a failed read.
+                            if (ret == 0)
+                                ret = ParameterAreaControl.Instance.GetParameter1(out con0No, out con1No, out retNo, out retNo, out retNo);
+                            if (ret == 0)
+                                ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out param4, out retNo, out retNo, out retNo);
 
                             //CH0未接続時、CH0接続先にデバイスが接続されているかを確認する
                             if (maserList[index].iollList[linkerCount].ch0SensState == 0 && 2 != param4)
@@ -1107,7 +1112,7 @@ namespace IOLCfgTool
                                 //CH0未接続時、コネクタがCDから外されている場合
                                 if ((con0No == 0) || (4 == con0No)) // CD回線数指定=回線未設定
                                 {
-                                    UtilityLogOut.Instance.messageLogOut("[InquireUnderCpu] CH0 Device Not Connected, startIoNum={0}, result={1}", startIoNum[index], ret);
+                                    UtilityLogOut.Instance.messageLogOut("[InquireUnderCpu] CH0 Device Not Connected, startIoNum={0}, result={1}", maserList[index].startIoNumber, ret);
                                     //錆処置 接続部分をコワレパラとする
                                     connectResult = (UInt16)RET_VALUE.RET_UNDF;
                                 }
@@ -1118,7 +1123,7 @@ namespace IOLCfgTool
                                 //CH1未接続時、コネクタがCDから外されている場合
                                 if ((con1No == 0) || (4 == con1No)) // CD回線数指定=回線未設定
                                 {
-                                    UtilityLogOut.Instance.messageLogOut("[InquireUnderCpu] CH1 Device Not Connected, startIoNum={0}, result={1}", startIoNum[index], ret);
+                                    UtilityLogOut.Instance.messageLogOut("[InquireUnderCpu] CH1 Device Not Connected, startIoNum={0}, result={1}", maserList[index].startIoNumber, ret);
                                     //錆処置 接続部分をコワレパラとする
                                     connectResult = (UInt16)RET_VALUE.RET_UNDF;
                                 }
