@@ -11,7 +11,7 @@
  * access, Y(S+11) parameter read-all) completes synchronously on the rising edge of the Y bit.
  * The simulated system comes from a small config file: $AWST_STANDIN_CONFIG if set, else
  * AWSTStandin.ini beside this library; no file gives an empty system. State lives for the process;
- * AWST_Close keeps it.
+ * AWST_Close keeps it. A test may put another system in its place with AWSTStandin_Reload.
  *
  * Build: gcc -shared -fPIC -O2 -o libAWSTEZSocketLibrary.so stubs/AWSTEZSocketLibrary.c
  * The W library name must reach this same file: a dllmap of AWSTEZSocketLibraryW.dll to
@@ -22,6 +22,7 @@
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <pthread.h>
+#include <stddef.h>
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -31,7 +32,7 @@
 enum { ERR_NOT_OPEN = -12, ERR_PARAM = -14, ERR_READ = -20, ERR_WRITE = -30 };
 
 #define MAX_MASTERS 4
-#define MAX_LINKERS 32
+#define MAX_LINKERS 136       /* connections per master: plain units and linkers */
 #define MAX_OBJS    24
 #define OBJ_MAX     232         /* largest ISDU object, bytes */
 #define MAX_EVENTS  16
@@ -41,7 +42,7 @@ enum { ERR_NOT_OPEN = -12, ERR_PARAM = -14, ERR_READ = -20, ERR_WRITE = -30 };
 #define E_NO_DEVICE   0x0101
 #define E_BAD_COMMAND 0x0102
 
-struct obj { uint16_t index; uint8_t sub, ro; uint16_t len; uint8_t data[OBJ_MAX]; };
+struct obj { uint16_t index; uint8_t sub, ro; uint16_t len; uint8_t data[OBJ_MAX]; };  /* ro: 1 read-only, 2 writes refused */
 
 struct channel {
     int present;                        /* an IO-Link device is connected */
@@ -177,7 +178,8 @@ static void run_command(struct linker *l)
         img[5] = img[6] = 0;
         if (C->wr_off >= total) {                       /* all bytes arrived: commit */
             if (!o) { img[5] = 0x280C; img[6] = err; }
-            else if (o->ro) { img[5] = 0x280C; img[6] = 0x8023; }
+            else if (o->ro == 1) { img[5] = 0x280C; img[6] = 0x8023; }
+            else if (o->ro) img[6] = 0x8030;           /* only the subcode: value out of range */
             else { o->len = total; memcpy(o->data, C->wbuf, total); }
         }
         break;
@@ -325,6 +327,9 @@ static void load_config(struct sim *s, const char *path)
             m->start = st;
         } else if (sect == 1 && !strcasecmp(key, "cpu")) {
             m->cpu = strtoul(val, NULL, 0);
+        } else if (sect == 1 && !strcasecmp(key, "units")) {      /* plain units, ID = connection - 1 */
+            for (unsigned long n = strtoul(val, NULL, 0); n-- && m->nlink < MAX_LINKERS; m->nlink++)
+                m->link[m->nlink].img[0] = m->nlink;
         } else if (sect == 1 && !strncasecmp(key, "buf.", 4)) {
             m->G[strtoul(key + 4, NULL, 16) & 0xFFFF] = strtoul(val, NULL, 0);
         } else if (sect == 2 && !strcasecmp(key, "id")) {
@@ -349,15 +354,15 @@ static void load_config(struct sim *s, const char *path)
             c = &l->ch[strtoul(val, NULL, 0) & 1];
             c->present = 1;
         } else if (sect == 3 && c && !strcasecmp(key, "obj") && c->nobj < MAX_OBJS) {
-            /* obj = IIII:SS ro|rw "text" | hex bytes */
+            /* obj = IIII:SS ro|rw|rv "text" | hex bytes */
             struct obj *o = &c->obj[c->nobj];
             char *e;
             o->index = strtoul(val, &e, 16);
             if (*e != ':') goto bad;
             o->sub = strtoul(e + 1, &e, 16);
             e = trim(e);
-            if (strncasecmp(e, "ro", 2) && strncasecmp(e, "rw", 2)) goto bad;
-            o->ro = (e[1] | 0x20) == 'o';
+            if (strncasecmp(e, "ro", 2) && strncasecmp(e, "rw", 2) && strncasecmp(e, "rv", 2)) goto bad;
+            o->ro = (e[1] | 0x20) == 'o' ? 1 : (e[1] | 0x20) == 'v' ? 2 : 0;
             e = trim(e + 2);
             if (*e == '"') {
                 char *q2 = strchr(e + 1, '"');
@@ -389,6 +394,7 @@ bad:
 
 static struct sim *own_state;
 static pthread_mutex_t own_mu = PTHREAD_MUTEX_INITIALIZER;
+static char own_config[4096];          /* the config file read at start */
 
 /* This file's own state, created (and the config loaded) on first use. Exported so that a copy of
  * this library loaded under another name can use the state of libAWSTEZSocketLibrary.so. */
@@ -410,6 +416,7 @@ __attribute__((visibility("default"))) void *AWSTStandin_State(void)
             slash = strrchr(path, '/');
             snprintf(slash ? slash + 1 : path, sizeof path - (slash ? slash + 1 - path : 0), "AWSTStandin.ini");
         }
+        snprintf(own_config, sizeof own_config, "%s", path);
         load_config(own_state, path);
     }
     pthread_mutex_unlock(&own_mu);
@@ -534,6 +541,18 @@ static int do_close(void)
 }
 
 #define EXPORT __attribute__((visibility("default")))
+
+/* For tests: replaces the simulated system by the one in the config file path (NULL or "": the
+ * file read at start), as at power-up; an open connection stays open. */
+EXPORT int AWSTStandin_Reload(const char *path)
+{
+    struct sim *s = state();
+    pthread_mutex_lock(&s->mu);
+    memset(&s->nmaster, 0, sizeof *s - offsetof(struct sim, nmaster));
+    load_config(s, path && *path ? path : own_config);
+    pthread_mutex_unlock(&s->mu);
+    return 0;
+}
 
 EXPORT int AWST_Open(void *p, uint32_t len) { return do_open(p, len); }
 EXPORT int AWST_OpenW(void *p, uint32_t len) { return do_open(p, len); }

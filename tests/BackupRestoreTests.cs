@@ -341,5 +341,26 @@ namespace IOLCfgTool.Tests
                 }
             });
         }
+
+        [Fact]
+        public void Device_RestoreAnsweredWithErrorSubcodeOnly_ReportsFailure()
+        {
+            ConnectTests.WithSecondMaster(() => Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    // The device under the master at 0020 refuses writes of object 0x43 with only
+                    // an error subcode.
+                    TreeGridNode device = session.CpuNode.Nodes[1].Nodes[0].Nodes[0];
+                    string file = Path.Combine(mDir, "refused.cfg");
+                    Menu(session, device, "backupToolStripMenuItem_Click", file);
+                    Assert.Equal(Resource.IDS_MSG_SAVE_SUCCESS, mMessages.Last());
+
+                    Menu(session, device, "restoreToolStripMenuItem_Click", file);
+                    Assert.Equal(Resource.IDS_ERR_RESTORE_FILED, mMessages.Last());
+                }
+            }));
+        }
     }
 }

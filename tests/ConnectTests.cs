@@ -1,6 +1,8 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IOLCfgTool.Communication;
 using Xunit;
@@ -46,6 +48,88 @@ namespace IOLCfgTool.Tests
                     Assert.False(OpenState());
                 }
             });
+        }
+
+        [DllImport("AWSTEZSocketLibrary.dll")]
+        static extern int AWSTStandin_Reload(string path);
+
+        /// <summary>
+        /// Runs body with a second master added to the stand-in's system at start I/O 0020: 128 plain
+        /// units, then linker 0x202 on connection 129 (the first area of the 0x5000 block) with a
+        /// device whose object 0x43 refuses writes with only an error subcode. Then puts the default
+        /// system back.
+        /// </summary>
+        internal static void WithSecondMaster(Action body)
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AWSTStandin.ini")) + string.Join("\n",
+                "[master]", "start = 0020", "units = 128",
+                "[linker]", "id = 0x202", "model = 333", "w1 = 0x000C", "w2 = 0x0100", "w43 = 0x0001",
+                "[device]", "ch = 0", "obj = 0012:00 ro \"IOL-METER-D4\"", "obj = 0015:00 ro \"SN0004321\"",
+                "obj = 0003:05 ro 00 40 00  00 43 00  00 00 00", "obj = 0040:00 rw 00 01", "obj = 0043:00 rv 00 10", ""));
+            AWSTStandin_Reload(file);
+            File.Delete(file);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                AWSTStandin_Reload(null);
+            }
+        }
+
+        [Fact]
+        public void Connect_SecondMasterAt0020_ListsLinkerOnConnection129()
+        {
+            WithSecondMaster(() => Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    var second = session.CpuNode.Nodes[1];
+                    Assert.Equal(string.Format(Resource.IDS_GRID_ASLINK_MASTER_NUMBERNAME, "0020"), second.Cells[2].Value);
+                    Assert.Equal(new[] { string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, 2) }, second.Nodes.Select(n => (string)n.Cells[2].Value));
+                    Assert.Equal("IOL-METER-D4", second.Nodes[0].Nodes[0].Cells[1].Value);
+                }
+            }));
+        }
+
+        /// <summary>Sets or clears X1, the error signal of the master at start I/O 0000.</summary>
+        static void SetX1(long bit)
+        {
+            IntPtr name = Marshal.StringToHGlobalUni("X1"), data = Marshal.AllocHGlobal(8);
+            Marshal.WriteInt64(data, bit);
+            int ret = AWSTLibraryW.AWSTWriteW(name, 2, data, 1);
+            Marshal.FreeHGlobal(name);
+            Marshal.FreeHGlobal(data);
+            Assert.Equal(0, ret);
+        }
+
+        [Fact]
+        public void Inquiry_FirstMastersErrorSignalUp_StillListsMasterAt0020()
+        {
+            WithSecondMaster(() => Ui.Run(() =>
+            {
+                using (var session = new Session())
+                {
+                    session.Connect(0, 0);
+                    int ret;
+                    AslinkMaserInfo info;
+                    SetX1(1);
+                    try
+                    {
+                        // The master at 0020 checks its own error signal, X21.
+                        ret = SequencerManager.InquireUnderAslinkMaster("0020", out info);
+                    }
+                    finally
+                    {
+                        SetX1(0);
+                    }
+                    Assert.Equal(0, ret);
+                    Assert.Equal(0x202, info.iollList.Single().parameter[0]);
+                }
+            }));
         }
 
         [Fact]

@@ -98,6 +98,7 @@ namespace IOLCfgTool.Communication
         {
             int iRet = 0;
             int addrBase = 0x3000;
+            int areaNumber = number;
             parameter = null;
 
             // ConnectionID_Number=1～256
@@ -109,9 +110,10 @@ namespace IOLCfgTool.Communication
             // 引数「number」が129以降であれば
             if (128 < number)
             {
-                // Numbers 129 and above use the 0x5000 block. The offset is still (number - 1) *
-                // 0x30 and is not rebased at 129.
+                // Numbers 129 and above use the 0x5000 block, counted again from its start: number
+                // 129 is the block's first area.
                 addrBase = 0x5000;
+                areaNumber = number - 128;
             }
             int uiIolLinkerAddress = Convert.ToInt32(mStartIoNum, 16);
             // LE_D2/LE_D200以降ならアドレスを-10にする
@@ -121,9 +123,9 @@ namespace IOLCfgTool.Communication
             }
 
 
-            // The connection number is always read from the 0x3000 block, whatever the value of
-            // addrBase. For example, number 130 gives 0x3000 + 129 * 0x30 = 0x4830.
-            int addrConnectNo = 0x3000 + 0x30 * (number -1);
+            // The connection number is read from word 0 of the same area as the parameters. For
+            // example, number 130 gives 0x5000 + 1 * 0x30 = 0x5030.
+            int addrConnectNo = addrBase + 0x30 * (areaNumber -1);
             // connectionID_Numberの読み込み
             int iConnNo;
             iRet = EZSocketControl.ReadBufferMemory(mStartIoNum, addrConnectNo, out iConnNo);
@@ -142,7 +144,7 @@ namespace IOLCfgTool.Communication
                 return iRet;
             }
             // パラメータ格納領域読み込み
-            int addrDeviceInfo = addrBase + (number - 1) * 0x30;
+            int addrDeviceInfo = addrBase + (areaNumber - 1) * 0x30;
             iRet = EZSocketControl.ReadBufferMemory(this.mStartIoNum, addrDeviceInfo, 48, out parameter);
             if (0 != iRet)
             {

@@ -504,7 +504,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             // Only bit 0 is kept, so the result is always 0 or 1.
             usRet = (UInt16)((iRead) & 0x0001);
@@ -565,7 +565,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
             usRet = (UInt16)((iRead) & 0x0001);
             return usRet;
         }
@@ -644,7 +644,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             // On the narrow path, bit 1 of the returned word is this signal.
             if (0x1000 > CpuSeries)
@@ -727,7 +727,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (0x1000 > CpuSeries)
             {
@@ -819,7 +819,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             return iRespons;
         }
@@ -917,8 +917,8 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
-            Marshal.FreeHGlobal(dataRead);
+            Marshal.FreeCoTaskMem(ptrRead);
+            Marshal.FreeCoTaskMem(dataRead);
 
             return iRespons;
         }
@@ -987,7 +987,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1067,7 +1067,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1155,7 +1155,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1228,7 +1228,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1306,7 +1306,7 @@ namespace IOLCfgTool.Communication
             strStartIoNum = (strStartIoNum == "" ? "0" : strStartIoNum);
             //16進文字列からUInt16を経由してStringの16進数型の番地に変換
             string X = System.Convert.ToString(((UInt16.Parse(strStartIoNum, System.Globalization.NumberStyles.HexNumber)) / 16), 16);
-            string strDeviceName = "X1" + (char)0x00 + (char)0x00;
+            string strDeviceName = "X" + X + "1" + (char)0x00 + (char)0x00;
             // On narrow types this reads the module's first word "X00" + X + "0" and takes bit 1
             // below.
             if (0x1000 > CpuSeries)
@@ -1360,7 +1360,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
             // Returns the native error itself so that callers see a non-zero value on failure.
             if (iRet != 0)
             {
@@ -1448,7 +1448,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {
@@ -1536,7 +1536,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {
@@ -1624,7 +1624,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {

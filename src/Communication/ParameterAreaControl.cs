@@ -1141,15 +1141,14 @@ namespace IOLCfgTool.Communication
             // A mismatch returns true, and a match returns false. Only entries flagged since the
             // last InitVerifyParameter are compared. For example, entry 1 with mask 0xFC00
             // compares only bits 9..0 of offset 2.
-            for (int i = 0; i < parameter.Length; i++)
+            for (int i = 0; i + 1 < parameter.Length; i++)
             {
                 if (ParameterAreaControl.verifyParam[i].checkFlag)
                 {
                     // Entry i describes offset i+1, because slot 0 of the read-back block is the
-                    // unit ID word at offset 0. This is why the read array is indexed with i + 1.
-                    // Since i runs to parameter.Length - 1, a full 48-word read reaches
-                    // parameter[48] on the last flagged entry, so a flagged entry 47 needs a
-                    // longer array.
+                    // unit ID word at offset 0. This is why the read array is indexed with i + 1,
+                    // and why i stops one short of the read's length: a full 48-word read checks
+                    // entries 0 to 46.
                     if ((parameter[i + 1] & ~verifyParam[i].uncheckMask) != (verifyParam[i].parameter & ~verifyParam[i].uncheckMask))
                     {
                         UtilityLogOut.Instance.errorLogOut("[VerifyWriteParameter] parameter({0}):{1} != verifyParam:{2}", i, parameter[i], verifyParam[i].parameter);

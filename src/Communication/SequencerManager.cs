@@ -1893,7 +1893,7 @@ namespace IOLCfgTool.Communication
                 // エラーサブコードのみ有る場合は書込を打ち切る
                 else if (0 != usErrorSet[1])
                 {
-                    return iResult;
+                    return (int)EnumResult.FAILED;
                 }
                 // The word buffer is shared across entries and must be emptied before the next
                 // entry's data is added.
