@@ -267,6 +267,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 // Freed even on success. The open call only reads this block while it runs.
+                Marshal.DestroyStructure(wstCMOPEN, typeof(STWECMOPEN));
                 Marshal.FreeHGlobal(wstCMOPEN);
                 return ret;
             }
@@ -331,6 +332,7 @@ namespace IOLCfgTool.Communication
                     }
                 }
 
+                Marshal.DestroyStructure(steCMOPEN, typeof(STECMOPEN));
                 Marshal.FreeHGlobal(steCMOPEN);
                 return ret;
             }
@@ -393,6 +395,7 @@ namespace IOLCfgTool.Communication
                     }
                 }
 
+                Marshal.DestroyStructure(steCMOPEN, typeof(STECMOPEN));
                 Marshal.FreeHGlobal(steCMOPEN);
                 return ret;
             }
@@ -1709,6 +1712,7 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrSystemInformationCondition);
 
             if (ret != 0)
             {
@@ -1755,9 +1759,8 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    // The bytes are printed in decimal here, so this matches only the byte pairs
-                    // whose decimal text is "FFFF".
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    // An I/O number word of FFFF marks the end of the list.
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -1827,6 +1830,12 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (ret != 0)
+            {
+                //エラー
+                return (UInt16)ret;
+            }
 
             STSYSTEMSTATUS wstSystemStatusInfomation = new STSYSTEMSTATUS();
             // The status request uses designated data 2 with the same 64-entry size, so status
@@ -1865,6 +1874,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrBuf);
+            Marshal.FreeHGlobal(ptrSizeStatus);
 
             if (ret != 0)
             {
@@ -1916,7 +1926,7 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -1965,6 +1975,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 818;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -1998,8 +2013,6 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData2);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
-            // Only the second read's result is checked. A failed first read leaves readData all
-            // zero, and the list is still built.
             if (iRet != 0)
             {
                 //エラー
@@ -2043,7 +2056,7 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -2089,6 +2102,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 561;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -2118,6 +2136,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData3);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 818;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -2200,7 +2223,7 @@ namespace IOLCfgTool.Communication
                     {
                         stStartIoNumber[cnt1] = "";
                     }
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }

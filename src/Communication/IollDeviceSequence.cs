@@ -1134,13 +1134,13 @@ namespace IOLCfgTool.Communication
             odAllCmdList.AddRange(addList);
 
             //インデックス順に並び替え
-            odAllCmdList.Sort((a, b) => a.usIndex.CompareTo(b.usIndex));
+            // Sorted by subindex within an index as well, so equal entries always end up next to
+            // each other for the check below.
+            odAllCmdList.Sort((a, b) => a.usIndex != b.usIndex ? a.usIndex.CompareTo(b.usIndex) : a.usSubIndex.CompareTo(b.usSubIndex));
 
             //重複排除
             for (int i = 0; i < odAllCmdList.Count; i++)
             {
-                // Only adjacent entries are compared, so duplicates that have the same index but
-                // are split by a different subindex survive.
                 if ((0 != i) && (odAllCmdList[i].usIndex == odAllCmdList[i - 1].usIndex) && (odAllCmdList[i].usSubIndex == odAllCmdList[i - 1].usSubIndex))
                 {
                     //前と一致したら削除

@@ -1088,19 +1088,18 @@ namespace IOLCfgTool.Communication
         {
             int ret = 0;
 
-            // The whole array is written starting at offset 1. The length check below comes after
-            // the write, so a short array is still written but returns 1 and records nothing for
-            // checking.
-            ret = EZSocketControl.WriteBufferMemory(mStartIoNum, mSelMemoryNum + 1, parameter);
-            if (ret != 0)
-            {
-                return ret;
-            }
-
             // 19 未満の場合
             if (19 > parameter.Length)
             {
                 return 1;
+            }
+
+            // The whole array is written starting at offset 1. A short array is refused above
+            // before anything is written.
+            ret = EZSocketControl.WriteBufferMemory(mStartIoNum, mSelMemoryNum + 1, parameter);
+            if (ret != 0)
+            {
+                return ret;
             }
 
             // parameter[i] was written to offset i+1, which matches verifyParam[i]. An array
@@ -1151,7 +1150,7 @@ namespace IOLCfgTool.Communication
                     // entries 0 to 46.
                     if ((parameter[i + 1] & ~verifyParam[i].uncheckMask) != (verifyParam[i].parameter & ~verifyParam[i].uncheckMask))
                     {
-                        UtilityLogOut.Instance.errorLogOut("[VerifyWriteParameter] parameter({0}):{1} != verifyParam:{2}", i, parameter[i], verifyParam[i].parameter);
+                        UtilityLogOut.Instance.errorLogOut("[VerifyWriteParameter] parameter({0}):{1} != verifyParam:{2}", i, parameter[i + 1], verifyParam[i].parameter);
                         return true;
                     }
                 }
