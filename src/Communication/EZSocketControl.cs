@@ -267,6 +267,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 // Freed even on success. The open call only reads this block while it runs.
+                Marshal.DestroyStructure(wstCMOPEN, typeof(STWECMOPEN));
                 Marshal.FreeHGlobal(wstCMOPEN);
                 return ret;
             }
@@ -331,6 +332,7 @@ namespace IOLCfgTool.Communication
                     }
                 }
 
+                Marshal.DestroyStructure(steCMOPEN, typeof(STECMOPEN));
                 Marshal.FreeHGlobal(steCMOPEN);
                 return ret;
             }
@@ -393,6 +395,7 @@ namespace IOLCfgTool.Communication
                     }
                 }
 
+                Marshal.DestroyStructure(steCMOPEN, typeof(STECMOPEN));
                 Marshal.FreeHGlobal(steCMOPEN);
                 return ret;
             }
@@ -504,7 +507,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             // Only bit 0 is kept, so the result is always 0 or 1.
             usRet = (UInt16)((iRead) & 0x0001);
@@ -565,7 +568,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
             usRet = (UInt16)((iRead) & 0x0001);
             return usRet;
         }
@@ -644,7 +647,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             // On the narrow path, bit 1 of the returned word is this signal.
             if (0x1000 > CpuSeries)
@@ -727,7 +730,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (0x1000 > CpuSeries)
             {
@@ -819,7 +822,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             return iRespons;
         }
@@ -917,8 +920,8 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
-            Marshal.FreeHGlobal(dataRead);
+            Marshal.FreeCoTaskMem(ptrRead);
+            Marshal.FreeCoTaskMem(dataRead);
 
             return iRespons;
         }
@@ -987,7 +990,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1067,7 +1070,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1155,7 +1158,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1228,7 +1231,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrWrite);
+            Marshal.FreeCoTaskMem(ptrWrite);
 
             return iRet;
         }
@@ -1306,7 +1309,7 @@ namespace IOLCfgTool.Communication
             strStartIoNum = (strStartIoNum == "" ? "0" : strStartIoNum);
             //16進文字列からUInt16を経由してStringの16進数型の番地に変換
             string X = System.Convert.ToString(((UInt16.Parse(strStartIoNum, System.Globalization.NumberStyles.HexNumber)) / 16), 16);
-            string strDeviceName = "X1" + (char)0x00 + (char)0x00;
+            string strDeviceName = "X" + X + "1" + (char)0x00 + (char)0x00;
             // On narrow types this reads the module's first word "X00" + X + "0" and takes bit 1
             // below.
             if (0x1000 > CpuSeries)
@@ -1360,7 +1363,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
             // Returns the native error itself so that callers see a non-zero value on failure.
             if (iRet != 0)
             {
@@ -1448,7 +1451,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {
@@ -1536,7 +1539,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {
@@ -1624,7 +1627,7 @@ namespace IOLCfgTool.Communication
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
-            Marshal.FreeHGlobal(ptrRead);
+            Marshal.FreeCoTaskMem(ptrRead);
 
             if (iRet != 0)
             {
@@ -1709,6 +1712,7 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrSystemInformationCondition);
 
             if (ret != 0)
             {
@@ -1755,9 +1759,8 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    // The bytes are printed in decimal here, so this matches only the byte pairs
-                    // whose decimal text is "FFFF".
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    // An I/O number word of FFFF marks the end of the list.
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -1827,6 +1830,12 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (ret != 0)
+            {
+                //エラー
+                return (UInt16)ret;
+            }
 
             STSYSTEMSTATUS wstSystemStatusInfomation = new STSYSTEMSTATUS();
             // The status request uses designated data 2 with the same 64-entry size, so status
@@ -1865,6 +1874,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrBuf);
+            Marshal.FreeHGlobal(ptrSizeStatus);
 
             if (ret != 0)
             {
@@ -1916,7 +1926,7 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -1965,6 +1975,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 818;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -1998,8 +2013,6 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrReadData2);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
-            // Only the second read's result is checked. A failed first read leaves readData all
-            // zero, and the list is still built.
             if (iRet != 0)
             {
                 //エラー
@@ -2043,7 +2056,7 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
@@ -2089,6 +2102,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 561;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -2118,6 +2136,11 @@ namespace IOLCfgTool.Communication
             }
             Marshal.FreeHGlobal(ptrReadData3);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            if (iRet != 0)
+            {
+                //エラー
+                return (UInt16)iRet;
+            }
 
             wstSystemConstructionInfomation.wSystemInformationNo = 818;
             wstSystemConstructionInfomation.wReadOffset = 0;
@@ -2200,7 +2223,7 @@ namespace IOLCfgTool.Communication
                     {
                         stStartIoNumber[cnt1] = "";
                     }
-                    if ((readData[wI + 1].ToString() + readData[wI].ToString()) == "FFFF")
+                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
