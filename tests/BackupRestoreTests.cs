@@ -374,9 +374,6 @@ namespace IOLCfgTool.Tests
             });
         }
 
-        [System.Runtime.InteropServices.DllImport("AWSTEZSocketLibrary.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
-        static extern int AWST_WriteW(string device, uint deviceLength, long[] data, uint points);
-
         [Fact]
         public void Open_InquiryFails_ReportsTheInquiryError()
         {
@@ -388,7 +385,7 @@ namespace IOLCfgTool.Tests
                     string file = ReadAndSave(session);
                     mMessages.Clear();
                     // The master's error signal X1 is on while the file opens.
-                    Assert.Equal(0, AWST_WriteW("X1\0", 3, new long[] { 1 }, 1));
+                    ConnectTests.SetX1(1);
                     try
                     {
                         using (Answer(file))
@@ -399,7 +396,7 @@ namespace IOLCfgTool.Tests
                     }
                     finally
                     {
-                        AWST_WriteW("X1\0", 3, new long[] { 0 }, 1);
+                        ConnectTests.SetX1(0);
                     }
                     Assert.Equal(Resource.IDS_ERR_INPUTSIGNAL_X1_FAILED, mMessages.Last());
                 }

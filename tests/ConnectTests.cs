@@ -96,7 +96,7 @@ namespace IOLCfgTool.Tests
         }
 
         /// <summary>Sets or clears X1, the error signal of the master at start I/O 0000.</summary>
-        static void SetX1(long bit)
+        internal static void SetX1(long bit)
         {
             IntPtr name = Marshal.StringToHGlobalUni("X1"), data = Marshal.AllocHGlobal(8);
             Marshal.WriteInt64(data, bit);
