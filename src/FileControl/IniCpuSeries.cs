@@ -61,7 +61,7 @@ namespace IOLCfgTool.FileControl
 
             section = "CPU" + usCpuNo.ToString();
             key = "ModelName";
-            return IniFileControl.GetValueString(section, key, mFilePath); ;
+            return IniFileControl.GetValueString(section, key, mFilePath);
         }
 
         public string GetStartIoNumber(UInt16 usCpuNo, UInt16 usKeyNo)
