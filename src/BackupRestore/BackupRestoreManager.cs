@@ -150,7 +150,7 @@ namespace IOLCfgTool.BackupRestore
         {
             int result = (int)EnumResult.SUCCESS;
             string saveFileFolderPath;
-            UInt16 short_MasterInfoList = 0;
+            UInt16 masterIndex = 0;
             foreach (AdvancedDataGridView.TreeGridNode iolLinkerNode in rootNode.Nodes)
             {
                 string startIoNumber = iolLinkerNode.Cells[4].Value.ToString();
@@ -162,11 +162,11 @@ namespace IOLCfgTool.BackupRestore
                 {
                     if (startIoNumber == mainForm.masterInfoList[i].startIoNumber)
                     {
-                        short_MasterInfoList = (UInt16)i;
+                        masterIndex = (UInt16)i;
                     }
                 }
 
-                saveFileFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_PATH, saveFilePath, short_MasterInfoList);
+                saveFileFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_PATH, saveFilePath, masterIndex);
                 if (!Directory.Exists(saveFileFolderPath))
                 {
                     Directory.CreateDirectory(saveFileFolderPath);
@@ -194,19 +194,19 @@ namespace IOLCfgTool.BackupRestore
 
             string startIoNumber = rootNode.Cells[4].Value.ToString();
             UInt16 unitID = UInt16.Parse(rootNode.Cells[5].Value.ToString());
-            UInt16 short_MasterInfoList = UInt16.Parse(rootNode.Cells[7].Value.ToString());
+            UInt16 masterIndex = UInt16.Parse(rootNode.Cells[7].Value.ToString());
 
-            UInt16 devMaxCh = UInt16.Parse(rootNode.Cells[8].Value.ToString());
+            UInt16 linkerIndex = UInt16.Parse(rootNode.Cells[8].Value.ToString());
 
-            // devMaxCh from the cell is replaced by the position of the last IO-link entry whose
+            // linkerIndex from the cell is replaced by the position of the last IO-link entry whose
             // first parameter equals the unit ID, and that position is used in the folder name.
             for (int i = 0; i < mainForm.masterInfoList.Count; i++)
             {
-                for (int iolDevice = 0; iolDevice < mainForm.masterInfoList[i].iollList.Count; iolDevice++)
+                for (int linker = 0; linker < mainForm.masterInfoList[i].iollList.Count; linker++)
                 {
-                    if (unitID == mainForm.masterInfoList[i].iollList[iolDevice].parameter[0])
+                    if (unitID == mainForm.masterInfoList[i].iollList[linker].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID])
                     {
-                        devMaxCh = (UInt16)iolDevice;
+                        linkerIndex = (UInt16)linker;
                     }
                 }
             }
@@ -215,17 +215,17 @@ namespace IOLCfgTool.BackupRestore
             {
                 if (startIoNumber == mainForm.masterInfoList[i].startIoNumber)
                 {
-                    short_MasterInfoList = (UInt16)i;
+                    masterIndex = (UInt16)i;
                 }
             }
 
-            string iolLinkerFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FOLDERPATH, saveFilePath, devMaxCh);
+            string iolLinkerFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FOLDERPATH, saveFilePath, linkerIndex);
             if (!Directory.Exists(iolLinkerFolderPath))
             {
                 Directory.CreateDirectory(iolLinkerFolderPath);
             }
 
-            iolLinkersaveFileName = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FILEPATH, iolLinkerFolderPath, short_MasterInfoList, devMaxCh);
+            iolLinkersaveFileName = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FILEPATH, iolLinkerFolderPath, masterIndex, linkerIndex);
             result = SaveCfgFileIolLinker(iolLinkersaveFileName, cpuSeries, multiCpuTargetModel, connectMethod, ipAddress, startIoNumber, unitID);
             if (result != (int)EnumResult.SUCCESS)
             {
@@ -238,8 +238,8 @@ namespace IOLCfgTool.BackupRestore
                 startIoNumber = unitDataNode.Cells[4].Value.ToString();
                 unitID = UInt16.Parse(unitDataNode.Cells[5].Value.ToString());
                 CHNo = UInt16.Parse(unitDataNode.Cells[6].Value.ToString());
-                short_MasterInfoList = UInt16.Parse(unitDataNode.Cells[7].Value.ToString());
-                devMaxCh = UInt16.Parse(unitDataNode.Cells[8].Value.ToString());
+                masterIndex = UInt16.Parse(unitDataNode.Cells[7].Value.ToString());
+                linkerIndex = UInt16.Parse(unitDataNode.Cells[8].Value.ToString());
 
                 // Each channel gets its own CH<n> folder, and restore looks for the file in that
                 // folder.
@@ -248,7 +248,7 @@ namespace IOLCfgTool.BackupRestore
                 {
                     Directory.CreateDirectory(iolDeviceFolderPath);
                 }
-                iolDevicesaveFileName = string.Format(Resource.IDS_BACKUP_IOL_DEVICE_FILEPATH, iolDeviceFolderPath, short_MasterInfoList, devMaxCh, CHNo);
+                iolDevicesaveFileName = string.Format(Resource.IDS_BACKUP_IOL_DEVICE_FILEPATH, iolDeviceFolderPath, masterIndex, linkerIndex, CHNo);
                 // The device data is read from the controller before the file is written, and a
                 // read failure leaves no file.
                 result = SaveCfgFileIolDevice(iolDevicesaveFileName, startIoNumber, unitID, CHNo);
