@@ -725,8 +725,8 @@ namespace IOLCfgTool.BackupRestore
         public int RestoreCfgAslinkMaster(String loadFilePath, AdvancedDataGridView.TreeGridNode rootNode)
         {
             int result = (int)EnumResult.SUCCESS;
-            string iolLinkersaveFileName;
-            UInt16 CHNo;
+            string iolLinkerFolderPath;
+            UInt16 linkerIndex;
 
             // The first unit that fails stops the restore of the remaining units.
             foreach (AdvancedDataGridView.TreeGridNode iolLinkerNode in rootNode.Nodes)
@@ -734,10 +734,10 @@ namespace IOLCfgTool.BackupRestore
                 string startIoNumber = iolLinkerNode.Cells[4].Value.ToString();
                 UInt16 unitID = UInt16.Parse(iolLinkerNode.Cells[5].Value.ToString());
                 // The folder number is taken from cell 8, which backup filled in the same way.
-                CHNo = UInt16.Parse(iolLinkerNode.Cells[8].Value.ToString());
+                linkerIndex = UInt16.Parse(iolLinkerNode.Cells[8].Value.ToString());
 
-                iolLinkersaveFileName = string.Format(Resource.IDS_RESTORE_IOL_LINKER_FILEPATH, loadFilePath, CHNo);
-                result = RestoreCfgIolLinker(iolLinkersaveFileName, iolLinkerNode);
+                iolLinkerFolderPath = string.Format(Resource.IDS_RESTORE_IOL_LINKER_FILEPATH, loadFilePath, linkerIndex);
+                result = RestoreCfgIolLinker(iolLinkerFolderPath, iolLinkerNode);
                 if (result != (int)EnumResult.SUCCESS)
                 {
                     break;
