@@ -794,7 +794,7 @@ namespace IOLCfgTool.BackupRestore
                 UtilityLogOut.Instance.errorLogOut("[RestoreCfgIolLinker] DataManager error: startIoNumber={0}, unitID={1}", startIoNumber, unitID);
                 return (int)EnumResult.FAILED;
             }
-            string unit_id = "";
+            string iolDeviceFolderPath = "";
             IolLinkerNode same_iolLinker = null;
             // Prefers the first file entry whose model and version match the mounted unit. If none
             // matches, the first entry is used anyway.
@@ -813,17 +813,17 @@ namespace IOLCfgTool.BackupRestore
             }
 
 
-            UInt16 CHInfo = 0xFFFF;
-            UInt16 devCH;
+            UInt16 unusedValue = 0xFFFF;
+            UInt16 useCHSetting;
             //対象のリンカを選択してから使用チャンネル設定を読む
             result = new IolLinkerSequence().SelectLinker(startIoNumber, unitID);
             if (result != (int)EnumResult.SUCCESS)
             {
                 return result;
             }
-            // Only the fourth output, devCH, is used from this call. All the other outputs go into
-            // the throwaway CHInfo.
-            result = ParameterAreaControl.Instance.GetParameter2(out CHInfo,out CHInfo ,out CHInfo ,out devCH ,out CHInfo ,out CHInfo ,out CHInfo );
+            // Only the fourth output, useCHSetting, is used from this call. All the other outputs
+            // go into the throwaway unusedValue.
+            result = ParameterAreaControl.Instance.GetParameter2(out unusedValue,out unusedValue ,out unusedValue ,out useCHSetting ,out unusedValue ,out unusedValue ,out unusedValue );
             if (result != (int)EnumResult.SUCCESS)
             {
                 return result;
@@ -833,8 +833,8 @@ namespace IOLCfgTool.BackupRestore
                 startIoNumber = unitDataNode.Cells[4].Value.ToString();
                 unitID = UInt16.Parse(unitDataNode.Cells[5].Value.ToString());
                 UInt16 devCh = UInt16.Parse(unitDataNode.Cells[6].Value.ToString());
-                unit_id = string.Format(@"{0}\CH{1}", loadFilePath, devCh);
-                loadFileName = AnalyzeFolder(unit_id);
+                iolDeviceFolderPath = string.Format(@"{0}\CH{1}", loadFilePath, devCh);
+                loadFileName = AnalyzeFolder(iolDeviceFolderPath);
                 if(loadFileName != null)
                 {
                     // An empty string means the user cancelled the file choice. This ends the
@@ -845,9 +845,9 @@ namespace IOLCfgTool.BackupRestore
                     }
                     else
                     {
-                        // devCH 0 restores every channel. Any other value restores only the
-                        // channel whose number plus one equals it, so devCH 1 means channel 0.
-                        if (devCH == 0 || devCH == devCh + 1)
+                        // USECH_CH0_CH1 restores every channel. Any other value restores only the
+                        // channel whose number plus one equals it, so USECH_CH0 (1) means channel 0.
+                        if (useCHSetting == (UInt16)Common.SettingPage1Info.UseCHSetting.USECH_CH0_CH1 || useCHSetting == devCh + 1)
                         {
                             result = LoadCfgFileIolDevice(loadFileName, startIoNumber, unitID, devCh);
                             if (result != (int)EnumResult.SUCCESS)
