@@ -349,11 +349,11 @@ namespace IOLCfgTool.BackupRestore
             {
                 UInt16 data;
                 // パケットはSPやIGの影響を受ける
-                int hexIndexUneedKip;
-                for (hexIndexUneedKip = 1; 3 > hexIndexUneedKip; hexIndexUneedKip++)
+                int connectNo;
+                for (connectNo = 1; 3 > connectNo; connectNo++)
                 {
                     // ユニット形式
-                    data = IniCpuSeries.Instance.GetUnitType((UInt16)index, (UInt16)hexIndexUneedKip);
+                    data = IniCpuSeries.Instance.GetUnitType((UInt16)index, (UInt16)connectNo);
                     if (cfgLoad.aslinkMaster.UnitType != data.ToString("X4"))
                     {
                         continue;
@@ -361,7 +361,7 @@ namespace IOLCfgTool.BackupRestore
                     break;
                 }
                 // No unit type of this index matches the file's.
-                if (3 == hexIndexUneedKip)
+                if (3 == connectNo)
                 {
                     continue;
                 }
