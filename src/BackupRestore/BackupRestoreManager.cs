@@ -433,8 +433,7 @@ namespace IOLCfgTool.BackupRestore
                 catch (Exception ex)
                 {
                     UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                    // 18 equals CFG_DATA_ERR.
-                    return 18;
+                    return (int)EnumResult.CFG_DATA_ERR;
                 }
 
                 // ユニットコンフィグ情報
@@ -491,7 +490,7 @@ namespace IOLCfgTool.BackupRestore
                     catch (Exception ex)
                     {
                         UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                        return 18;
+                        return (int)EnumResult.CFG_DATA_ERR;
                     }
                 }
                 else
@@ -545,7 +544,7 @@ namespace IOLCfgTool.BackupRestore
                         catch (Exception ex)
                         {
                             UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                            return 18;
+                            return (int)EnumResult.CFG_DATA_ERR;
                         }
                     }
                     else
