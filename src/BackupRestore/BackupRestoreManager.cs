@@ -651,54 +651,54 @@ namespace IOLCfgTool.BackupRestore
                 if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
                     if(count_ONR == 1)
-                        return result = 269;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_ERR;
                     else if (count_ONR == 2)
-                        return result = 270;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH1_ERR;
                     else if (count_ONR == 3)
-                        return result = 271;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
                     if (count_ONR == 1)
-                        return result = 266;
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_ERR;
                     else if (count_ONR == 2)
-                        return result = 267;
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH1_ERR;
                     else if (count_ONR == 3)
-                        return result = 268;
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting1NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
                     if (count_ONR == 1)
-                        return result = 263;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_ERR;
                     else if (count_ONR == 2)
-                        return result = 264;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH1_ERR;
                     else if (count_ONR == 3)
-                        return result = 265;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else
                 {
                     if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess)
                     {
-                        return result = 262;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_ERR;
                     }
                     else if(!isDeviceSettingNodeSuccess)
                     {
                         if(count_ONR == 1)
-                            return result = 259;
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH0_ERR;
                         else if (count_ONR == 2)
-                            return result = 260;
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH1_ERR;
                         else if (count_ONR == 3)
-                            return result = 261;                            
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH0_CH1_ERR;                            
                     }
                     else
                     {
                         if(!isLinkerSetting2NodeSuccess)
                         {
-                            return result = 258;
+                            return result = (int)ERR_RET.RET_LINKERSETTING2_ERR;
                         }
                         else if(!isLinkerSetting1NodeSuccess)
                         {
-                            return result = 257;
+                            return result = (int)ERR_RET.RET_LINKERSETTING1_ERR;
                         }
                     }
                 }
