@@ -612,7 +612,7 @@ namespace IOLCfgTool.BackupRestore
                                     // 0xFFFF from RestoreCfgDeviceSetting means a device channel
                                     // was not connected. This is recorded as a partial failure so
                                     // that the remaining settings still restore.
-                                    if(result == 0xFFFF)
+                                    if(result == (int)RET_VALUE.RET_UNDF)
                                     {
                                         isDeviceSettingNodeSuccess = false;
                                     }
@@ -1629,7 +1629,7 @@ namespace IOLCfgTool.BackupRestore
                 // 0xFFFF tells the caller that the data was stored but at least one channel had no
                 // connected device. The caller counts it as a partial failure rather than
                 // aborting.
-                return 0xFFFF;
+                return (int)RET_VALUE.RET_UNDF;
             }
             return (int)EnumResult.SUCCESS;
         }
