@@ -394,8 +394,8 @@ namespace IOLCfgTool.BackupRestore
             bool isLinkerSetting2NodeSuccess = true;
             bool isDeviceSettingNodeSuccess = true;
 
-            int count_ONR = 0;          // ODIのある数
-            int ONR_ch0Count = 0;       // ch0 ODIに対して　どこを検査するかカウント
+            int odFailedChBits = 0;     // 復旧できないODIのCH (bit0:CH0, bit1:CH1)
+            int odMissingChBits = 0;    // ファイルにODIのないCH (bit0:CH0, bit1:CH1)
             //CFGファイルの読込
             CfgLoadFile cfgLoad = new CfgLoadFile();
             result = cfgLoad.LoadFile(loadFileName);
@@ -472,16 +472,16 @@ namespace IOLCfgTool.BackupRestore
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                 {
                                     // On-request data for channel 0 ors in 1 and for channel 1
-                                    // ors in 2, so count_ONR ends at 1, 2 or 3 to tell which
+                                    // ors in 2, so odFailedChBits ends at 1, 2 or 3 to tell which
                                     // channels were affected, across all units.
-                                    count_ONR = count_ONR | 1;
+                                    odFailedChBits = odFailedChBits | 1;
                                     isDeviceSettingNodeSuccess = false;
                                 }
 
                                 // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                 if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                 {
-                                    count_ONR = count_ONR | 2;
+                                    odFailedChBits = odFailedChBits | 2;
                                     isDeviceSettingNodeSuccess = false;
                                 }
                             }
@@ -528,14 +528,14 @@ namespace IOLCfgTool.BackupRestore
                                     // CH0 ON_ch0Request/ON_ch0ResponseにデータがあればCH0にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                     {
-                                        count_ONR = count_ONR | 1;
+                                        odFailedChBits = odFailedChBits | 1;
                                         isDeviceSettingNodeSuccess = false;
                                     }
 
                                     // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                     {
-                                        count_ONR = count_ONR | 2;
+                                        odFailedChBits = odFailedChBits | 2;
                                         isDeviceSettingNodeSuccess = false;
                                     }
                                 }
@@ -604,11 +604,11 @@ namespace IOLCfgTool.BackupRestore
                             {
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber].ContainsKey(iolLinker.unit_id))
                                 {
-                                    // ONR_ch0Count is this unit's result; the channels with no
+                                    // odMissingChBits is this unit's result; the channels with no
                                     // connected device join those gathered earlier in the loop.
                                     int deviceChConnectJudge;
-                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out ONR_ch0Count,out deviceChConnectJudge);
-                                    count_ONR = count_ONR | deviceChConnectJudge;
+                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out odMissingChBits,out deviceChConnectJudge);
+                                    odFailedChBits = odFailedChBits | deviceChConnectJudge;
                                     // 0xFFFF from RestoreCfgDeviceSetting means a device channel
                                     // was not connected. This is recorded as a partial failure so
                                     // that the remaining settings still restore.
@@ -626,53 +626,53 @@ namespace IOLCfgTool.BackupRestore
                                     // The file has no device settings for this unit: neither
                                     // channel is restored.
                                     isDeviceSettingNodeSuccess = false;
-                                    count_ONR = count_ONR | 3;
+                                    odFailedChBits = odFailedChBits | 3;
                                 }
                             }
                             else
                             {
                                 isDeviceSettingNodeSuccess = false;
-                                count_ONR = count_ONR | 3;
+                                odFailedChBits = odFailedChBits | 3;
                             }
                         }
                         else
                         {
-                            // When the file has no device-setting section, ONR_ch0Count is forced
+                            // When the file has no device-setting section, odMissingChBits is forced
                             // to 3, which is returned as 515 if everything else succeeded.
-                            ONR_ch0Count = 3;
+                            odMissingChBits = 3;
                         }
                     }
                 }
             }
             // Failure codes from 257 to 271 encode which sections could not be restored and, for
-            // device settings, which channels were affected (count_ONR 1, 2 or 3).
+            // device settings, which channels were affected (odFailedChBits 1, 2 or 3).
             if(!isLinkerSetting1NodeSuccess || !isLinkerSetting2NodeSuccess || !isDeviceSettingNodeSuccess)
             {
                 if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if(count_ONR == 1)
+                    if(odFailedChBits == 1)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_ERR;
-                    else if (count_ONR == 2)
+                    else if (odFailedChBits == 2)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH1_ERR;
-                    else if (count_ONR == 3)
+                    else if (odFailedChBits == 3)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if (count_ONR == 1)
+                    if (odFailedChBits == 1)
                         return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_ERR;
-                    else if (count_ONR == 2)
+                    else if (odFailedChBits == 2)
                         return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH1_ERR;
-                    else if (count_ONR == 3)
+                    else if (odFailedChBits == 3)
                         return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting1NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if (count_ONR == 1)
+                    if (odFailedChBits == 1)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_ERR;
-                    else if (count_ONR == 2)
+                    else if (odFailedChBits == 2)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH1_ERR;
-                    else if (count_ONR == 3)
+                    else if (odFailedChBits == 3)
                         return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else
@@ -683,11 +683,11 @@ namespace IOLCfgTool.BackupRestore
                     }
                     else if(!isDeviceSettingNodeSuccess)
                     {
-                        if(count_ONR == 1)
+                        if(odFailedChBits == 1)
                             return result = (int)ERR_RET.RET_DEVICESETTING_CH0_ERR;
-                        else if (count_ONR == 2)
+                        else if (odFailedChBits == 2)
                             return result = (int)ERR_RET.RET_DEVICESETTING_CH1_ERR;
-                        else if (count_ONR == 3)
+                        else if (odFailedChBits == 3)
                             return result = (int)ERR_RET.RET_DEVICESETTING_CH0_CH1_ERR;                            
                     }
                     else
@@ -703,9 +703,9 @@ namespace IOLCfgTool.BackupRestore
                     }
                 }
             }
-            // When every section succeeded, a nonzero ONR_ch0Count is reported as 512 plus the
+            // When every section succeeded, a nonzero odMissingChBits is reported as 512 plus the
             // count. For example, 512 + 3 gives 515.
-            if (ONR_ch0Count != 0)
+            if (odMissingChBits != 0)
             {
                 if (isLinkerSetting1NodeSuccess)
                 {
@@ -713,7 +713,7 @@ namespace IOLCfgTool.BackupRestore
                     {
                         if (isDeviceSettingNodeSuccess)
                         {
-                            return result = 512 + ONR_ch0Count;
+                            return result = 512 + odMissingChBits;
                         }
                     }
                 }
