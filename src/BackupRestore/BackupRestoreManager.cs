@@ -1585,12 +1585,12 @@ namespace IOLCfgTool.BackupRestore
                     }
 
                     //ODIを復旧情報に格納
-                    foreach (DeviceParameterNode odInfoIndexList in setting.indexList)
+                    foreach (DeviceParameterNode odInfoIndex in setting.indexList)
                     {
                         ODColumnInfo odColumnInfo = new ODColumnInfo();
-                        odColumnInfo.index = Convert.ToInt16(odInfoIndexList.index, 16);
-                        odColumnInfo.subIndex = Convert.ToInt16(odInfoIndexList.subIndex, 16);
-                        string[] dataByte = odInfoIndexList.data.Split(' ');
+                        odColumnInfo.index = Convert.ToInt16(odInfoIndex.index, 16);
+                        odColumnInfo.subIndex = Convert.ToInt16(odInfoIndex.subIndex, 16);
+                        string[] dataByte = odInfoIndex.data.Split(' ');
                         // Tokens are read in pairs, with the first token as the low byte and the
                         // second as the high byte. For example, "34 12" gives 0x1234. With an odd
                         // count, the final token stands alone as a single word, so "34 12 56"
@@ -1924,14 +1924,14 @@ namespace IOLCfgTool.BackupRestore
                             DeviceParameterNode odInfoIndex = new DeviceParameterNode();
                             odInfoIndex.index = odColumnInfo.index.ToString("X4");
                             odInfoIndex.subIndex = odColumnInfo.subIndex.ToString("X2");
-                            foreach (UInt16 byteData in odColumnInfo.rwData)
+                            foreach (UInt16 wordData in odColumnInfo.rwData)
                             {
                                 // Each 16-bit rwData word is written low byte first,
                                 // space-separated: 0x1234 becomes "34 12" and 0x0034 becomes
                                 // "34 00". Restore pairs the tokens back up two at a time.
-                                odInfoIndex.data = odInfoIndex.data + (byteData & 0xFF).ToString("X2");
+                                odInfoIndex.data = odInfoIndex.data + (wordData & 0xFF).ToString("X2");
                                 odInfoIndex.data = odInfoIndex.data + " ";
-                                odInfoIndex.data = odInfoIndex.data + ((byteData & 0xFF00) >> 8).ToString("X2");
+                                odInfoIndex.data = odInfoIndex.data + ((wordData & 0xFF00) >> 8).ToString("X2");
                                 odInfoIndex.data = odInfoIndex.data + " ";
                             }
                             odInfoIndex.data = odInfoIndex.data.Trim();
