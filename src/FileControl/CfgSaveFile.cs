@@ -269,16 +269,16 @@ namespace IOLCfgTool.FileControl
         }
 
         /// <summary>
-        /// The parameter is named rootElem but is the "iol-device" element. The index list is
+        /// deviceElem is the "iol-device" element. The index list is
         /// nested inside it, not under the document root.
         /// </summary>
-        private void SetIndexListNode(XmlElement rootElem)
+        private void SetIndexListNode(XmlElement deviceElem)
         {
             XmlElement  chileElem;
             XmlElement  grandchild, treeElem;
 
             chileElem = mXmlDocument.CreateElement("indexlist");
-            rootElem.AppendChild(chileElem);
+            deviceElem.AppendChild(chileElem);
 
             // Each entry becomes a device-parameter holding index, subindex and data, in that
             // order; an empty list leaves an empty "indexlist".
