@@ -150,7 +150,7 @@ namespace IOLCfgTool.BackupRestore
         {
             int result = (int)EnumResult.SUCCESS;
             string saveFileFolderPath;
-            UInt16 short_MasterInfoList = 0;
+            UInt16 masterIndex = 0;
             foreach (AdvancedDataGridView.TreeGridNode iolLinkerNode in rootNode.Nodes)
             {
                 string startIoNumber = iolLinkerNode.Cells[4].Value.ToString();
@@ -162,11 +162,11 @@ namespace IOLCfgTool.BackupRestore
                 {
                     if (startIoNumber == mainForm.masterInfoList[i].startIoNumber)
                     {
-                        short_MasterInfoList = (UInt16)i;
+                        masterIndex = (UInt16)i;
                     }
                 }
 
-                saveFileFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_PATH, saveFilePath, short_MasterInfoList);
+                saveFileFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_PATH, saveFilePath, masterIndex);
                 if (!Directory.Exists(saveFileFolderPath))
                 {
                     Directory.CreateDirectory(saveFileFolderPath);
@@ -194,19 +194,19 @@ namespace IOLCfgTool.BackupRestore
 
             string startIoNumber = rootNode.Cells[4].Value.ToString();
             UInt16 unitID = UInt16.Parse(rootNode.Cells[5].Value.ToString());
-            UInt16 short_MasterInfoList = UInt16.Parse(rootNode.Cells[7].Value.ToString());
+            UInt16 masterIndex = UInt16.Parse(rootNode.Cells[7].Value.ToString());
 
-            UInt16 devMaxCh = UInt16.Parse(rootNode.Cells[8].Value.ToString());
+            UInt16 linkerIndex = UInt16.Parse(rootNode.Cells[8].Value.ToString());
 
-            // devMaxCh from the cell is replaced by the position of the last IO-link entry whose
+            // linkerIndex from the cell is replaced by the position of the last IO-link entry whose
             // first parameter equals the unit ID, and that position is used in the folder name.
             for (int i = 0; i < mainForm.masterInfoList.Count; i++)
             {
-                for (int iolDevice = 0; iolDevice < mainForm.masterInfoList[i].iollList.Count; iolDevice++)
+                for (int linker = 0; linker < mainForm.masterInfoList[i].iollList.Count; linker++)
                 {
-                    if (unitID == mainForm.masterInfoList[i].iollList[iolDevice].parameter[0])
+                    if (unitID == mainForm.masterInfoList[i].iollList[linker].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID])
                     {
-                        devMaxCh = (UInt16)iolDevice;
+                        linkerIndex = (UInt16)linker;
                     }
                 }
             }
@@ -215,17 +215,17 @@ namespace IOLCfgTool.BackupRestore
             {
                 if (startIoNumber == mainForm.masterInfoList[i].startIoNumber)
                 {
-                    short_MasterInfoList = (UInt16)i;
+                    masterIndex = (UInt16)i;
                 }
             }
 
-            string iolLinkerFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FOLDERPATH, saveFilePath, devMaxCh);
+            string iolLinkerFolderPath = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FOLDERPATH, saveFilePath, linkerIndex);
             if (!Directory.Exists(iolLinkerFolderPath))
             {
                 Directory.CreateDirectory(iolLinkerFolderPath);
             }
 
-            iolLinkersaveFileName = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FILEPATH, iolLinkerFolderPath, short_MasterInfoList, devMaxCh);
+            iolLinkersaveFileName = string.Format(Resource.IDS_BACKUP_IOL_LINKER_FILEPATH, iolLinkerFolderPath, masterIndex, linkerIndex);
             result = SaveCfgFileIolLinker(iolLinkersaveFileName, cpuSeries, multiCpuTargetModel, connectMethod, ipAddress, startIoNumber, unitID);
             if (result != (int)EnumResult.SUCCESS)
             {
@@ -238,8 +238,8 @@ namespace IOLCfgTool.BackupRestore
                 startIoNumber = unitDataNode.Cells[4].Value.ToString();
                 unitID = UInt16.Parse(unitDataNode.Cells[5].Value.ToString());
                 CHNo = UInt16.Parse(unitDataNode.Cells[6].Value.ToString());
-                short_MasterInfoList = UInt16.Parse(unitDataNode.Cells[7].Value.ToString());
-                devMaxCh = UInt16.Parse(unitDataNode.Cells[8].Value.ToString());
+                masterIndex = UInt16.Parse(unitDataNode.Cells[7].Value.ToString());
+                linkerIndex = UInt16.Parse(unitDataNode.Cells[8].Value.ToString());
 
                 // Each channel gets its own CH<n> folder, and restore looks for the file in that
                 // folder.
@@ -248,7 +248,7 @@ namespace IOLCfgTool.BackupRestore
                 {
                     Directory.CreateDirectory(iolDeviceFolderPath);
                 }
-                iolDevicesaveFileName = string.Format(Resource.IDS_BACKUP_IOL_DEVICE_FILEPATH, iolDeviceFolderPath, short_MasterInfoList, devMaxCh, CHNo);
+                iolDevicesaveFileName = string.Format(Resource.IDS_BACKUP_IOL_DEVICE_FILEPATH, iolDeviceFolderPath, masterIndex, linkerIndex, CHNo);
                 // The device data is read from the controller before the file is written, and a
                 // read failure leaves no file.
                 result = SaveCfgFileIolDevice(iolDevicesaveFileName, startIoNumber, unitID, CHNo);
@@ -349,11 +349,11 @@ namespace IOLCfgTool.BackupRestore
             {
                 UInt16 data;
                 // パケットはSPやIGの影響を受ける
-                int hexIndexUneedKip;
-                for (hexIndexUneedKip = 1; 3 > hexIndexUneedKip; hexIndexUneedKip++)
+                int connectNo;
+                for (connectNo = 1; 3 > connectNo; connectNo++)
                 {
                     // ユニット形式
-                    data = IniCpuSeries.Instance.GetUnitType((UInt16)index, (UInt16)hexIndexUneedKip);
+                    data = IniCpuSeries.Instance.GetUnitType((UInt16)index, (UInt16)connectNo);
                     if (cfgLoad.aslinkMaster.UnitType != data.ToString("X4"))
                     {
                         continue;
@@ -361,7 +361,7 @@ namespace IOLCfgTool.BackupRestore
                     break;
                 }
                 // No unit type of this index matches the file's.
-                if (3 == hexIndexUneedKip)
+                if (3 == connectNo)
                 {
                     continue;
                 }
@@ -394,8 +394,8 @@ namespace IOLCfgTool.BackupRestore
             bool isLinkerSetting2NodeSuccess = true;
             bool isDeviceSettingNodeSuccess = true;
 
-            int count_ONR = 0;          // ODIのある数
-            int ONR_ch0Count = 0;       // ch0 ODIに対して　どこを検査するかカウント
+            int odFailedChBits = 0;     // 復旧できないODIのCH (bit0:CH0, bit1:CH1)
+            int odMissingChBits = 0;    // ファイルにODIのないCH (bit0:CH0, bit1:CH1)
             //CFGファイルの読込
             CfgLoadFile cfgLoad = new CfgLoadFile();
             result = cfgLoad.LoadFile(loadFileName);
@@ -433,8 +433,7 @@ namespace IOLCfgTool.BackupRestore
                 catch (Exception ex)
                 {
                     UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                    // 18 equals CFG_DATA_ERR.
-                    return 18;
+                    return (int)EnumResult.CFG_DATA_ERR;
                 }
 
                 // ユニットコンフィグ情報
@@ -473,16 +472,16 @@ namespace IOLCfgTool.BackupRestore
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                 {
                                     // On-request data for channel 0 ors in 1 and for channel 1
-                                    // ors in 2, so count_ONR ends at 1, 2 or 3 to tell which
+                                    // ors in 2, so odFailedChBits ends at 1, 2 or 3 to tell which
                                     // channels were affected, across all units.
-                                    count_ONR = count_ONR | 1;
+                                    odFailedChBits = odFailedChBits | 1;
                                     isDeviceSettingNodeSuccess = false;
                                 }
 
                                 // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                 if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                 {
-                                    count_ONR = count_ONR | 2;
+                                    odFailedChBits = odFailedChBits | 2;
                                     isDeviceSettingNodeSuccess = false;
                                 }
                             }
@@ -491,7 +490,7 @@ namespace IOLCfgTool.BackupRestore
                     catch (Exception ex)
                     {
                         UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                        return 18;
+                        return (int)EnumResult.CFG_DATA_ERR;
                     }
                 }
                 else
@@ -529,14 +528,14 @@ namespace IOLCfgTool.BackupRestore
                                     // CH0 ON_ch0Request/ON_ch0ResponseにデータがあればCH0にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[0] != null)
                                     {
-                                        count_ONR = count_ONR | 1;
+                                        odFailedChBits = odFailedChBits | 1;
                                         isDeviceSettingNodeSuccess = false;
                                     }
 
                                     // CH1 ON_ch1Request/ON_ch1ResponseにデータがあればCH1にODI処理実行
                                     if (cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id].odInfo[1] != null)
                                     {
-                                        count_ONR = count_ONR | 2;
+                                        odFailedChBits = odFailedChBits | 2;
                                         isDeviceSettingNodeSuccess = false;
                                     }
                                 }
@@ -545,7 +544,7 @@ namespace IOLCfgTool.BackupRestore
                         catch (Exception ex)
                         {
                             UtilityLogOut.Instance.errorLogOut("[RestoreCfgSetting] unit_id error, System.UnauthorizedAccessException:{0}", ex.Message);
-                            return 18;
+                            return (int)EnumResult.CFG_DATA_ERR;
                         }
                     }
                     else
@@ -605,15 +604,15 @@ namespace IOLCfgTool.BackupRestore
                             {
                                 if(cfgLoad.deviceSetting[iolLinker.StartIoNumber].ContainsKey(iolLinker.unit_id))
                                 {
-                                    // ONR_ch0Count is this unit's result; the channels with no
+                                    // odMissingChBits is this unit's result; the channels with no
                                     // connected device join those gathered earlier in the loop.
                                     int deviceChConnectJudge;
-                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out ONR_ch0Count,out deviceChConnectJudge);
-                                    count_ONR = count_ONR | deviceChConnectJudge;
+                                    result = RestoreCfgDeviceSetting(cfgLoad.deviceSetting[iolLinker.StartIoNumber][iolLinker.unit_id],out odMissingChBits,out deviceChConnectJudge);
+                                    odFailedChBits = odFailedChBits | deviceChConnectJudge;
                                     // 0xFFFF from RestoreCfgDeviceSetting means a device channel
                                     // was not connected. This is recorded as a partial failure so
                                     // that the remaining settings still restore.
-                                    if(result == 0xFFFF)
+                                    if(result == (int)RET_VALUE.RET_UNDF)
                                     {
                                         isDeviceSettingNodeSuccess = false;
                                     }
@@ -627,86 +626,86 @@ namespace IOLCfgTool.BackupRestore
                                     // The file has no device settings for this unit: neither
                                     // channel is restored.
                                     isDeviceSettingNodeSuccess = false;
-                                    count_ONR = count_ONR | 3;
+                                    odFailedChBits = odFailedChBits | 3;
                                 }
                             }
                             else
                             {
                                 isDeviceSettingNodeSuccess = false;
-                                count_ONR = count_ONR | 3;
+                                odFailedChBits = odFailedChBits | 3;
                             }
                         }
                         else
                         {
-                            // When the file has no device-setting section, ONR_ch0Count is forced
+                            // When the file has no device-setting section, odMissingChBits is forced
                             // to 3, which is returned as 515 if everything else succeeded.
-                            ONR_ch0Count = 3;
+                            odMissingChBits = 3;
                         }
                     }
                 }
             }
             // Failure codes from 257 to 271 encode which sections could not be restored and, for
-            // device settings, which channels were affected (count_ONR 1, 2 or 3).
+            // device settings, which channels were affected (odFailedChBits 1, 2 or 3).
             if(!isLinkerSetting1NodeSuccess || !isLinkerSetting2NodeSuccess || !isDeviceSettingNodeSuccess)
             {
                 if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if(count_ONR == 1)
-                        return result = 269;
-                    else if (count_ONR == 2)
-                        return result = 270;
-                    else if (count_ONR == 3)
-                        return result = 271;
+                    if(odFailedChBits == 1)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_ERR;
+                    else if (odFailedChBits == 2)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH1_ERR;
+                    else if (odFailedChBits == 3)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting2NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if (count_ONR == 1)
-                        return result = 266;
-                    else if (count_ONR == 2)
-                        return result = 267;
-                    else if (count_ONR == 3)
-                        return result = 268;
+                    if (odFailedChBits == 1)
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_ERR;
+                    else if (odFailedChBits == 2)
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH1_ERR;
+                    else if (odFailedChBits == 3)
+                        return result = (int)ERR_RET.RET_LINKERSETTING2_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else if(!isLinkerSetting1NodeSuccess && !isDeviceSettingNodeSuccess)
                 {
-                    if (count_ONR == 1)
-                        return result = 263;
-                    else if (count_ONR == 2)
-                        return result = 264;
-                    else if (count_ONR == 3)
-                        return result = 265;
+                    if (odFailedChBits == 1)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_ERR;
+                    else if (odFailedChBits == 2)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH1_ERR;
+                    else if (odFailedChBits == 3)
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_DEVICESETTING_CH0_CH1_ERR;
                 }
                 else
                 {
                     if(!isLinkerSetting1NodeSuccess && !isLinkerSetting2NodeSuccess)
                     {
-                        return result = 262;
+                        return result = (int)ERR_RET.RET_LINKERSETTING1_LINKERSETTING2_ERR;
                     }
                     else if(!isDeviceSettingNodeSuccess)
                     {
-                        if(count_ONR == 1)
-                            return result = 259;
-                        else if (count_ONR == 2)
-                            return result = 260;
-                        else if (count_ONR == 3)
-                            return result = 261;                            
+                        if(odFailedChBits == 1)
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH0_ERR;
+                        else if (odFailedChBits == 2)
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH1_ERR;
+                        else if (odFailedChBits == 3)
+                            return result = (int)ERR_RET.RET_DEVICESETTING_CH0_CH1_ERR;                            
                     }
                     else
                     {
                         if(!isLinkerSetting2NodeSuccess)
                         {
-                            return result = 258;
+                            return result = (int)ERR_RET.RET_LINKERSETTING2_ERR;
                         }
                         else if(!isLinkerSetting1NodeSuccess)
                         {
-                            return result = 257;
+                            return result = (int)ERR_RET.RET_LINKERSETTING1_ERR;
                         }
                     }
                 }
             }
-            // When every section succeeded, a nonzero ONR_ch0Count is reported as 512 plus the
+            // When every section succeeded, a nonzero odMissingChBits is reported as 512 plus the
             // count. For example, 512 + 3 gives 515.
-            if (ONR_ch0Count != 0)
+            if (odMissingChBits != 0)
             {
                 if (isLinkerSetting1NodeSuccess)
                 {
@@ -714,7 +713,7 @@ namespace IOLCfgTool.BackupRestore
                     {
                         if (isDeviceSettingNodeSuccess)
                         {
-                            return result = 512 + ONR_ch0Count;
+                            return result = 512 + odMissingChBits;
                         }
                     }
                 }
@@ -725,8 +724,8 @@ namespace IOLCfgTool.BackupRestore
         public int RestoreCfgAslinkMaster(String loadFilePath, AdvancedDataGridView.TreeGridNode rootNode)
         {
             int result = (int)EnumResult.SUCCESS;
-            string iolLinkersaveFileName;
-            UInt16 CHNo;
+            string iolLinkerFolderPath;
+            UInt16 linkerIndex;
 
             // The first unit that fails stops the restore of the remaining units.
             foreach (AdvancedDataGridView.TreeGridNode iolLinkerNode in rootNode.Nodes)
@@ -734,10 +733,10 @@ namespace IOLCfgTool.BackupRestore
                 string startIoNumber = iolLinkerNode.Cells[4].Value.ToString();
                 UInt16 unitID = UInt16.Parse(iolLinkerNode.Cells[5].Value.ToString());
                 // The folder number is taken from cell 8, which backup filled in the same way.
-                CHNo = UInt16.Parse(iolLinkerNode.Cells[8].Value.ToString());
+                linkerIndex = UInt16.Parse(iolLinkerNode.Cells[8].Value.ToString());
 
-                iolLinkersaveFileName = string.Format(Resource.IDS_RESTORE_IOL_LINKER_FILEPATH, loadFilePath, CHNo);
-                result = RestoreCfgIolLinker(iolLinkersaveFileName, iolLinkerNode);
+                iolLinkerFolderPath = string.Format(Resource.IDS_RESTORE_IOL_LINKER_FILEPATH, loadFilePath, linkerIndex);
+                result = RestoreCfgIolLinker(iolLinkerFolderPath, iolLinkerNode);
                 if (result != (int)EnumResult.SUCCESS)
                 {
                     break;
@@ -794,7 +793,7 @@ namespace IOLCfgTool.BackupRestore
                 UtilityLogOut.Instance.errorLogOut("[RestoreCfgIolLinker] DataManager error: startIoNumber={0}, unitID={1}", startIoNumber, unitID);
                 return (int)EnumResult.FAILED;
             }
-            string unit_id = "";
+            string iolDeviceFolderPath = "";
             IolLinkerNode same_iolLinker = null;
             // Prefers the first file entry whose model and version match the mounted unit. If none
             // matches, the first entry is used anyway.
@@ -813,17 +812,17 @@ namespace IOLCfgTool.BackupRestore
             }
 
 
-            UInt16 CHInfo = 0xFFFF;
-            UInt16 devCH;
+            UInt16 unusedValue = 0xFFFF;
+            UInt16 useCHSetting;
             //対象のリンカを選択してから使用チャンネル設定を読む
             result = new IolLinkerSequence().SelectLinker(startIoNumber, unitID);
             if (result != (int)EnumResult.SUCCESS)
             {
                 return result;
             }
-            // Only the fourth output, devCH, is used from this call. All the other outputs go into
-            // the throwaway CHInfo.
-            result = ParameterAreaControl.Instance.GetParameter2(out CHInfo,out CHInfo ,out CHInfo ,out devCH ,out CHInfo ,out CHInfo ,out CHInfo );
+            // Only the fourth output, useCHSetting, is used from this call. All the other outputs
+            // go into the throwaway unusedValue.
+            result = ParameterAreaControl.Instance.GetParameter2(out unusedValue,out unusedValue ,out unusedValue ,out useCHSetting ,out unusedValue ,out unusedValue ,out unusedValue );
             if (result != (int)EnumResult.SUCCESS)
             {
                 return result;
@@ -833,8 +832,8 @@ namespace IOLCfgTool.BackupRestore
                 startIoNumber = unitDataNode.Cells[4].Value.ToString();
                 unitID = UInt16.Parse(unitDataNode.Cells[5].Value.ToString());
                 UInt16 devCh = UInt16.Parse(unitDataNode.Cells[6].Value.ToString());
-                unit_id = string.Format(@"{0}\CH{1}", loadFilePath, devCh);
-                loadFileName = AnalyzeFolder(unit_id);
+                iolDeviceFolderPath = string.Format(@"{0}\CH{1}", loadFilePath, devCh);
+                loadFileName = AnalyzeFolder(iolDeviceFolderPath);
                 if(loadFileName != null)
                 {
                     // An empty string means the user cancelled the file choice. This ends the
@@ -845,9 +844,9 @@ namespace IOLCfgTool.BackupRestore
                     }
                     else
                     {
-                        // devCH 0 restores every channel. Any other value restores only the
-                        // channel whose number plus one equals it, so devCH 1 means channel 0.
-                        if (devCH == 0 || devCH == devCh + 1)
+                        // USECH_CH0_CH1 restores every channel. Any other value restores only the
+                        // channel whose number plus one equals it, so USECH_CH0 (1) means channel 0.
+                        if (useCHSetting == (UInt16)Common.SettingPage1Info.UseCHSetting.USECH_CH0_CH1 || useCHSetting == devCh + 1)
                         {
                             result = LoadCfgFileIolDevice(loadFileName, startIoNumber, unitID, devCh);
                             if (result != (int)EnumResult.SUCCESS)
@@ -1586,12 +1585,12 @@ namespace IOLCfgTool.BackupRestore
                     }
 
                     //ODIを復旧情報に格納
-                    foreach (DeviceParameterNode odInfoIndexList in setting.indexList)
+                    foreach (DeviceParameterNode odInfoIndex in setting.indexList)
                     {
                         ODColumnInfo odColumnInfo = new ODColumnInfo();
-                        odColumnInfo.index = Convert.ToInt16(odInfoIndexList.index, 16);
-                        odColumnInfo.subIndex = Convert.ToInt16(odInfoIndexList.subIndex, 16);
-                        string[] dataByte = odInfoIndexList.data.Split(' ');
+                        odColumnInfo.index = Convert.ToInt16(odInfoIndex.index, 16);
+                        odColumnInfo.subIndex = Convert.ToInt16(odInfoIndex.subIndex, 16);
+                        string[] dataByte = odInfoIndex.data.Split(' ');
                         // Tokens are read in pairs, with the first token as the low byte and the
                         // second as the high byte. For example, "34 12" gives 0x1234. With an odd
                         // count, the final token stands alone as a single word, so "34 12 56"
@@ -1630,7 +1629,7 @@ namespace IOLCfgTool.BackupRestore
                 // 0xFFFF tells the caller that the data was stored but at least one channel had no
                 // connected device. The caller counts it as a partial failure rather than
                 // aborting.
-                return 0xFFFF;
+                return (int)RET_VALUE.RET_UNDF;
             }
             return (int)EnumResult.SUCCESS;
         }
@@ -1925,14 +1924,14 @@ namespace IOLCfgTool.BackupRestore
                             DeviceParameterNode odInfoIndex = new DeviceParameterNode();
                             odInfoIndex.index = odColumnInfo.index.ToString("X4");
                             odInfoIndex.subIndex = odColumnInfo.subIndex.ToString("X2");
-                            foreach (UInt16 byteData in odColumnInfo.rwData)
+                            foreach (UInt16 wordData in odColumnInfo.rwData)
                             {
                                 // Each 16-bit rwData word is written low byte first,
                                 // space-separated: 0x1234 becomes "34 12" and 0x0034 becomes
                                 // "34 00". Restore pairs the tokens back up two at a time.
-                                odInfoIndex.data = odInfoIndex.data + (byteData & 0xFF).ToString("X2");
+                                odInfoIndex.data = odInfoIndex.data + (wordData & 0xFF).ToString("X2");
                                 odInfoIndex.data = odInfoIndex.data + " ";
-                                odInfoIndex.data = odInfoIndex.data + ((byteData & 0xFF00) >> 8).ToString("X2");
+                                odInfoIndex.data = odInfoIndex.data + ((wordData & 0xFF00) >> 8).ToString("X2");
                                 odInfoIndex.data = odInfoIndex.data + " ";
                             }
                             odInfoIndex.data = odInfoIndex.data.Trim();
