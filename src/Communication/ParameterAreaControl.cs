@@ -111,23 +111,23 @@ namespace IOLCfgTool.Communication
             {
                 // Codes 301 to 304 are passed through unchanged. Any other read failure is
                 // reported as 11 (TIMEOUT_ERR).
-                if (ret == 301)
+                if (ret == (int)EZSocketControl.InputSignalError.INPUTSIGNAL_X1_ERROR)
                 {
                     return ret;
                 }
-                if (ret == 302)
+                if (ret == (int)EZSocketControl.InputSignalError.INPUTSIGNAL_X2_ERROR)
                 {
                     return ret;
                 }
-                if (ret == 303)
+                if (ret == (int)EZSocketControl.InputSignalError.INPUTSIGNAL_X3_ERROR)
                 {
                     return ret;
                 }
-                if (ret == 304)
+                if (ret == (int)EZSocketControl.InputSignalError.INPUTSIGNAL_X4_ERROR)
                 {
                     return ret;
                 }
-                ret = 11;
+                ret = (int)ParameterAreaControl.EnumResult.TIMEOUT_ERR;
                 return ret; // ParameterAreaControl.EnumResult.TIMEOUT_ERR=11
             }
             // The selected area must lie in 0x3000..0x47FF or 0x5000..0x67FF. Any other value is
@@ -536,7 +536,7 @@ namespace IOLCfgTool.Communication
 
             status = 0;
 
-            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + 39, out memory);
+            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + RuleManager.ConstDefine.LinkStatusIndex27h, out memory);
             if (ret != 0)
             {
                 return ret;
@@ -569,7 +569,7 @@ namespace IOLCfgTool.Communication
             kind      = 0;
             collation = 0;
 
-            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + 42, out memory);
+            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + RuleManager.ConstDefine.LinChWordIndex2Ah, out memory);
             if (ret != 0)
             {
                 return ret;
@@ -611,7 +611,7 @@ namespace IOLCfgTool.Communication
             collation = 0;
             bitword   = 0;
 
-            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + 43, out memory);
+            ret = EZSocketControl.ReadBufferMemory(mStartIoNum, mSelMemoryNum + RuleManager.ConstDefine.LinkChBitIndex2Bh, out memory);
             if (ret != 0)
             {
                 return ret;
@@ -650,7 +650,7 @@ namespace IOLCfgTool.Communication
             // 48 未満の場合
             if (48 > parameter.Length)
             {
-                return 1;
+                return (int)ParameterAreaControl.EnumResult.FAILED;
             }
 
             return ret;
@@ -1091,12 +1091,12 @@ namespace IOLCfgTool.Communication
             // 19 未満の場合
             if (19 > parameter.Length)
             {
-                return 1;
+                return (int)ParameterAreaControl.EnumResult.FAILED;
             }
 
             // The whole array is written starting at offset 1. A short array is refused above
             // before anything is written.
-            ret = EZSocketControl.WriteBufferMemory(mStartIoNum, mSelMemoryNum + 1, parameter);
+            ret = EZSocketControl.WriteBufferMemory(mStartIoNum, mSelMemoryNum + RuleManager.ConstDefine.LinkParameterIndex01h, parameter);
             if (ret != 0)
             {
                 return ret;
