@@ -93,13 +93,13 @@ namespace IOLCfgTool.Communication
 
             // The access value goes to 0x2850 and the unit ID to 0x2851, both before the command
             // flag is set.
-            ret = EZSocketControl.WriteBufferMemory(startIoNum, 0x2850, (int)usAccsess);
+            ret = EZSocketControl.WriteBufferMemory(startIoNum, 0x2850, usAccsess);
             if (ret != 0)
             {
                 return ret;
             }
 
-            ret = EZSocketControl.WriteBufferMemory(startIoNum, 0x2851, (int)unitID);
+            ret = EZSocketControl.WriteBufferMemory(startIoNum, 0x2851, unitID);
             if (ret != 0)
             {
                 return ret;
@@ -125,7 +125,7 @@ namespace IOLCfgTool.Communication
         {
             int ret = 0;
             ushort retST = 0;
-            ushort retX11 = 0;
+            ushort retX = 0;
 
             // The ret variable is reused as the retry counter. For CPU series values of 4096 and
             // above, the loop polls ReadXB until it is nonzero, sleeping the configured timeout
@@ -150,8 +150,8 @@ namespace IOLCfgTool.Communication
             {
                 if (retST != 0)
                 {
-                    retX11 = EZSocketControl.ReadX12(startIoNum);
-                    if (retX11 != 0)
+                    retX = EZSocketControl.ReadX12(startIoNum);
+                    if (retX != 0)
                     {
                         UtilityLogOut.Instance.errorLogOut("[CompletParameterAccess] PARAMETER_ACCESS_ERR(X12=ON)");
                         return (int)InstructionSequence.EnumResult.PARAMETER_ACCESS_ERR;
@@ -165,8 +165,8 @@ namespace IOLCfgTool.Communication
             }
             else if (EZSocketControl.CpuSeries < 4096)
             {
-                retX11 = EZSocketControl.ReadX12(startIoNum);
-                if (retX11 != 0)
+                retX = EZSocketControl.ReadX12(startIoNum);
+                if (retX != 0)
                 {
                     UtilityLogOut.Instance.errorLogOut("[CompletParameterAccess] PARAMETER_ACCESS_ERR(X12=ON)");
                     return (int)InstructionSequence.EnumResult.PARAMETER_ACCESS_ERR;
@@ -179,8 +179,8 @@ namespace IOLCfgTool.Communication
             {
                 for (int i = 0; i < InstructionSequence.PARAM_COMPLET_WAIT; i++)
                 {
-                    retX11 = EZSocketControl.ReadX11(startIoNum);
-                    if (retX11 != 0)
+                    retX = EZSocketControl.ReadX11(startIoNum);
+                    if (retX != 0)
                     {
                         return (int)InstructionSequence.EnumResult.SUCCESS;
                     }
