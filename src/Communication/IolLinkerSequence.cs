@@ -232,7 +232,7 @@ namespace IOLCfgTool.Communication
             }
 
             //応答ステータスを設定
-            ret = ParameterAreaControl.Instance.SetParameter18(0xFFFF, 0xFFFF, 0xFFFF, (ushort)0x0001, 0xFFFF, 0xFFFF);
+            ret = ParameterAreaControl.Instance.SetParameter18(0xFFFF, 0xFFFF, 0xFFFF, 0x0001, 0xFFFF, 0xFFFF);
             if (0 != ret)
             {
                 //応答ステータス更新失敗
@@ -257,12 +257,12 @@ namespace IOLCfgTool.Communication
         {
             int ret;
             UInt16 dummy = 0xFFFF;      //ダミーデータ
-            int[] g_OutputStrageWK;     //パラメータ領域情報（書込み用）
+            int[] parameterArea;        //パラメータ領域情報（書込み用）
             int cnt;                    //カウンタ             
             //パラメータ書込み検査用クリア
             ParameterAreaControl.Instance.InitVerifyParameter();
             //IO-rink(Ver1.0 6.4.2 パラメータ情報1：0x01)Configuration設定
-            ret = ParameterAreaControl.Instance.SetParameter1((UInt16)set1linker.ch0CommMode, (UInt16)set1linker.ch1CommMode, set1linker.ch0DigTime, set1linker.ch1DigTime, set1linker.sensLvCH);
+            ret = ParameterAreaControl.Instance.SetParameter1(set1linker.ch0CommMode, set1linker.ch1CommMode, set1linker.ch0DigTime, set1linker.ch1DigTime, set1linker.sensLvCH);
             if (0 != ret)
             {
                 //リンカ設定(1)設定失敗
@@ -292,7 +292,7 @@ namespace IOLCfgTool.Communication
                 return ret;
             }
             //IO-rink(Ver1.0 6.4.18 パラメータ情報18：0x12)Configuration設定
-            ret = ParameterAreaControl.Instance.SetParameter18(set1linker.ch0IoDelay, set1linker.ch1IoDelay, 0xFFFF, (ushort)0x0001, set1linker.ch0DeviceChange, set1linker.ch1DeviceChange);
+            ret = ParameterAreaControl.Instance.SetParameter18(set1linker.ch0IoDelay, set1linker.ch1IoDelay, 0xFFFF, 0x0001, set1linker.ch0DeviceChange, set1linker.ch1DeviceChange);
             if (0 != ret)
             {
                 //リンカ設定(18)設定失敗
@@ -315,17 +315,17 @@ namespace IOLCfgTool.Communication
                     return ret;
                 }
                 //パラメータ領域情報を取得
-                ret = ParameterAreaControl.Instance.GetParameterStrageArea(out g_OutputStrageWK);
+                ret = ParameterAreaControl.Instance.GetParameterStrageArea(out parameterArea);
                 if (0 != ret)
                 {
                     //パラメータ領域情報取得失敗
                     return ret;
                 }
                 //応答ステータスを確認
-                if (0x1000 != (g_OutputStrageWK[2] & 0x1000))
+                if (0x1000 != (parameterArea[2] & 0x1000))
                 {
                     //パラメータ領域情報を取得
-                    ret = ParameterAreaControl.Instance.GetParameterStrageArea(out g_OutputStrageWK);
+                    ret = ParameterAreaControl.Instance.GetParameterStrageArea(out parameterArea);
                     if (0 != ret)
                     {
                         //パラメータ領域情報取得失敗
@@ -333,7 +333,7 @@ namespace IOLCfgTool.Communication
                     }
                     // A false result from verification is treated as success here, and true
                     // returns FAILED.
-                    if (!ParameterAreaControl.Instance.VerifyWriteParameter(g_OutputStrageWK))
+                    if (!ParameterAreaControl.Instance.VerifyWriteParameter(parameterArea))
                     {
                         return (int)EnumResult.SUCCESS;
                     }
