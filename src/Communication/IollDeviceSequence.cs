@@ -321,7 +321,7 @@ namespace IOLCfgTool.Communication
             if (1 == devCh)
             {
                 UInt16 dummy = 0xFFFF;          //ダミー
-                UInt16 iotype2;                 //IO
+                UInt16 useCHSetting;            //使用チャンネル設定
                 //インスタンスを生成
                 IolLinkerSequence linker = new IolLinkerSequence();
                 //対象を選択する
@@ -330,13 +330,13 @@ namespace IOLCfgTool.Communication
                 {
                     return ret;
                 }
-                ret = ParameterAreaControl.Instance.GetParameter2(out dummy, out dummy, out dummy, out iotype2, out dummy, out dummy, out dummy);
+                ret = ParameterAreaControl.Instance.GetParameter2(out dummy, out dummy, out dummy, out useCHSetting, out dummy, out dummy, out dummy);
                 if (0 != ret)
                 {
                     return ret;
                 }
                 //synchronized communication
-                if (2 == iotype2)
+                if (2 == useCHSetting)
                 {
                     workCH = 0;
                 }
@@ -374,7 +374,7 @@ namespace IOLCfgTool.Communication
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)area[0x28];
+                    wordInput[devChCnt + devCh * workCH] = (UInt16)area[RuleManager.ConstDefine.LinkSensingIndex28h];
                     break;
                 }
             }
@@ -540,7 +540,7 @@ namespace IOLCfgTool.Communication
             }
 
             //応答トリガを設定
-            ret = SetResponseTrigger((ushort)1);
+            ret = SetResponseTrigger(1);
             if (0 != ret)
             {
                 //応答トリガ設定失敗
@@ -745,7 +745,7 @@ namespace IOLCfgTool.Communication
                         //転送データ数
                         transSize = 20;
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 1);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 1);
                     }
                 }
                 else
@@ -755,14 +755,14 @@ namespace IOLCfgTool.Communication
                         //転送データ数
                         transSize = (UInt16)(totalSize - i);
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 0);
                     }
                     else
                     {
                         //転送データ数
                         transSize = 20;
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 0);
                     }
                 }
                 if (0 != ret)
@@ -771,7 +771,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 //応答トリガを設定
-                ret = SetResponseTrigger((UInt16)1);
+                ret = SetResponseTrigger(1);
                 if (0 != ret)
                 {
                     return ret;
@@ -782,10 +782,8 @@ namespace IOLCfgTool.Communication
                 {
                     return ret;
                 }
-                //転送データ数
-                UInt16 inputData1 = 11;
                 int j;
-                UInt16[] inputData = new UInt16[inputData1];
+                UInt16[] inputData = new UInt16[11];
                 //転送データ取得
                 ret = ParameterAreaControl.Instance.GetParameterTransData(inputData);
                 if (0 != ret)
@@ -998,7 +996,7 @@ namespace IOLCfgTool.Communication
                     else
                     {
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)20, transSize, 1);
+                        ret = SetRequestCommand(command, index, subIndex, 20, transSize, 1);
                     }
                 }
                 else
@@ -1012,7 +1010,7 @@ namespace IOLCfgTool.Communication
                     else
                     {
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)20, transSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, 20, transSize, 0);
                     }
                 }
                 if (0 != ret)
@@ -1328,9 +1326,9 @@ namespace IOLCfgTool.Communication
             }
 
             //(デバッグ解析用)
-            int[] g_InputStrageWK;
+            int[] parameterArea;
             // Its contents are discarded; only a failed read changes the result.
-            ret = ParameterAreaControl.Instance.GetParameterStrageArea(out g_InputStrageWK);
+            ret = ParameterAreaControl.Instance.GetParameterStrageArea(out parameterArea);
             if (0 != ret)
             {
                 return ret;
