@@ -169,35 +169,35 @@ namespace IOLCfgTool.Communication
                 }
 
                 // IOLリンクならば機種名称、SENS状態、チャンネル情報表示部更新
-                if (333 == iollInfo.parameter[44] || 334 == iollInfo.parameter[44])
+                if (333 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch] || 334 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                 {
                     // SENS：Closeはベース側IOLマスタの状態は参照しない
                     iollInfo.ch0SensState = (ushort)((iollInfo.parameter[2] & 0x0400) >> 10);
                     iollInfo.ch1SensState = (ushort)((iollInfo.parameter[2] & 0x0800) >> 11);
 
                     // 機種名抽出
-                    if (333 == iollInfo.parameter[44])
+                    if (333 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                     {
                         iollInfo.modelName = "BL2N87SW-J2IL-2D220"; // IO-Link統合ユニット(ダブル)
                     }
-                    else if (334 == iollInfo.parameter[44])
+                    else if (334 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                     {
                         iollInfo.modelName = "BL2N87SW-J2IL-CC20"; // IO-Link統合ユニット(デュアルコンパチ)
                     }
 
                     // 先頭IO番号とUnitID紐付け格納
                     IolLinkerInfo linkerInfo = new IolLinkerInfo();
-                    linkerInfo.unitModel = (ushort)iollInfo.parameter[44];
-                    linkerInfo.version = (ushort)iollInfo.parameter[45];
+                    linkerInfo.unitModel = (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch];
+                    linkerInfo.version = (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkVersionIndex2Dh];
                     // The unit ID from parameter word 0 is stored against the start I/O number so
                     // later screens can look up the model and version.
-                    DataManager.AddIolLinkerInfo(startIoNumber, iollInfo.parameter[0], linkerInfo);
+                    DataManager.AddIolLinkerInfo(startIoNumber, iollInfo.parameter[RuleManager.ConstDefine.LinkUnitIdIndex00h], linkerInfo);
 
                     // IO-Link装置
                     IollDeviceSequence iollDeviceSeq = new IollDeviceSequence();
 
                     // CH0/CH1の装置選択
-                    int iResultDeviceSel0 = iollDeviceSeq.SelectDevice(startIoNumber, (ushort)iollInfo.parameter[0], (ushort)IollDeviceSequence.EnumCh.CH0);
+                    int iResultDeviceSel0 = iollDeviceSeq.SelectDevice(startIoNumber, (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkUnitIdIndex00h], (ushort)IollDeviceSequence.EnumCh.CH0);
                     ushort usCommandLockBitChk = 0xFFFF;
                     ushort usComandRst = 0x0000;
                     ushort usLockEnableBit = 0x0000;
@@ -1716,7 +1716,7 @@ namespace IOLCfgTool.Communication
                     catch (Exception exc)
                     {
                         UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                        iResult = 18;
+                        iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                         return iResult;
                     }
                 }
@@ -1823,7 +1823,7 @@ namespace IOLCfgTool.Communication
                 catch (Exception exc)
                 {
                     UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                    iResult = 18;
+                    iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
                 usIndex = (ushort)usTrialTemp;
@@ -1835,7 +1835,7 @@ namespace IOLCfgTool.Communication
                 catch (Exception exc)
                 {
                     UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                    iResult = 18;
+                    iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
                 usSubIndex = (ushort)usTrialTemp;
@@ -1865,7 +1865,7 @@ namespace IOLCfgTool.Communication
                     catch (Exception exc)
                     {
                         UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                        iResult = 18;
+                        iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                         return iResult;
                     }
                 }
