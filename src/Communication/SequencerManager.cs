@@ -606,7 +606,7 @@ namespace IOLCfgTool.Communication
             int iResult;
             ushort usIndex = 0;
             ushort usSubIndex = 0;
-            ushort usAddress;
+            ushort usCommand;
 
             // IO-Linkマスタ購読クラス
             IolLinkerSequence iollLinkerSeq = new IolLinkerSequence();
@@ -657,9 +657,9 @@ namespace IOLCfgTool.Communication
                 readInfo.ch0DevIoNum = 0;
 
                 // ポートI/O番号1を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index13h;
+                usCommand = RuleManager.ConstDefine.Index13h;
                 ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -674,8 +674,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index14h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index14h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -688,8 +688,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index15h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index15h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -702,8 +702,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index16h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index16h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -716,9 +716,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を取得(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index18h;
+                usCommand = RuleManager.ConstDefine.Index18h;
                 ushort[] usGetSet;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -739,8 +739,8 @@ namespace IOLCfgTool.Communication
                 // リリース予定の4ポート対応マスタの場合は、CH0の47byte目からはチャンネルデバイスポジション2しか配置されていない
                 if (unitID < 1536)
                 {
-                    usAddress = RuleManager.ConstDefine.Index19h;
-                    iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                    usCommand = RuleManager.ConstDefine.Index19h;
+                    iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -758,8 +758,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index11h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index11h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -783,9 +783,9 @@ namespace IOLCfgTool.Communication
                 readInfo.ch1DevIoNum = 0;
 
                 // ポートI/O番号1を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index43h;
+                usCommand = RuleManager.ConstDefine.Index43h;
                 ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -798,8 +798,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index44h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index44h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -812,8 +812,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index45h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index45h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -826,8 +826,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index46h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index46h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -840,9 +840,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を取得(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index48h;
+                usCommand = RuleManager.ConstDefine.Index48h;
                 ushort[] usGetSet;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -862,8 +862,8 @@ namespace IOLCfgTool.Communication
                 // リリース予定の4ポート対応マスタの場合は取得しない
                 if (unitID < 1536)
                 {
-                    usAddress = RuleManager.ConstDefine.Index49h;
-                    iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                    usCommand = RuleManager.ConstDefine.Index49h;
+                    iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -881,8 +881,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index41h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index41h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -906,7 +906,7 @@ namespace IOLCfgTool.Communication
             int iResult;
             ushort usIndex = 0;
             ushort usSubIndex = 0;
-            ushort usAddress;
+            ushort usCommand;
 
             // IO-Linkマスタ購読クラス
             IolLinkerSequence iollLinkerSeq = new IolLinkerSequence();
@@ -954,8 +954,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号1を設定
-                usAddress = RuleManager.ConstDefine.Index09h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos1);
+                usCommand = RuleManager.ConstDefine.Index09h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos1);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -963,8 +963,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を設定
-                usAddress = RuleManager.ConstDefine.Index0Ah;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos2);
+                usCommand = RuleManager.ConstDefine.Index0Ah;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos2);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -972,8 +972,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を設定
-                usAddress = RuleManager.ConstDefine.Index0Bh;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos3);
+                usCommand = RuleManager.ConstDefine.Index0Bh;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos3);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -981,8 +981,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を設定
-                usAddress = RuleManager.ConstDefine.Index0Ch;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos4);
+                usCommand = RuleManager.ConstDefine.Index0Ch;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos4);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -990,9 +990,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を設定(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index0Eh;
+                usCommand = RuleManager.ConstDefine.Index0Eh;
                 ushort[] usSetPdPos = { writeInfo.ch0Pd1StartPos, writeInfo.ch0Pd1EndPos };
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos);
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1003,9 +1003,9 @@ namespace IOLCfgTool.Communication
                 if (unitID < 1536)
                 {
                     // PDデバイスポジション2を設定
-                    usAddress = RuleManager.ConstDefine.Index0Fh;
+                    usCommand = RuleManager.ConstDefine.Index0Fh;
                     ushort[] usSetPdPos2 = { writeInfo.ch0Pd2StartPos, writeInfo.ch0Pd2EndPos };
-                    iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos2);
+                    iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos2);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -1014,8 +1014,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを設定
-                usAddress = RuleManager.ConstDefine.Index07h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0InLed);
+                usCommand = RuleManager.ConstDefine.Index07h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0InLed);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1035,8 +1035,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号1を設定
-                usAddress = RuleManager.ConstDefine.Index39h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos1);
+                usCommand = RuleManager.ConstDefine.Index39h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos1);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1044,8 +1044,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を設定
-                usAddress = RuleManager.ConstDefine.Index3Ah;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos2);
+                usCommand = RuleManager.ConstDefine.Index3Ah;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos2);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1053,8 +1053,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を設定
-                usAddress = RuleManager.ConstDefine.Index3Bh;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos3);
+                usCommand = RuleManager.ConstDefine.Index3Bh;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos3);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1062,8 +1062,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を設定
-                usAddress = RuleManager.ConstDefine.Index3Ch;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos4);
+                usCommand = RuleManager.ConstDefine.Index3Ch;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos4);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1071,9 +1071,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を設定(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index3Eh;
+                usCommand = RuleManager.ConstDefine.Index3Eh;
                 ushort[] usSetPdPos = { writeInfo.ch1Pd1StartPos, writeInfo.ch1Pd1EndPos };
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos);
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1084,9 +1084,9 @@ namespace IOLCfgTool.Communication
                 if (unitID < 1536)
                 {
                     // PDデバイスポジション2を設定
-                    usAddress = RuleManager.ConstDefine.Index3Fh;
+                    usCommand = RuleManager.ConstDefine.Index3Fh;
                     ushort[] usSetPdPos2 = { writeInfo.ch1Pd2StartPos, writeInfo.ch1Pd2EndPos };
-                    iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos2);
+                    iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos2);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -1095,8 +1095,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを設定
-                usAddress = RuleManager.ConstDefine.Index37h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1InLed);
+                usCommand = RuleManager.ConstDefine.Index37h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1InLed);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
