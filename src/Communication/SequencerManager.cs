@@ -658,8 +658,8 @@ namespace IOLCfgTool.Communication
 
                 // ポートI/O番号1を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index13h;
-                ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                ushort usGetValue;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -667,50 +667,50 @@ namespace IOLCfgTool.Communication
                 }
                 // A port I/O number of 0 means not set. Only non-zero numbers are counted in
                 // ch0DevIoNum, which therefore ranges from 0 to 4.
-                readInfo.ch0PdIoPos1 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos1 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index14h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos2 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos2 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index15h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos3 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos3 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index16h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos4 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos4 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
@@ -759,13 +759,13 @@ namespace IOLCfgTool.Communication
 
                 // 入力データ配置LEDを取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index11h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0InLed = usGetSize;
+                readInfo.ch0InLed = usGetValue;
             }
 
             // ChDは使用しない指定が無ければCh1を読み取り
@@ -784,57 +784,57 @@ namespace IOLCfgTool.Communication
 
                 // ポートI/O番号1を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index43h;
-                ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                ushort usGetValue;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos1 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos1 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index44h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos2 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos2 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index45h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos3 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos3 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index46h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos4 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos4 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
@@ -882,13 +882,13 @@ namespace IOLCfgTool.Communication
 
                 // 入力データ配置LEDを取得(2byteデータ)
                 usCommand = RuleManager.ConstDefine.Index41h;
-                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetSize);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1InLed = usGetSize;
+                readInfo.ch1InLed = usGetValue;
             }
 
             return 0;
