@@ -198,12 +198,12 @@ namespace IOLCfgTool.Communication
 
                     // CH0/CH1の装置選択
                     int iResultDeviceSel0 = iollDeviceSeq.SelectDevice(startIoNumber, (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkUnitIdIndex00h], (ushort)IollDeviceSequence.EnumCh.CH0);
-                    ushort usCommandLockBitChk = 0xFFFF;
-                    ushort usComandRst = 0x0000;
+                    ushort usDummy = 0xFFFF;
+                    ushort usUseCHSetting = 0x0000;
                     ushort usLockEnableBit = 0x0000;
                     // One variable receives several outputs that are not needed here. Only the
-                    // reset code and the lock-enable flag are used afterwards.
-                    iResult = ParameterAreaControl.Instance.GetParameter2(out usCommandLockBitChk, out usCommandLockBitChk, out usCommandLockBitChk, out usComandRst, out usLockEnableBit, out usCommandLockBitChk, out usCommandLockBitChk);
+                    // channel-use setting and the lock-enable flag are used afterwards.
+                    iResult = ParameterAreaControl.Instance.GetParameter2(out usDummy, out usDummy, out usDummy, out usUseCHSetting, out usLockEnableBit, out usDummy, out usDummy);
 
                     // A lock flag of 1 means the command area is busy. The code polls until it
                     // reads 0 or the retry count from the settings is reached.
@@ -218,7 +218,7 @@ namespace IOLCfgTool.Communication
                         // for the next one.
                         while (iCommLockCounter < IniAppSetting.Instance.GetCommRetry())
                         {
-                            iResult = ParameterAreaControl.Instance.GetParameter2(out usCommandLockBitChk, out usCommandLockBitChk, out usCommandLockBitChk, out usComandRst, out usLockEnableBit, out usCommandLockBitChk, out usCommandLockBitChk);
+                            iResult = ParameterAreaControl.Instance.GetParameter2(out usDummy, out usDummy, out usDummy, out usUseCHSetting, out usLockEnableBit, out usDummy, out usDummy);
                             // LOCKビットがオフならば次の処理へ
                             if (0 == usLockEnableBit)
                             {
@@ -229,14 +229,14 @@ namespace IOLCfgTool.Communication
                         }
                     }
 
-                    // A reset code of 1 forces CH1 to be treated as not sensing, and 2 does the
+                    // Channel use 1 forces CH1 to be treated as not sensing, and 2 does the
                     // same for CH0. This happens even when the SENS bits are set, so that channel
                     // is not queried.
-                    if (1 == usComandRst)
+                    if (1 == usUseCHSetting)
                     {
                         iollInfo.ch1SensState = 0;
                     }
-                    else if (2 == usComandRst)
+                    else if (2 == usUseCHSetting)
                     {
                         iollInfo.ch0SensState = 0;
                     }
