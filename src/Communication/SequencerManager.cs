@@ -1700,7 +1700,7 @@ namespace IOLCfgTool.Communication
             }
 
             // 設定値を反映し、保存ファイル情報から入力可能な項目を反映
-            ushort[] iCh1parameter = new ushort[19];
+            ushort[] usParameter = new ushort[19];
             // CH0/1のパラメータを一つずつ読取
             for (int cnt = 0; cnt < 19; ++cnt)
             {
@@ -1711,7 +1711,7 @@ namespace IOLCfgTool.Communication
                         // The saved words are four-digit hexadecimal text, as ReadIolLinkerBackup
                         // writes them. A value that does not parse aborts the whole restore with
                         // result 18 before anything is written.
-                        iCh1parameter[cnt] = System.Convert.ToUInt16(linkerNode.parameter[cnt], 16);
+                        usParameter[cnt] = System.Convert.ToUInt16(linkerNode.parameter[cnt], 16);
                     }
                     catch (Exception exc)
                     {
@@ -1729,35 +1729,35 @@ namespace IOLCfgTool.Communication
             // The first restored word holds five packed fields. For example, 0x4A53 gives CH0 mode
             // 3, CH1 mode 2 (bits 3-5), CH0 time 9 (bits 6-9), CH1 time 2 (bits 10-13) and
             // sensLvCH 1 (bit 14).
-            sendData1.ch0CommMode = (ushort)(iCh1parameter[0] & 0x0007);
-            sendData1.ch1CommMode = (ushort)((iCh1parameter[0] & 0x0038) >> 3);
-            sendData1.ch0DigTime = (ushort)((iCh1parameter[0] & 0x03C0) >> 6);
-            sendData1.ch1DigTime = (ushort)((iCh1parameter[0] & 0x3C00) >> 10);
-            sendData1.sensLvCH = (ushort)((iCh1parameter[0] & 0x4000) >> 14);
+            sendData1.ch0CommMode = (ushort)(usParameter[0] & 0x0007);
+            sendData1.ch1CommMode = (ushort)((usParameter[0] & 0x0038) >> 3);
+            sendData1.ch0DigTime = (ushort)((usParameter[0] & 0x03C0) >> 6);
+            sendData1.ch1DigTime = (ushort)((usParameter[0] & 0x3C00) >> 10);
+            sendData1.sensLvCH = (ushort)((usParameter[0] & 0x4000) >> 14);
             // The channel-use setting is bits 8-9 of the second word. For example, 0x0200 gives 2,
             // which makes the per-channel reads and writes skip CH0.
-            sendData1.useCHSetting = (ushort)((iCh1parameter[1] & 0x0300) >> 8);
+            sendData1.useCHSetting = (ushort)((usParameter[1] & 0x0300) >> 8);
             // The sensing-bit setting is taken from bit 15 only for unit IDs below 1536. At or
             // above 1536 it keeps the default of a new LinkerSetting1Info.
             if (unitID < 1536)
             {
-                sendData1.sensBitComm = (ushort)((iCh1parameter[1] & 0x8000) >> 15);
+                sendData1.sensBitComm = (ushort)((usParameter[1] & 0x8000) >> 15);
             }
             // The device modes are 3-bit fields at bits 8-10 (CH0) and 11-13 (CH1) of the fourth
             // word. For example, 0x1A00 gives CH0 = 2 and CH1 = 3.
-            sendData1.ch0DevMode = (ushort)((iCh1parameter[3] & 0x0700) >> 8);
-            sendData1.ch1DevMode = (ushort)((iCh1parameter[3] & 0x3800) >> 11);
+            sendData1.ch0DevMode = (ushort)((usParameter[3] & 0x0700) >> 8);
+            sendData1.ch1DevMode = (ushort)((usParameter[3] & 0x3800) >> 11);
             // The change-byte flags are bits 14 and 15 of the seventeenth word.
-            sendData1.ch0ChangeByte = (ushort)((iCh1parameter[16] & 0x4000) >> 14);
-            sendData1.ch1ChangeByte = (ushort)((iCh1parameter[16] & 0x8000) >> 15);
+            sendData1.ch0ChangeByte = (ushort)((usParameter[16] & 0x4000) >> 14);
+            sendData1.ch1ChangeByte = (ushort)((usParameter[16] & 0x8000) >> 15);
             // The I/O delays are 6-bit fields: bits 0-5 for CH0 and bits 6-11 for CH1. For
             // example, 0x0145 gives CH0 = 5 and CH1 = 5.
-            sendData1.ch0IoDelay = (ushort)(iCh1parameter[17] & 0x003F);
-            sendData1.ch1IoDelay = (ushort)((iCh1parameter[17] & 0x0FC0) >> 6);
+            sendData1.ch0IoDelay = (ushort)(usParameter[17] & 0x003F);
+            sendData1.ch1IoDelay = (ushort)((usParameter[17] & 0x0FC0) >> 6);
             // Bits 14 and 15 of the same word become the packed device-change value: bit 14
             // adds 1 and bit 15 adds 2. For example, 0xC000 gives 1 + 2 = 3 and 0x8000 gives 2.
             // This matches the encoding that WriteLinkerSeting1 unpacks.
-            sendData1.deviceChange = (ushort)((((iCh1parameter[17] & 0x4000) >> 14) + (((iCh1parameter[17] & 0x8000) >> 15) * 2)));
+            sendData1.deviceChange = (ushort)((((usParameter[17] & 0x4000) >> 14) + (((usParameter[17] & 0x8000) >> 15) * 2)));
 
             // The restore reuses the normal setting-1 write path, so the unit is selected again
             // and the same unit ID check applies.
@@ -1826,7 +1826,7 @@ namespace IOLCfgTool.Communication
                     iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
-                usIndex = (ushort)usTrialTemp;
+                usIndex = usTrialTemp;
                 // SUBINDEX抜け取り
                 try
                 {
@@ -1838,7 +1838,7 @@ namespace IOLCfgTool.Communication
                     iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
-                usSubIndex = (ushort)usTrialTemp;
+                usSubIndex = usTrialTemp;
                 // DATA抜け取り
                 string[] strSet = column.data.Split(' ');
                 for (int cnt = 0; cnt < strSet.Length; ++cnt)
