@@ -380,7 +380,7 @@ namespace IOLCfgTool.Communication
                                     // 製品名称表示
                                     List<ushort> usTbuff = new List<ushort>();
                                     ushort usSetSize = 0;
-                                    // Address 49 is the CH1 read area, and 1 is the CH0 area used
+                                    // Command 49 is the CH1 read, and 1 is the CH0 read used
                                     // above.
                                     iResult = iollDeviceSeq.GetTransferData(49, 18, RuleManager.ConstDefine.SubIndex00h, usTbuff, out usSetSize);
                                     if ((int)SequencerManager.EnumResult.TIMEOUT_ERR == iResult)
@@ -1143,8 +1143,8 @@ namespace IOLCfgTool.Communication
                 ushort subIndex = (ushort)column.subIndex;
 
                 ushort usGetSize;
-                // The read area is 1 for CH0 and 49 for CH1. Any devCh other than 1 reads from the
-                // CH0 area.
+                // The read command is 1 for CH0 and 49 for CH1. Any devCh other than 1 reads from
+                // CH0.
                 iResult = iollDeviceSeq.GetTransferData((ushort)((1 != devCh) ? 1 : 49), index, subIndex, column.rwData, out usGetSize);
                 // エラー時は終了情報を返して読込終了
                 if (0 != iResult)
@@ -1196,7 +1196,7 @@ namespace IOLCfgTool.Communication
                 ushort index = (ushort)column.index;
                 ushort subIndex = (ushort)column.subIndex;
 
-                // The write area is 2 for CH0 and 50 for CH1, one above the matching read area.
+                // The write command is 2 for CH0 and 50 for CH1, one above the matching read command.
                 iResult = iollDeviceSeq.SetTransferData((ushort)((1 != devCh) ? 2 : 50), index, subIndex, column.rwData, column.rwDataSize);
                 // エラー時は終了情報を返して書込終了
                 if (0 != iResult)
