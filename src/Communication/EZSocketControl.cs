@@ -910,7 +910,7 @@ namespace IOLCfgTool.Communication
                         lData = new Int32[lLength];
                         for (int i = 0; i < lLength; ++i)
                         {
-                            lData[i] = System.Convert.ToInt32((lData2[i]));
+                            lData[i] = lData2[i];
                         }
                         break;
                     }
@@ -1002,7 +1002,7 @@ namespace IOLCfgTool.Communication
         {
             if (null == lData)
             {
-                return -14;
+                return (int)AWSTLibrary.AWSTError.AWST_PARAMETER_ERR;
             }
 
             if (!mOpenState)
