@@ -1685,54 +1685,54 @@ namespace IOLCfgTool.Communication
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[64 * 2];
-            int iReadSize = Marshal.SizeOf(readData[0]) * readData.Length;
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
-            byte[] readData2 = new byte[64 * 2];
-            int iReadSize2 = Marshal.SizeOf(readData2[0]) * readData2.Length;
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize2);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] ioNumberData = new byte[64 * 2];
+            int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
+            byte[] unitCodeData = new byte[64 * 2];
+            int iUnitCodeSize = Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length;
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iUnitCodeSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             int ret = 0;
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrReadData, ptrReadData2, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
                 // Waits the full comm timeout after each failed try.
                 SleepAsync();
             }
 
-            Marshal.FreeHGlobal(ptrReadData);
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrIoNumberData);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
 
             if (ret != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)ret;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
             int cnt1 = 0;
             int cnt2 = 0;
-            for (int wI = 0; wI < readData2.Length; wI += 2)
+            for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
                 cnt1++;
 
-                if (wI + 1 >= readData2.Length) break;
+                if (wI + 1 >= unitCodeData.Length) break;
                 // Each entry is a little-endian word: the high byte is printed first, so bytes
                 // 0x60, 0xEB read as "EB60".
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
                     cnt2 = wI - 2 - cnt1;
                 }
@@ -1741,16 +1741,16 @@ namespace IOLCfgTool.Communication
             {
                 cnt1 = 0;
                 stStartIoNumber = new string[cnt2];
-                for (int wI = 0; wI < readData2.Length; wI += 2)
+                for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
+                    if (wI + 1 >= unitCodeData.Length) break;
                     // Only entries whose second-buffer word equals EB60 get a start number; any
                     // other entry keeps an empty string at the current slot.
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "EB60")
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "EB60")
                     {
                         // The high byte is printed first and a 0 is appended, then the first digit
                         // is dropped. For example, bytes 0x20, 0x01 give "01200" and then "1200".
-                        string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
+                        string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
                         stStartIoNumber[cnt1] = str.Substring(1, 4);
                         cnt1++;
                     }
@@ -1760,12 +1760,12 @@ namespace IOLCfgTool.Communication
                     }
 
                     // An I/O number word of FFFF marks the end of the list.
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)ret;
         }
 
@@ -1804,32 +1804,32 @@ namespace IOLCfgTool.Communication
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[64 * 2];
-            int iReadSize = Marshal.SizeOf(readData[0]) * readData.Length;
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
-            byte[] readData2 = new byte[64 * 2];
-            int iReadSize2 = Marshal.SizeOf(readData2[0]) * readData2.Length;
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize2);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] ioNumberData = new byte[64 * 2];
+            int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
+            byte[] unitCodeData = new byte[64 * 2];
+            int iUnitCodeSize = Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length;
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iUnitCodeSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             int ret = 0;
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrReadData, ptrReadData2, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
                 SleepAsync();
             }
 
-            Marshal.FreeHGlobal(ptrReadData);
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrIoNumberData);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (ret != 0)
             {
@@ -1854,46 +1854,46 @@ namespace IOLCfgTool.Communication
             int iSizeStatus = Marshal.SizeOf(typeof(STSYSTEMSTATUS));
             IntPtr ptrSizeStatus = Marshal.AllocHGlobal(iSizeStatus);
             Marshal.StructureToPtr(wstSystemStatusInfomation, ptrSizeStatus, false);
-            byte[] buf = new byte[64*2];
-            int iBufSize = Marshal.SizeOf(buf[0]) * buf.Length;
-            IntPtr ptrBuf = Marshal.AllocHGlobal(iBufSize);
-            Marshal.Copy(buf, 0, ptrBuf, iBufSize);
+            byte[] statusData = new byte[64*2];
+            int iStatusDataSize = Marshal.SizeOf(statusData[0]) * statusData.Length;
+            IntPtr ptrStatusData = Marshal.AllocHGlobal(iStatusDataSize);
+            Marshal.Copy(statusData, 0, ptrStatusData, iStatusDataSize);
 
 
             ret = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemStatus(ptrBuf, ptrSizeStatus, (UInt32)iSizeStatus);
+                ret = AWSTLibrary.AWSTGetSystemStatus(ptrStatusData, ptrSizeStatus, (UInt32)iSizeStatus);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrBuf, buf, 0, buf.Length);
+                    Marshal.Copy(ptrStatusData, statusData, 0, statusData.Length);
                     break;
                 }
                 SleepAsync();
             }
 
-            Marshal.FreeHGlobal(ptrBuf);
+            Marshal.FreeHGlobal(ptrStatusData);
             Marshal.FreeHGlobal(ptrSizeStatus);
 
             if (ret != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
-                buf = null;
+                unitCodeData = null;
+                ioNumberData = null;
+                statusData = null;
                 return (UInt16)ret;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
             int cnt1 = 0;
             int cnt2 = 0;
-            for (int wI = 0; wI < readData2.Length; wI += 2)
+            for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
                 cnt1++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
                     cnt2 = wI - 2 - cnt1;
                 }
@@ -1903,16 +1903,16 @@ namespace IOLCfgTool.Communication
             {
                 cnt1 = 0;
                 stStartIoNumber = new string[cnt2];
-                for (int wI = 0; wI < readData2.Length; wI += 2)
+                for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "EB60")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "EB60")
                     {
                         //マルチCPUスイッチが合致している場合
-                        int multi = (buf[wI + 1] >> 6) + 1;
+                        int multi = (statusData[wI + 1] >> 6) + 1;
                         if (multi == usMultiCpuTargetNumber)
                         {
-                            string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
+                            string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
                             stStartIoNumber[cnt1] = str.Substring(1, 4);
                         }
                         else
@@ -1926,13 +1926,13 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
-            buf = null;
+            unitCodeData = null;
+            ioNumberData = null;
+            statusData = null;
             return (UInt16)ret;
         }
 
@@ -1956,24 +1956,24 @@ namespace IOLCfgTool.Communication
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[130];
-            int iReadSize = (Marshal.SizeOf((readData[0])) * readData.Length);
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
+            byte[] ioNumberData = new byte[130];
+            int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
 
             int iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrIoNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
                 SleepAsync();
             }
-            Marshal.FreeHGlobal(ptrReadData);
+            Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -1991,33 +1991,33 @@ namespace IOLCfgTool.Communication
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData2 = new byte[130];
-            iReadSize = (Marshal.SizeOf(readData2[0]) * readData2.Length);
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] unitCodeData = new byte[130];
+            iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData2, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
 
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
                 SleepAsync();
             }
 
 
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)iRet;
             }
 
@@ -2025,12 +2025,12 @@ namespace IOLCfgTool.Communication
             int cnt1 = 0;
             int cnt2 = 0;
             // Starts at byte 2, so word 0 of the buffer is never treated as an entry.
-            for (int wI = 2; wI < readData2.Length; wI += 2)
+            for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
                 cnt1++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
                     cnt2 = wI - 2 - cnt1;
                 }
@@ -2040,14 +2040,14 @@ namespace IOLCfgTool.Communication
             {
                 cnt1 = 0;
                 stStartIoNumber = new string[cnt2];
-                for (int wI = 2; wI < readData2.Length; wI += 2)
+                for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "7C05")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "7C05")
                     {
                         // Same formatting as the Q path. For example, bytes 0x20, 0x01 give
                         // "1200".
-                        string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
+                        string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
                         stStartIoNumber[cnt1] = str.Substring(1, 4);
                         cnt1++;
                     }
@@ -2056,12 +2056,12 @@ namespace IOLCfgTool.Communication
                         stStartIoNumber[cnt1] = "";
                     }
 
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)iRet;
         }
 
@@ -2083,24 +2083,24 @@ namespace IOLCfgTool.Communication
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[130];
-            int iReadSize = (Marshal.SizeOf((readData[0])) * readData.Length);
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
+            byte[] ioNumberData = new byte[130];
+            int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
 
             int iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrIoNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
                 SleepAsync();
             }
-            Marshal.FreeHGlobal(ptrReadData);
+            Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -2117,24 +2117,24 @@ namespace IOLCfgTool.Communication
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData3 = new byte[130];
-            iReadSize = (Marshal.SizeOf((readData3[0])) * readData3.Length);
-            IntPtr ptrReadData3 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData3, 0, ptrReadData3, iReadSize);
+            byte[] cpuNumberData = new byte[130];
+            iReadSize = (Marshal.SizeOf((cpuNumberData[0])) * cpuNumberData.Length);
+            IntPtr ptrCpuNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(cpuNumberData, 0, ptrCpuNumberData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData3, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrCpuNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData3, readData3, 0, readData3.Length);
+                    Marshal.Copy(ptrCpuNumberData, cpuNumberData, 0, cpuNumberData.Length);
                     break;
                 }
                 SleepAsync();
             }
-            Marshal.FreeHGlobal(ptrReadData3);
+            Marshal.FreeHGlobal(ptrCpuNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -2152,46 +2152,46 @@ namespace IOLCfgTool.Communication
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
             Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
 
-            byte[] readData2 = new byte[130];
-            iReadSize = (Marshal.SizeOf(readData2[0]) * readData2.Length);
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] unitCodeData = new byte[130];
+            iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData2, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
 
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
                 SleepAsync();
             }
 
 
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
                 //エラー
-                readData3 = null;
-                readData2 = null;
-                readData = null;
+                cpuNumberData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)iRet;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
             int cnt1 = 0;
             int cnt2 = 0;
-            for (int wI = 2; wI < readData2.Length; wI += 2)
+            for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
                 cnt1++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
                     cnt2 = wI - 2 - cnt1;
                 }
@@ -2201,16 +2201,16 @@ namespace IOLCfgTool.Communication
             {
                 cnt1 = 0;
                 stStartIoNumber = new string[cnt2];
-                for (int wI = 2; wI < readData2.Length; wI += 2)
+                for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "7C05")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "7C05")
                     {
                         //マルチCPUスイッチが合致している場合
-                        int multi = (readData3[wI + 1] & 0x0F) + 1;
+                        int multi = (cpuNumberData[wI + 1] & 0x0F) + 1;
                         if (multi == usMultiCpuTargetNumber)
                         {
-                            string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
+                            string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
                             stStartIoNumber[cnt1] = str.Substring(1, 4);
                         }
                         else
@@ -2223,13 +2223,13 @@ namespace IOLCfgTool.Communication
                     {
                         stStartIoNumber[cnt1] = "";
                     }
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData3 = null;
-            readData2 = null;
-            readData = null;
+            cpuNumberData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)iRet;
         }
     }
