@@ -1723,24 +1723,24 @@ namespace IOLCfgTool.Communication
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
+            int entryIndex = 0;
+            int listLength = 0;
             for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
                 if (wI + 1 >= unitCodeData.Length) break;
                 // Each entry is a little-endian word: the high byte is printed first, so bytes
                 // 0x60, 0xEB read as "EB60".
                 if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
                 for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
                     if (wI + 1 >= unitCodeData.Length) break;
@@ -1751,12 +1751,12 @@ namespace IOLCfgTool.Communication
                         // The high byte is printed first and a 0 is appended, then the first digit
                         // is dropped. For example, bytes 0x20, 0x01 give "01200" and then "1200".
                         string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
-                        stStartIoNumber[cnt1] = str.Substring(1, 4);
-                        cnt1++;
+                        stStartIoNumber[entryIndex] = str.Substring(1, 4);
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
                     // An I/O number word of FFFF marks the end of the list.
@@ -1886,23 +1886,23 @@ namespace IOLCfgTool.Communication
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
+            int entryIndex = 0;
+            int listLength = 0;
             for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
                 if (wI + 1 >= unitCodeData.Length) break;
                 if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
                 for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
                     if (wI + 1 >= unitCodeData.Length) break;
@@ -1913,17 +1913,17 @@ namespace IOLCfgTool.Communication
                         if (multi == usMultiCpuTargetNumber)
                         {
                             string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
-                            stStartIoNumber[cnt1] = str.Substring(1, 4);
+                            stStartIoNumber[entryIndex] = str.Substring(1, 4);
                         }
                         else
                         {
-                            stStartIoNumber[cnt1] = "";
+                            stStartIoNumber[entryIndex] = "";
                         }
-                        cnt1++;
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
                     if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
@@ -2022,24 +2022,24 @@ namespace IOLCfgTool.Communication
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
+            int entryIndex = 0;
+            int listLength = 0;
             // Starts at byte 2, so word 0 of the buffer is never treated as an entry.
             for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
                 if (wI + 1 >= unitCodeData.Length) break;
                 if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
                 for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
                     if (wI + 1 >= unitCodeData.Length) break;
@@ -2048,12 +2048,12 @@ namespace IOLCfgTool.Communication
                         // Same formatting as the Q path. For example, bytes 0x20, 0x01 give
                         // "1200".
                         string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
-                        stStartIoNumber[cnt1] = str.Substring(1, 4);
-                        cnt1++;
+                        stStartIoNumber[entryIndex] = str.Substring(1, 4);
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
                     if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
@@ -2184,23 +2184,23 @@ namespace IOLCfgTool.Communication
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
+            int entryIndex = 0;
+            int listLength = 0;
             for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
                 if (wI + 1 >= unitCodeData.Length) break;
                 if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
                 for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
                     if (wI + 1 >= unitCodeData.Length) break;
@@ -2211,17 +2211,17 @@ namespace IOLCfgTool.Communication
                         if (multi == usMultiCpuTargetNumber)
                         {
                             string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
-                            stStartIoNumber[cnt1] = str.Substring(1, 4);
+                            stStartIoNumber[entryIndex] = str.Substring(1, 4);
                         }
                         else
                         {
-                            stStartIoNumber[cnt1] = "";
+                            stStartIoNumber[entryIndex] = "";
                         }
-                        cnt1++;
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
                     if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
