@@ -1944,17 +1944,17 @@ namespace IOLCfgTool.Communication
         public static UInt16 GetStartIoNumberR(out string[] stStartIoNumber)
         {
             stStartIoNumber = null;
-            STSYSTEMINFORMATION wstSystemConstructionInfomation = new STSYSTEMINFORMATION();
-            wstSystemConstructionInfomation.wSystemInformationNo = 563;
-            wstSystemConstructionInfomation.wReadOffset = 0;
+            STSYSTEMINFORMATION wstSystemInformation = new STSYSTEMINFORMATION();
+            wstSystemInformation.wSystemInformationNo = 563;
+            wstSystemInformation.wReadOffset = 0;
             // 0xFFFF is passed as the read size. Each result is copied into a fixed 130-byte
             // buffer, which is 65 words.
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
             byte[] ioNumberData = new byte[130];
             int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
@@ -1981,15 +1981,15 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 818;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 818;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
             byte[] unitCodeData = new byte[130];
             iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
@@ -2072,16 +2072,16 @@ namespace IOLCfgTool.Communication
         public static UInt16 GetStartIoNumberMultiR(out string[] stStartIoNumber, UInt16 usMultiCpuTargetNumber)
         {
             stStartIoNumber = null;
-            STSYSTEMINFORMATION wstSystemConstructionInfomation = new STSYSTEMINFORMATION();
-            wstSystemConstructionInfomation.wSystemInformationNo = 563;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            STSYSTEMINFORMATION wstSystemInformation = new STSYSTEMINFORMATION();
+            wstSystemInformation.wSystemInformationNo = 563;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
             byte[] ioNumberData = new byte[130];
             int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
@@ -2108,14 +2108,14 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 561;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 561;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
             byte[] cpuNumberData = new byte[130];
             iReadSize = (Marshal.SizeOf((cpuNumberData[0])) * cpuNumberData.Length);
@@ -2142,15 +2142,15 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 818;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 818;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
             byte[] unitCodeData = new byte[130];
             iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
