@@ -1682,8 +1682,8 @@ namespace IOLCfgTool.Communication
             // The ByValArray fields are inline, so this size covers the whole request, and the
             // same value is passed to the library.
             int iBufferSize = Marshal.SizeOf(typeof(STSYSTEMCONSTRUCTION));
-            IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            IntPtr ptrSystemConstructionCondition = Marshal.AllocHGlobal(iBufferSize);
+            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemConstructionCondition, false);
 
             byte[] ioNumberData = new byte[64 * 2];
             int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
@@ -1698,7 +1698,7 @@ namespace IOLCfgTool.Communication
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemConstructionCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
@@ -1712,7 +1712,7 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrUnitCodeData);
-            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            Marshal.FreeHGlobal(ptrSystemConstructionCondition);
 
             if (ret != 0)
             {
@@ -1801,8 +1801,8 @@ namespace IOLCfgTool.Communication
             }
 
             int iBufferSize = Marshal.SizeOf(typeof(STSYSTEMCONSTRUCTION));
-            IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            IntPtr ptrSystemConstructionCondition = Marshal.AllocHGlobal(iBufferSize);
+            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemConstructionCondition, false);
 
             byte[] ioNumberData = new byte[64 * 2];
             int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
@@ -1817,7 +1817,7 @@ namespace IOLCfgTool.Communication
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemConstructionCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
@@ -1830,7 +1830,7 @@ namespace IOLCfgTool.Communication
 
             Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrUnitCodeData);
-            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            Marshal.FreeHGlobal(ptrSystemConstructionCondition);
             if (ret != 0)
             {
                 //エラー
@@ -1852,8 +1852,8 @@ namespace IOLCfgTool.Communication
             }
 
             int iSizeStatus = Marshal.SizeOf(typeof(STSYSTEMSTATUS));
-            IntPtr ptrSizeStatus = Marshal.AllocHGlobal(iSizeStatus);
-            Marshal.StructureToPtr(wstSystemStatusInfomation, ptrSizeStatus, false);
+            IntPtr ptrSystemStatusCondition = Marshal.AllocHGlobal(iSizeStatus);
+            Marshal.StructureToPtr(wstSystemStatusInfomation, ptrSystemStatusCondition, false);
             byte[] statusData = new byte[64*2];
             int iStatusDataSize = Marshal.SizeOf(statusData[0]) * statusData.Length;
             IntPtr ptrStatusData = Marshal.AllocHGlobal(iStatusDataSize);
@@ -1863,7 +1863,7 @@ namespace IOLCfgTool.Communication
             ret = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemStatus(ptrStatusData, ptrSizeStatus, (UInt32)iSizeStatus);
+                ret = AWSTLibrary.AWSTGetSystemStatus(ptrStatusData, ptrSystemStatusCondition, (UInt32)iSizeStatus);
                 if (ret == 0)
                 {
                     //値の取り出し
@@ -1874,7 +1874,7 @@ namespace IOLCfgTool.Communication
             }
 
             Marshal.FreeHGlobal(ptrStatusData);
-            Marshal.FreeHGlobal(ptrSizeStatus);
+            Marshal.FreeHGlobal(ptrSystemStatusCondition);
 
             if (ret != 0)
             {
