@@ -316,7 +316,7 @@ namespace IOLCfgTool.Communication
             int ret = 0;                //処理結果
             // The default stride is 4 words per channel; channel 1 in synchronised mode uses a
             // stride of 0 instead, so it overlays channel 0's slots.
-            UInt16 workCH = 4;             //CH
+            UInt16 chStride = 4;           //CH間隔
             wordInput = null;
             if (1 == devCh)
             {
@@ -338,7 +338,7 @@ namespace IOLCfgTool.Communication
                 //synchronized communication
                 if (2 == useCHSetting)
                 {
-                    workCH = 0;
+                    chStride = 0;
                 }
             }
 
@@ -354,14 +354,14 @@ namespace IOLCfgTool.Communication
                 if (mUnitID >= 0x600)
                 {
                     //EzLibリトルエンディアン対象アドレス
-                    addr = (UInt16)((mUnitID - 0x600) + devChCnt + devCh * workCH);
+                    addr = (UInt16)((mUnitID - 0x600) + devChCnt + devCh * chStride);
                     //プロセスデータ入力情報(8-11)
                     ret = EZSocketControl.ReadBufferMemory(mStartIoNum, (UInt16)(0x200 + addr), out data);
                     if (0 != ret)
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)data;
+                    wordInput[devChCnt + devCh * chStride] = (UInt16)data;
                 }
                 //NON連続通信モード条件
                 else
@@ -374,7 +374,7 @@ namespace IOLCfgTool.Communication
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)area[RuleManager.ConstDefine.LinkSensingIndex28h];
+                    wordInput[devChCnt + devCh * chStride] = (UInt16)area[RuleManager.ConstDefine.LinkSensingIndex28h];
                     break;
                 }
             }
