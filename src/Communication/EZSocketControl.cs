@@ -770,7 +770,7 @@ namespace IOLCfgTool.Communication
             //str化-->配列化
             char[] szReadDeviceA = strDeviceName.ToCharArray();
 
-            Int64[] lData1 = { 0 };
+            Int64[] lReadData = { 0 };
 
             // The module error signals are checked before any buffer memory access. If one is set,
             // the method stops here with its code and no memory is allocated.
@@ -783,13 +783,13 @@ namespace IOLCfgTool.Communication
 
             ////C#用に配列をポインタ化
             IntPtr ptrDeviceName = Marshal.StringToHGlobalAnsi(strDeviceName);
-            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lData1.Length));
+            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lReadData.Length));
 
             if (0x1000 <= CpuSeries)
             {
                 Marshal.Copy(szReadDeviceA, 0, ptrDeviceName, szReadDeviceA.Length);
             }
-            Marshal.Copy(lData1, 0, ptrRead, lData1.Length);
+            Marshal.Copy(lReadData, 0, ptrRead, lReadData.Length);
 
             iRespons = 0;
             for (int retry = 0; retry < IniAppSetting.Instance.GetCommRetry(); retry++)
@@ -800,9 +800,9 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
+                        Marshal.Copy(ptrRead, lReadData, 0, lReadData.Length);
                         // Convert.ToInt32 throws on a value outside the Int32 range.
-                        lData = System.Convert.ToInt32(lData1[0]);
+                        lData = System.Convert.ToInt32(lReadData[0]);
                         break;
                     }
                 }
@@ -812,8 +812,8 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
-                        lData = System.Convert.ToInt32(lData1[0]);
+                        Marshal.Copy(ptrRead, lReadData, 0, lReadData.Length);
+                        lData = System.Convert.ToInt32(lReadData[0]);
                         break;
                     }
                 }
@@ -853,8 +853,8 @@ namespace IOLCfgTool.Communication
 
             // The wide path gets 8 bytes per point and the narrow path 4 bytes per point, so each
             // keeps its own buffer.
-            Int64[] lData1 = new Int64[lLength];
-            Int32[] lData2 = new Int32[lLength];
+            Int64[] lWideData = new Int64[lLength];
+            Int32[] iNarrowData = new Int32[lLength];
 
             iRespons = AbnormalDetection(strStartIoNum);
             if (iRespons != 0)
@@ -865,17 +865,17 @@ namespace IOLCfgTool.Communication
 
             ////C#用に配列をポインタ化
             IntPtr ptrDeviceName = Marshal.StringToHGlobalAnsi(strDeviceName);
-            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lData1.Length));
-            IntPtr dataRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int32)) * lData2.Length));
+            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lWideData.Length));
+            IntPtr ptrNarrowRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int32)) * iNarrowData.Length));
 
             if (0x1000 <= CpuSeries)
             {
                 Marshal.Copy(szReadDeviceA, 0, ptrDeviceName, szReadDeviceA.Length);
-                Marshal.Copy(lData1, 0, ptrRead, lData1.Length);
+                Marshal.Copy(lWideData, 0, ptrRead, lWideData.Length);
             }
             else
             {
-                Marshal.Copy(lData1, 0, ptrRead, lData2.Length);
+                Marshal.Copy(lWideData, 0, ptrRead, iNarrowData.Length);
             }
 
             iRespons = 0;
@@ -887,13 +887,13 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
+                        Marshal.Copy(ptrRead, lWideData, 0, lWideData.Length);
                         // The output array is created only on success, so lData is non-null only
                         // when 0 is returned.
                         lData = new Int32[lLength];
                         for (int i = 0; i < lLength; ++i)
                         {
-                            lData[i] = System.Convert.ToInt32((lData1[i]));
+                            lData[i] = System.Convert.ToInt32((lWideData[i]));
                         }
                         break;
                     }
@@ -902,15 +902,15 @@ namespace IOLCfgTool.Communication
                 {
                     // The narrow path reads into the Int32 buffer, not the Int64 one used by the
                     // wide path.
-                    iRespons = AWSTLibrary.AWSTRead(ptrDeviceName, (UInt32)strDeviceName.Length, dataRead, (UInt32)lLength);
+                    iRespons = AWSTLibrary.AWSTRead(ptrDeviceName, (UInt32)strDeviceName.Length, ptrNarrowRead, (UInt32)lLength);
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(dataRead, lData2, 0, lData2.Length);
+                        Marshal.Copy(ptrNarrowRead, iNarrowData, 0, iNarrowData.Length);
                         lData = new Int32[lLength];
                         for (int i = 0; i < lLength; ++i)
                         {
-                            lData[i] = lData2[i];
+                            lData[i] = iNarrowData[i];
                         }
                         break;
                     }
@@ -921,7 +921,7 @@ namespace IOLCfgTool.Communication
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
             Marshal.FreeCoTaskMem(ptrRead);
-            Marshal.FreeCoTaskMem(dataRead);
+            Marshal.FreeCoTaskMem(ptrNarrowRead);
 
             return iRespons;
         }
