@@ -436,7 +436,7 @@ namespace IOLCfgTool.Communication
                 }
                 // Waits GetCommTimeout seconds, so a close that always fails blocks the calling
                 // thread for retries × timeout seconds.
-                SleepAsync();
+                Sleep();
             }
             return ret;
         }
@@ -496,7 +496,7 @@ namespace IOLCfgTool.Communication
                     }
                     // Waits a tenth of the comm timeout, shorter than the full wait most other
                     // calls use.
-                    SleepAsyncWait();
+                    SleepWait();
                 }
                 else
                 {
@@ -557,7 +557,7 @@ namespace IOLCfgTool.Communication
                         iRead = System.Convert.ToInt32(lData[0]);
                         break;
                     }
-                    SleepAsync();
+                    Sleep();
                 }
                 else
                 {
@@ -642,7 +642,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsyncWait();
+                SleepWait();
             }
 
             //解放
@@ -725,7 +725,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsyncWait();
+                SleepWait();
             }
 
             //解放
@@ -818,7 +818,7 @@ namespace IOLCfgTool.Communication
                     }
                 }
                 // Waits the full comm timeout after each failed try.
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -915,7 +915,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -986,7 +986,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1066,7 +1066,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1154,7 +1154,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1227,7 +1227,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1240,7 +1240,7 @@ namespace IOLCfgTool.Communication
         /// Blocks the calling thread for GetCommTimeout seconds; it does not yield. A timeout of 0
         /// makes the retries back to back.
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
             System.Threading.Thread.Sleep(IniAppSetting.Instance.GetCommTimeout() * 1000);
         }
@@ -1248,7 +1248,7 @@ namespace IOLCfgTool.Communication
         /// A tenth of the comm timeout, in milliseconds. For example, 3 seconds gives a 300 ms
         /// wait.
         /// </summary>
-        private static void SleepAsyncWait()
+        private static void SleepWait()
         {
             System.Threading.Thread.Sleep(IniAppSetting.Instance.GetCommTimeout() * 1000 / 10);
         }
@@ -1358,7 +1358,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1446,7 +1446,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1534,7 +1534,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1622,7 +1622,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1707,7 +1707,7 @@ namespace IOLCfgTool.Communication
                     break;
                 }
                 // Waits the full comm timeout after each failed try.
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrIoNumberData);
@@ -1825,7 +1825,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrIoNumberData);
@@ -1870,7 +1870,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrStatusData, statusData, 0, statusData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrStatusData);
@@ -1971,7 +1971,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
             Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
@@ -2007,7 +2007,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
 
@@ -2098,7 +2098,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
             Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
@@ -2132,7 +2132,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrCpuNumberData, cpuNumberData, 0, cpuNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
             Marshal.FreeHGlobal(ptrCpuNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
@@ -2168,7 +2168,7 @@ namespace IOLCfgTool.Communication
                     Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
 

@@ -139,7 +139,7 @@ namespace IOLCfgTool.Communication
                     {
                         break;
                     }
-                    SleepAsync();
+                    Sleep();
                 }
             }
 
@@ -184,9 +184,9 @@ namespace IOLCfgTool.Communication
                     {
                         return (int)InstructionSequence.EnumResult.SUCCESS;
                     }
-                    SleepAsyncX11();
+                    SleepX11();
                 }
-                SleepAsync();
+                Sleep();
             }
             UtilityLogOut.Instance.errorLogOut("[CompletParameterAccess] FAILED(TIMEOUT ERROR)");
             return (int)InstructionSequence.EnumResult.TIMEOUT_ERR;
@@ -195,7 +195,7 @@ namespace IOLCfgTool.Communication
         /// <summary>
         /// スリープ
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
             // GetCommTimeout is in seconds. For example, a setting of 3 sleeps 3000 ms and blocks
             // the calling thread.
@@ -205,7 +205,7 @@ namespace IOLCfgTool.Communication
         /// <summary>
         /// スリープＸ１１
         /// </summary>
-        private static void SleepAsyncX11()
+        private static void SleepX11()
         {
             // Only the fixed 100 ms delay is applied. The configured timeout value is read but not
             // used.

@@ -347,7 +347,7 @@ namespace IOLCfgTool.Communication
                     return (int)EnumResult.TIMEOUT_ERR;
                 }
                 //100ミリ秒間スリープ
-                SleepAsync();
+                Sleep();
             }
             return (int)EnumResult.SUCCESS;
         }
@@ -357,7 +357,7 @@ namespace IOLCfgTool.Communication
         /// <summary>
         /// スリープ実施
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
             Thread.Sleep(100);
         }

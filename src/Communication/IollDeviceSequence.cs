@@ -1463,7 +1463,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 //wait秒間スリープ
-                SleepAsync();
+                Sleep();
             }
             //転送ステータスエラー/無応答
             if ((1 == (convertRsp & 0x0001)) || (1 == (reqRsp & 0x0001))) //応答ステータス==1
@@ -1490,9 +1490,9 @@ namespace IOLCfgTool.Communication
         /// <summary>
         /// スリープ実施
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
-            // Despite its name this blocks the calling thread; the configured timeout is in
+            // This blocks the calling thread; the configured timeout is in
             // seconds, so a value of 2 waits 2000 ms per poll.
             Thread.Sleep(FileControl.IniAppSetting.Instance.GetCommTimeout() * 1000);
            

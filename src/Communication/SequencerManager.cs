@@ -212,7 +212,7 @@ namespace IOLCfgTool.Communication
                         iCommLockCounter++;
 
                         // リトライ有はビットが[0]になる(LOCK解除を確認する為リトライだけ追加)
-                        SleepAsync();
+                        Sleep();
                         // The counter is not reset between units unless the channel reads
                         // complete. A lock seen on one unit therefore shortens the retries left
                         // for the next one.
@@ -225,7 +225,7 @@ namespace IOLCfgTool.Communication
                                 break;
                             }
                             iCommLockCounter++;
-                            SleepAsync();
+                            Sleep();
                         }
                     }
 
@@ -1907,7 +1907,7 @@ namespace IOLCfgTool.Communication
         /// 処理終了が頻発するのでWaitを追加
         /// </summary>
         /// waitはasyncを使わないlock処理専用
-        private static void SleepAsync()
+        private static void Sleep()
         {
             // The setting is in seconds and is converted to milliseconds. The calling thread
             // blocks for the whole wait.
