@@ -169,22 +169,22 @@ namespace IOLCfgTool.Communication
         /// so renaming the extern breaks the binding.
         /// </summary>
         [DllImport("AWSTEZSocketLibraryW.dll")]
-        private static extern int AWST_SystemInformationData(System.IntPtr lpAwParameter,System.IntPtr lpSetParameter, UInt32 lpSetPatameterLength);
+        private static extern int AWST_SystemInformationData(System.IntPtr lpAwParameter,System.IntPtr lpSetParameter, UInt32 ulSetParameterLength);
 
         /// <summary>
         /// AWSTGetSystemInformationData関数ラッパー
         /// </summary>
         /// <param name="lpParameter"></param>
-        /// <param name="lpSetPatameter"></param>
-        /// <param name="lpSetPatameterLength"></param>
+        /// <param name="lpSetParameter"></param>
+        /// <param name="ulSetParameterLength"></param>
         /// <returns></returns>
-        public static int AWSTGetSystemInformationData(System.IntPtr lpParameter,System.IntPtr lpSetPatameter, UInt32 lpSetPatameterLength)
+        public static int AWSTGetSystemInformationData(System.IntPtr lpParameter,System.IntPtr lpSetParameter, UInt32 ulSetParameterLength)
         {
             int result;
             try
             {
                 // Only the second buffer has a length; the first is passed without a size check.
-                result = AWST_SystemInformationData(lpParameter, lpSetPatameter, lpSetPatameterLength);
+                result = AWST_SystemInformationData(lpParameter, lpSetParameter, ulSetParameterLength);
                 UtilityLogOut.Instance.traceLogOut("[AWSTGetSystemInformationData] AWST_SystemInformationData, result={0}", result);
             }
             catch (System.Exception ex)
