@@ -123,7 +123,7 @@ namespace IOLCfgTool.Communication
         {
             int iResult = 0;
             int iCommLockCounter = 0;
-            bool iMasterErrFlg = false;
+            bool bMasterErrFlg = false;
             masterInfo = null;
             AslinkMasterSequence aslinkMasterSequence = new AslinkMasterSequence();
             iResult = aslinkMasterSequence.SelectAslinkMaster(startIoNumber);
@@ -468,7 +468,7 @@ namespace IOLCfgTool.Communication
                     // list so the screen can show it.
                     if (iollInfo.ch0SensInquireErr || iollInfo.ch1SensInquireErr)
                     {
-                        iMasterErrFlg = true;
+                        bMasterErrFlg = true;
                     }
                     // 認識IO一覧に追加
                     masterInfo.iollList.Add(iollInfo);
