@@ -178,9 +178,7 @@ namespace IOLCfgTool.Communication
 
 
             UInt16 TotalBit;            //総ビット数
-            UInt16 setting;             //コンフィグレーション設定
             UInt16 dummy;               //ダミー
-            UInt16 iotype2;             //デバイスCH1設定
             //デバイス情報
             IolLinkerInfo setInfo = DataManager.SelectIolLinkerInfo(mStartIoNum, mUnitID);
             // With bit communication on, the bit count is built from the stored per-channel I/O
@@ -203,7 +201,7 @@ namespace IOLCfgTool.Communication
             {
                 // Without bit communication the count comes from the unit's I/O pattern, and only
                 // the total is used here.
-                ret = ParameterAreaControl.Instance.GetIoNumPatternBit(out TotalBit, out setting, out dummy, out iotype2);
+                ret = ParameterAreaControl.Instance.GetIoNumPatternBit(out TotalBit, out dummy, out dummy, out dummy);
                 if (0 != ret)
                 {
                     return ret;
