@@ -436,7 +436,7 @@ namespace IOLCfgTool.Communication
                 }
                 // Waits GetCommTimeout seconds, so a close that always fails blocks the calling
                 // thread for retries × timeout seconds.
-                SleepAsync();
+                Sleep();
             }
             return ret;
         }
@@ -496,7 +496,7 @@ namespace IOLCfgTool.Communication
                     }
                     // Waits a tenth of the comm timeout, shorter than the full wait most other
                     // calls use.
-                    SleepAsyncWait();
+                    SleepWait();
                 }
                 else
                 {
@@ -557,7 +557,7 @@ namespace IOLCfgTool.Communication
                         iRead = System.Convert.ToInt32(lData[0]);
                         break;
                     }
-                    SleepAsync();
+                    Sleep();
                 }
                 else
                 {
@@ -642,7 +642,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsyncWait();
+                SleepWait();
             }
 
             //解放
@@ -725,7 +725,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsyncWait();
+                SleepWait();
             }
 
             //解放
@@ -770,7 +770,7 @@ namespace IOLCfgTool.Communication
             //str化-->配列化
             char[] szReadDeviceA = strDeviceName.ToCharArray();
 
-            Int64[] lData1 = { 0 };
+            Int64[] lReadData = { 0 };
 
             // The module error signals are checked before any buffer memory access. If one is set,
             // the method stops here with its code and no memory is allocated.
@@ -783,13 +783,13 @@ namespace IOLCfgTool.Communication
 
             ////C#用に配列をポインタ化
             IntPtr ptrDeviceName = Marshal.StringToHGlobalAnsi(strDeviceName);
-            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lData1.Length));
+            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lReadData.Length));
 
             if (0x1000 <= CpuSeries)
             {
                 Marshal.Copy(szReadDeviceA, 0, ptrDeviceName, szReadDeviceA.Length);
             }
-            Marshal.Copy(lData1, 0, ptrRead, lData1.Length);
+            Marshal.Copy(lReadData, 0, ptrRead, lReadData.Length);
 
             iRespons = 0;
             for (int retry = 0; retry < IniAppSetting.Instance.GetCommRetry(); retry++)
@@ -800,9 +800,9 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
+                        Marshal.Copy(ptrRead, lReadData, 0, lReadData.Length);
                         // Convert.ToInt32 throws on a value outside the Int32 range.
-                        lData = System.Convert.ToInt32(lData1[0]);
+                        lData = System.Convert.ToInt32(lReadData[0]);
                         break;
                     }
                 }
@@ -812,13 +812,13 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
-                        lData = System.Convert.ToInt32(lData1[0]);
+                        Marshal.Copy(ptrRead, lReadData, 0, lReadData.Length);
+                        lData = System.Convert.ToInt32(lReadData[0]);
                         break;
                     }
                 }
                 // Waits the full comm timeout after each failed try.
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -853,8 +853,8 @@ namespace IOLCfgTool.Communication
 
             // The wide path gets 8 bytes per point and the narrow path 4 bytes per point, so each
             // keeps its own buffer.
-            Int64[] lData1 = new Int64[lLength];
-            Int32[] lData2 = new Int32[lLength];
+            Int64[] lWideData = new Int64[lLength];
+            Int32[] iNarrowData = new Int32[lLength];
 
             iRespons = AbnormalDetection(strStartIoNum);
             if (iRespons != 0)
@@ -865,17 +865,17 @@ namespace IOLCfgTool.Communication
 
             ////C#用に配列をポインタ化
             IntPtr ptrDeviceName = Marshal.StringToHGlobalAnsi(strDeviceName);
-            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lData1.Length));
-            IntPtr dataRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int32)) * lData2.Length));
+            IntPtr ptrRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int64)) * lWideData.Length));
+            IntPtr ptrNarrowRead = Marshal.AllocCoTaskMem((Marshal.SizeOf(typeof(Int32)) * iNarrowData.Length));
 
             if (0x1000 <= CpuSeries)
             {
                 Marshal.Copy(szReadDeviceA, 0, ptrDeviceName, szReadDeviceA.Length);
-                Marshal.Copy(lData1, 0, ptrRead, lData1.Length);
+                Marshal.Copy(lWideData, 0, ptrRead, lWideData.Length);
             }
             else
             {
-                Marshal.Copy(lData1, 0, ptrRead, lData2.Length);
+                Marshal.Copy(lWideData, 0, ptrRead, iNarrowData.Length);
             }
 
             iRespons = 0;
@@ -887,13 +887,13 @@ namespace IOLCfgTool.Communication
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(ptrRead, lData1, 0, lData1.Length);
+                        Marshal.Copy(ptrRead, lWideData, 0, lWideData.Length);
                         // The output array is created only on success, so lData is non-null only
                         // when 0 is returned.
                         lData = new Int32[lLength];
                         for (int i = 0; i < lLength; ++i)
                         {
-                            lData[i] = System.Convert.ToInt32((lData1[i]));
+                            lData[i] = System.Convert.ToInt32((lWideData[i]));
                         }
                         break;
                     }
@@ -902,26 +902,26 @@ namespace IOLCfgTool.Communication
                 {
                     // The narrow path reads into the Int32 buffer, not the Int64 one used by the
                     // wide path.
-                    iRespons = AWSTLibrary.AWSTRead(ptrDeviceName, (UInt32)strDeviceName.Length, dataRead, (UInt32)lLength);
+                    iRespons = AWSTLibrary.AWSTRead(ptrDeviceName, (UInt32)strDeviceName.Length, ptrNarrowRead, (UInt32)lLength);
                     if (iRespons == 0)
                     {
                         //値の取り出し
-                        Marshal.Copy(dataRead, lData2, 0, lData2.Length);
+                        Marshal.Copy(ptrNarrowRead, iNarrowData, 0, iNarrowData.Length);
                         lData = new Int32[lLength];
                         for (int i = 0; i < lLength; ++i)
                         {
-                            lData[i] = System.Convert.ToInt32((lData2[i]));
+                            lData[i] = iNarrowData[i];
                         }
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
             Marshal.FreeHGlobal(ptrDeviceName);
             Marshal.FreeCoTaskMem(ptrRead);
-            Marshal.FreeCoTaskMem(dataRead);
+            Marshal.FreeCoTaskMem(ptrNarrowRead);
 
             return iRespons;
         }
@@ -986,7 +986,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1002,7 +1002,7 @@ namespace IOLCfgTool.Communication
         {
             if (null == lData)
             {
-                return -14;
+                return (int)AWSTLibrary.AWSTError.AWST_PARAMETER_ERR;
             }
 
             if (!mOpenState)
@@ -1066,7 +1066,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1154,7 +1154,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1227,7 +1227,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             Marshal.FreeHGlobal(ptrDeviceName);
@@ -1240,7 +1240,7 @@ namespace IOLCfgTool.Communication
         /// Blocks the calling thread for GetCommTimeout seconds; it does not yield. A timeout of 0
         /// makes the retries back to back.
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
             System.Threading.Thread.Sleep(IniAppSetting.Instance.GetCommTimeout() * 1000);
         }
@@ -1248,7 +1248,7 @@ namespace IOLCfgTool.Communication
         /// A tenth of the comm timeout, in milliseconds. For example, 3 seconds gives a 300 ms
         /// wait.
         /// </summary>
-        private static void SleepAsyncWait()
+        private static void SleepWait()
         {
             System.Threading.Thread.Sleep(IniAppSetting.Instance.GetCommTimeout() * 1000 / 10);
         }
@@ -1358,7 +1358,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1446,7 +1446,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1534,7 +1534,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1622,7 +1622,7 @@ namespace IOLCfgTool.Communication
                         break;
                     }
                 }
-                SleepAsync();
+                Sleep();
             }
 
             //解放
@@ -1682,90 +1682,90 @@ namespace IOLCfgTool.Communication
             // The ByValArray fields are inline, so this size covers the whole request, and the
             // same value is passed to the library.
             int iBufferSize = Marshal.SizeOf(typeof(STSYSTEMCONSTRUCTION));
-            IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            IntPtr ptrSystemConstructionCondition = Marshal.AllocHGlobal(iBufferSize);
+            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemConstructionCondition, false);
 
-            byte[] readData = new byte[64 * 2];
-            int iReadSize = Marshal.SizeOf(readData[0]) * readData.Length;
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
-            byte[] readData2 = new byte[64 * 2];
-            int iReadSize2 = Marshal.SizeOf(readData2[0]) * readData2.Length;
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize2);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] ioNumberData = new byte[64 * 2];
+            int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
+            byte[] unitCodeData = new byte[64 * 2];
+            int iUnitCodeSize = Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length;
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iUnitCodeSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             int ret = 0;
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrReadData, ptrReadData2, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemConstructionCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
                 // Waits the full comm timeout after each failed try.
-                SleepAsync();
+                Sleep();
             }
 
-            Marshal.FreeHGlobal(ptrReadData);
-            Marshal.FreeHGlobal(ptrReadData2);
-            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            Marshal.FreeHGlobal(ptrIoNumberData);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
+            Marshal.FreeHGlobal(ptrSystemConstructionCondition);
 
             if (ret != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)ret;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
-            for (int wI = 0; wI < readData2.Length; wI += 2)
+            int entryIndex = 0;
+            int listLength = 0;
+            for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
-                if (wI + 1 >= readData2.Length) break;
+                if (wI + 1 >= unitCodeData.Length) break;
                 // Each entry is a little-endian word: the high byte is printed first, so bytes
                 // 0x60, 0xEB read as "EB60".
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
-                for (int wI = 0; wI < readData2.Length; wI += 2)
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
+                for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
+                    if (wI + 1 >= unitCodeData.Length) break;
                     // Only entries whose second-buffer word equals EB60 get a start number; any
                     // other entry keeps an empty string at the current slot.
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "EB60")
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "EB60")
                     {
                         // The high byte is printed first and a 0 is appended, then the first digit
                         // is dropped. For example, bytes 0x20, 0x01 give "01200" and then "1200".
-                        string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
-                        stStartIoNumber[cnt1] = str.Substring(1, 4);
-                        cnt1++;
+                        string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
+                        stStartIoNumber[entryIndex] = str.Substring(1, 4);
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
                     // An I/O number word of FFFF marks the end of the list.
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)ret;
         }
 
@@ -1801,36 +1801,36 @@ namespace IOLCfgTool.Communication
             }
 
             int iBufferSize = Marshal.SizeOf(typeof(STSYSTEMCONSTRUCTION));
-            IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(iBufferSize);
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            IntPtr ptrSystemConstructionCondition = Marshal.AllocHGlobal(iBufferSize);
+            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemConstructionCondition, false);
 
-            byte[] readData = new byte[64 * 2];
-            int iReadSize = Marshal.SizeOf(readData[0]) * readData.Length;
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
-            byte[] readData2 = new byte[64 * 2];
-            int iReadSize2 = Marshal.SizeOf(readData2[0]) * readData2.Length;
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize2);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] ioNumberData = new byte[64 * 2];
+            int iReadSize = Marshal.SizeOf(ioNumberData[0]) * ioNumberData.Length;
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
+            byte[] unitCodeData = new byte[64 * 2];
+            int iUnitCodeSize = Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length;
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iUnitCodeSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             int ret = 0;
 
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrReadData, ptrReadData2, ptrSystemInformationCondition, (UInt32)iBufferSize);
+                ret = AWSTLibrary.AWSTGetSystemConstruction(ptrIoNumberData, ptrUnitCodeData, ptrSystemConstructionCondition, (UInt32)iBufferSize);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
-            Marshal.FreeHGlobal(ptrReadData);
-            Marshal.FreeHGlobal(ptrReadData2);
-            Marshal.FreeHGlobal(ptrSystemInformationCondition);
+            Marshal.FreeHGlobal(ptrIoNumberData);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
+            Marshal.FreeHGlobal(ptrSystemConstructionCondition);
             if (ret != 0)
             {
                 //エラー
@@ -1852,87 +1852,87 @@ namespace IOLCfgTool.Communication
             }
 
             int iSizeStatus = Marshal.SizeOf(typeof(STSYSTEMSTATUS));
-            IntPtr ptrSizeStatus = Marshal.AllocHGlobal(iSizeStatus);
-            Marshal.StructureToPtr(wstSystemStatusInfomation, ptrSizeStatus, false);
-            byte[] buf = new byte[64*2];
-            int iBufSize = Marshal.SizeOf(buf[0]) * buf.Length;
-            IntPtr ptrBuf = Marshal.AllocHGlobal(iBufSize);
-            Marshal.Copy(buf, 0, ptrBuf, iBufSize);
+            IntPtr ptrSystemStatusCondition = Marshal.AllocHGlobal(iSizeStatus);
+            Marshal.StructureToPtr(wstSystemStatusInfomation, ptrSystemStatusCondition, false);
+            byte[] statusData = new byte[64*2];
+            int iStatusDataSize = Marshal.SizeOf(statusData[0]) * statusData.Length;
+            IntPtr ptrStatusData = Marshal.AllocHGlobal(iStatusDataSize);
+            Marshal.Copy(statusData, 0, ptrStatusData, iStatusDataSize);
 
 
             ret = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                ret = AWSTLibrary.AWSTGetSystemStatus(ptrBuf, ptrSizeStatus, (UInt32)iSizeStatus);
+                ret = AWSTLibrary.AWSTGetSystemStatus(ptrStatusData, ptrSystemStatusCondition, (UInt32)iSizeStatus);
                 if (ret == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrBuf, buf, 0, buf.Length);
+                    Marshal.Copy(ptrStatusData, statusData, 0, statusData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
-            Marshal.FreeHGlobal(ptrBuf);
-            Marshal.FreeHGlobal(ptrSizeStatus);
+            Marshal.FreeHGlobal(ptrStatusData);
+            Marshal.FreeHGlobal(ptrSystemStatusCondition);
 
             if (ret != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
-                buf = null;
+                unitCodeData = null;
+                ioNumberData = null;
+                statusData = null;
                 return (UInt16)ret;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
-            for (int wI = 0; wI < readData2.Length; wI += 2)
+            int entryIndex = 0;
+            int listLength = 0;
+            for (int wI = 0; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
-                for (int wI = 0; wI < readData2.Length; wI += 2)
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
+                for (int wI = 0; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "EB60")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "EB60")
                     {
                         //マルチCPUスイッチが合致している場合
-                        int multi = (buf[wI + 1] >> 6) + 1;
+                        int multi = (statusData[wI + 1] >> 6) + 1;
                         if (multi == usMultiCpuTargetNumber)
                         {
-                            string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
-                            stStartIoNumber[cnt1] = str.Substring(1, 4);
+                            string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
+                            stStartIoNumber[entryIndex] = str.Substring(1, 4);
                         }
                         else
                         {
-                            stStartIoNumber[cnt1] = "";
+                            stStartIoNumber[entryIndex] = "";
                         }
-                        cnt1++;
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
-            buf = null;
+            unitCodeData = null;
+            ioNumberData = null;
+            statusData = null;
             return (UInt16)ret;
         }
 
@@ -1944,36 +1944,36 @@ namespace IOLCfgTool.Communication
         public static UInt16 GetStartIoNumberR(out string[] stStartIoNumber)
         {
             stStartIoNumber = null;
-            STSYSTEMINFORMATION wstSystemConstructionInfomation = new STSYSTEMINFORMATION();
-            wstSystemConstructionInfomation.wSystemInformationNo = 563;
-            wstSystemConstructionInfomation.wReadOffset = 0;
+            STSYSTEMINFORMATION wstSystemInformation = new STSYSTEMINFORMATION();
+            wstSystemInformation.wSystemInformationNo = 563;
+            wstSystemInformation.wReadOffset = 0;
             // 0xFFFF is passed as the read size. Each result is copied into a fixed 130-byte
             // buffer, which is 65 words.
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[130];
-            int iReadSize = (Marshal.SizeOf((readData[0])) * readData.Length);
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
+            byte[] ioNumberData = new byte[130];
+            int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
 
             int iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrIoNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
-            Marshal.FreeHGlobal(ptrReadData);
+            Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -1981,87 +1981,87 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 818;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 818;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
-            byte[] readData2 = new byte[130];
-            iReadSize = (Marshal.SizeOf(readData2[0]) * readData2.Length);
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] unitCodeData = new byte[130];
+            iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData2, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
 
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
 
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
                 //エラー
-                readData2 = null;
-                readData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)iRet;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
+            int entryIndex = 0;
+            int listLength = 0;
             // Starts at byte 2, so word 0 of the buffer is never treated as an entry.
-            for (int wI = 2; wI < readData2.Length; wI += 2)
+            for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
-                for (int wI = 2; wI < readData2.Length; wI += 2)
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
+                for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "7C05")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "7C05")
                     {
                         // Same formatting as the Q path. For example, bytes 0x20, 0x01 give
                         // "1200".
-                        string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
-                        stStartIoNumber[cnt1] = str.Substring(1, 4);
-                        cnt1++;
+                        string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
+                        stStartIoNumber[entryIndex] = str.Substring(1, 4);
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
 
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData2 = null;
-            readData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)iRet;
         }
 
@@ -2072,35 +2072,35 @@ namespace IOLCfgTool.Communication
         public static UInt16 GetStartIoNumberMultiR(out string[] stStartIoNumber, UInt16 usMultiCpuTargetNumber)
         {
             stStartIoNumber = null;
-            STSYSTEMINFORMATION wstSystemConstructionInfomation = new STSYSTEMINFORMATION();
-            wstSystemConstructionInfomation.wSystemInformationNo = 563;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            STSYSTEMINFORMATION wstSystemInformation = new STSYSTEMINFORMATION();
+            wstSystemInformation.wSystemInformationNo = 563;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             IntPtr ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
-            byte[] readData = new byte[130];
-            int iReadSize = (Marshal.SizeOf((readData[0])) * readData.Length);
-            IntPtr ptrReadData = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData, 0, ptrReadData, iReadSize);
+            byte[] ioNumberData = new byte[130];
+            int iReadSize = (Marshal.SizeOf((ioNumberData[0])) * ioNumberData.Length);
+            IntPtr ptrIoNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(ioNumberData, 0, ptrIoNumberData, iReadSize);
 
             int iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrIoNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData, readData, 0, readData.Length);
+                    Marshal.Copy(ptrIoNumberData, ioNumberData, 0, ioNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
-            Marshal.FreeHGlobal(ptrReadData);
+            Marshal.FreeHGlobal(ptrIoNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -2108,33 +2108,33 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 561;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 561;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
-            byte[] readData3 = new byte[130];
-            iReadSize = (Marshal.SizeOf((readData3[0])) * readData3.Length);
-            IntPtr ptrReadData3 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData3, 0, ptrReadData3, iReadSize);
+            byte[] cpuNumberData = new byte[130];
+            iReadSize = (Marshal.SizeOf((cpuNumberData[0])) * cpuNumberData.Length);
+            IntPtr ptrCpuNumberData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(cpuNumberData, 0, ptrCpuNumberData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData3, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrCpuNumberData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData3, readData3, 0, readData3.Length);
+                    Marshal.Copy(ptrCpuNumberData, cpuNumberData, 0, cpuNumberData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
-            Marshal.FreeHGlobal(ptrReadData3);
+            Marshal.FreeHGlobal(ptrCpuNumberData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
@@ -2142,94 +2142,94 @@ namespace IOLCfgTool.Communication
                 return (UInt16)iRet;
             }
 
-            wstSystemConstructionInfomation.wSystemInformationNo = 818;
-            wstSystemConstructionInfomation.wReadOffset = 0;
-            wstSystemConstructionInfomation.wReadSize = 0xffff;
-            wstSystemConstructionInfomation.wOptionInformation = 0;
-            wstSystemConstructionInfomation.wOptionData = new UInt16[4];
+            wstSystemInformation.wSystemInformationNo = 818;
+            wstSystemInformation.wReadOffset = 0;
+            wstSystemInformation.wReadSize = 0xffff;
+            wstSystemInformation.wOptionInformation = 0;
+            wstSystemInformation.wOptionData = new UInt16[4];
 
 
             ptrSystemInformationCondition = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
-            Marshal.StructureToPtr(wstSystemConstructionInfomation, ptrSystemInformationCondition, false);
+            Marshal.StructureToPtr(wstSystemInformation, ptrSystemInformationCondition, false);
 
-            byte[] readData2 = new byte[130];
-            iReadSize = (Marshal.SizeOf(readData2[0]) * readData2.Length);
-            IntPtr ptrReadData2 = Marshal.AllocHGlobal(iReadSize);
-            Marshal.Copy(readData2, 0, ptrReadData2, iReadSize);
+            byte[] unitCodeData = new byte[130];
+            iReadSize = (Marshal.SizeOf(unitCodeData[0]) * unitCodeData.Length);
+            IntPtr ptrUnitCodeData = Marshal.AllocHGlobal(iReadSize);
+            Marshal.Copy(unitCodeData, 0, ptrUnitCodeData, iReadSize);
 
             iRet = 0;
             for (int wI = 0; wI < IniAppSetting.Instance.GetCommRetry(); wI++)
             {
-                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrReadData2, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
+                iRet = AWSTLibraryW.AWSTGetSystemInformationData(ptrUnitCodeData, ptrSystemInformationCondition, (UInt32)Marshal.SizeOf(typeof(STSYSTEMINFORMATION)));
 
                 if (iRet == 0)
                 {
                     //値の取り出し
-                    Marshal.Copy(ptrReadData2, readData2, 0, readData2.Length);
+                    Marshal.Copy(ptrUnitCodeData, unitCodeData, 0, unitCodeData.Length);
                     break;
                 }
-                SleepAsync();
+                Sleep();
             }
 
 
-            Marshal.FreeHGlobal(ptrReadData2);
+            Marshal.FreeHGlobal(ptrUnitCodeData);
             Marshal.FreeHGlobal(ptrSystemInformationCondition);
             if (iRet != 0)
             {
                 //エラー
-                readData3 = null;
-                readData2 = null;
-                readData = null;
+                cpuNumberData = null;
+                unitCodeData = null;
+                ioNumberData = null;
                 return (UInt16)iRet;
             }
 
             //読み出し先のIONumberを空行の数でカウント(仮)
-            int cnt1 = 0;
-            int cnt2 = 0;
-            for (int wI = 2; wI < readData2.Length; wI += 2)
+            int entryIndex = 0;
+            int listLength = 0;
+            for (int wI = 2; wI < unitCodeData.Length; wI += 2)
             {
-                cnt1++;
+                entryIndex++;
 
-                if (wI + 1 >= readData2.Length) break;
-                if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "0000")
+                if (wI + 1 >= unitCodeData.Length) break;
+                if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "0000")
                 {
-                    cnt2 = wI - 2 - cnt1;
+                    listLength = wI - 2 - entryIndex;
                 }
             }
 
-            if (cnt2 > 0)
+            if (listLength > 0)
             {
-                cnt1 = 0;
-                stStartIoNumber = new string[cnt2];
-                for (int wI = 2; wI < readData2.Length; wI += 2)
+                entryIndex = 0;
+                stStartIoNumber = new string[listLength];
+                for (int wI = 2; wI < unitCodeData.Length; wI += 2)
                 {
-                    if (wI + 1 >= readData2.Length) break;
-                    if ((readData2[wI + 1].ToString("X2") + readData2[wI].ToString("X2")) == "7C05")
+                    if (wI + 1 >= unitCodeData.Length) break;
+                    if ((unitCodeData[wI + 1].ToString("X2") + unitCodeData[wI].ToString("X2")) == "7C05")
                     {
                         //マルチCPUスイッチが合致している場合
-                        int multi = (readData3[wI + 1] & 0x0F) + 1;
+                        int multi = (cpuNumberData[wI + 1] & 0x0F) + 1;
                         if (multi == usMultiCpuTargetNumber)
                         {
-                            string str = readData[wI + 1].ToString("X2") + readData[wI].ToString("X2") + "0";
-                            stStartIoNumber[cnt1] = str.Substring(1, 4);
+                            string str = ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2") + "0";
+                            stStartIoNumber[entryIndex] = str.Substring(1, 4);
                         }
                         else
                         {
-                            stStartIoNumber[cnt1] = "";
+                            stStartIoNumber[entryIndex] = "";
                         }
-                        cnt1++;
+                        entryIndex++;
                     }
                     else
                     {
-                        stStartIoNumber[cnt1] = "";
+                        stStartIoNumber[entryIndex] = "";
                     }
-                    if ((readData[wI + 1].ToString("X2") + readData[wI].ToString("X2")) == "FFFF")
+                    if ((ioNumberData[wI + 1].ToString("X2") + ioNumberData[wI].ToString("X2")) == "FFFF")
                         break;
                 }
             }
-            readData3 = null;
-            readData2 = null;
-            readData = null;
+            cpuNumberData = null;
+            unitCodeData = null;
+            ioNumberData = null;
             return (UInt16)iRet;
         }
     }

@@ -178,9 +178,7 @@ namespace IOLCfgTool.Communication
 
 
             UInt16 TotalBit;            //総ビット数
-            UInt16 setting;             //コンフィグレーション設定
             UInt16 dummy;               //ダミー
-            UInt16 iotype2;             //デバイスCH1設定
             //デバイス情報
             IolLinkerInfo setInfo = DataManager.SelectIolLinkerInfo(mStartIoNum, mUnitID);
             // With bit communication on, the bit count is built from the stored per-channel I/O
@@ -203,7 +201,7 @@ namespace IOLCfgTool.Communication
             {
                 // Without bit communication the count comes from the unit's I/O pattern, and only
                 // the total is used here.
-                ret = ParameterAreaControl.Instance.GetIoNumPatternBit(out TotalBit, out setting, out dummy, out iotype2);
+                ret = ParameterAreaControl.Instance.GetIoNumPatternBit(out TotalBit, out dummy, out dummy, out dummy);
                 if (0 != ret)
                 {
                     return ret;
@@ -316,12 +314,12 @@ namespace IOLCfgTool.Communication
             int ret = 0;                //処理結果
             // The default stride is 4 words per channel; channel 1 in synchronised mode uses a
             // stride of 0 instead, so it overlays channel 0's slots.
-            UInt16 workCH = 4;             //CH
+            UInt16 chStride = 4;           //CH間隔
             wordInput = null;
             if (1 == devCh)
             {
                 UInt16 dummy = 0xFFFF;          //ダミー
-                UInt16 iotype2;                 //IO
+                UInt16 useCHSetting;            //使用チャンネル設定
                 //インスタンスを生成
                 IolLinkerSequence linker = new IolLinkerSequence();
                 //対象を選択する
@@ -330,15 +328,15 @@ namespace IOLCfgTool.Communication
                 {
                     return ret;
                 }
-                ret = ParameterAreaControl.Instance.GetParameter2(out dummy, out dummy, out dummy, out iotype2, out dummy, out dummy, out dummy);
+                ret = ParameterAreaControl.Instance.GetParameter2(out dummy, out dummy, out dummy, out useCHSetting, out dummy, out dummy, out dummy);
                 if (0 != ret)
                 {
                     return ret;
                 }
                 //synchronized communication
-                if (2 == iotype2)
+                if (2 == useCHSetting)
                 {
-                    workCH = 0;
+                    chStride = 0;
                 }
             }
 
@@ -354,14 +352,14 @@ namespace IOLCfgTool.Communication
                 if (mUnitID >= 0x600)
                 {
                     //EzLibリトルエンディアン対象アドレス
-                    addr = (UInt16)((mUnitID - 0x600) + devChCnt + devCh * workCH);
+                    addr = (UInt16)((mUnitID - 0x600) + devChCnt + devCh * chStride);
                     //プロセスデータ入力情報(8-11)
                     ret = EZSocketControl.ReadBufferMemory(mStartIoNum, (UInt16)(0x200 + addr), out data);
                     if (0 != ret)
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)data;
+                    wordInput[devChCnt + devCh * chStride] = (UInt16)data;
                 }
                 //NON連続通信モード条件
                 else
@@ -374,7 +372,7 @@ namespace IOLCfgTool.Communication
                     {
                         return ret;
                     }
-                    wordInput[devChCnt + devCh * workCH] = (UInt16)area[0x28];
+                    wordInput[devChCnt + devCh * chStride] = (UInt16)area[RuleManager.ConstDefine.LinkSensingIndex28h];
                     break;
                 }
             }
@@ -540,7 +538,7 @@ namespace IOLCfgTool.Communication
             }
 
             //応答トリガを設定
-            ret = SetResponseTrigger((ushort)1);
+            ret = SetResponseTrigger(1);
             if (0 != ret)
             {
                 //応答トリガ設定失敗
@@ -745,7 +743,7 @@ namespace IOLCfgTool.Communication
                         //転送データ数
                         transSize = 20;
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 1);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 1);
                     }
                 }
                 else
@@ -755,14 +753,14 @@ namespace IOLCfgTool.Communication
                         //転送データ数
                         transSize = (UInt16)(totalSize - i);
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 0);
                     }
                     else
                     {
                         //転送データ数
                         transSize = 20;
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)transSize, totalSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, transSize, totalSize, 0);
                     }
                 }
                 if (0 != ret)
@@ -771,7 +769,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 //応答トリガを設定
-                ret = SetResponseTrigger((UInt16)1);
+                ret = SetResponseTrigger(1);
                 if (0 != ret)
                 {
                     return ret;
@@ -782,10 +780,8 @@ namespace IOLCfgTool.Communication
                 {
                     return ret;
                 }
-                //転送データ数
-                UInt16 inputData1 = 11;
                 int j;
-                UInt16[] inputData = new UInt16[inputData1];
+                UInt16[] inputData = new UInt16[11];
                 //転送データ取得
                 ret = ParameterAreaControl.Instance.GetParameterTransData(inputData);
                 if (0 != ret)
@@ -998,7 +994,7 @@ namespace IOLCfgTool.Communication
                     else
                     {
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)20, transSize, 1);
+                        ret = SetRequestCommand(command, index, subIndex, 20, transSize, 1);
                     }
                 }
                 else
@@ -1012,7 +1008,7 @@ namespace IOLCfgTool.Communication
                     else
                     {
                         //分割ありリクエスト
-                        ret = SetRequestCommand(command, index, subIndex, (UInt16)20, transSize, 0);
+                        ret = SetRequestCommand(command, index, subIndex, 20, transSize, 0);
                     }
                 }
                 if (0 != ret)
@@ -1328,9 +1324,9 @@ namespace IOLCfgTool.Communication
             }
 
             //(デバッグ解析用)
-            int[] g_InputStrageWK;
+            int[] parameterArea;
             // Its contents are discarded; only a failed read changes the result.
-            ret = ParameterAreaControl.Instance.GetParameterStrageArea(out g_InputStrageWK);
+            ret = ParameterAreaControl.Instance.GetParameterStrageArea(out parameterArea);
             if (0 != ret)
             {
                 return ret;
@@ -1465,7 +1461,7 @@ namespace IOLCfgTool.Communication
                 }
 
                 //wait秒間スリープ
-                SleepAsync();
+                Sleep();
             }
             //転送ステータスエラー/無応答
             if ((1 == (convertRsp & 0x0001)) || (1 == (reqRsp & 0x0001))) //応答ステータス==1
@@ -1492,9 +1488,9 @@ namespace IOLCfgTool.Communication
         /// <summary>
         /// スリープ実施
         /// </summary>
-        private static void SleepAsync()
+        private static void Sleep()
         {
-            // Despite its name this blocks the calling thread; the configured timeout is in
+            // This blocks the calling thread; the configured timeout is in
             // seconds, so a value of 2 waits 2000 ms per poll.
             Thread.Sleep(FileControl.IniAppSetting.Instance.GetCommTimeout() * 1000);
            

@@ -123,7 +123,7 @@ namespace IOLCfgTool.Communication
         {
             int iResult = 0;
             int iCommLockCounter = 0;
-            bool iMasterErrFlg = false;
+            bool bMasterErrFlg = false;
             masterInfo = null;
             AslinkMasterSequence aslinkMasterSequence = new AslinkMasterSequence();
             iResult = aslinkMasterSequence.SelectAslinkMaster(startIoNumber);
@@ -169,41 +169,41 @@ namespace IOLCfgTool.Communication
                 }
 
                 // IOLリンクならば機種名称、SENS状態、チャンネル情報表示部更新
-                if (333 == iollInfo.parameter[44] || 334 == iollInfo.parameter[44])
+                if (333 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch] || 334 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                 {
                     // SENS：Closeはベース側IOLマスタの状態は参照しない
                     iollInfo.ch0SensState = (ushort)((iollInfo.parameter[2] & 0x0400) >> 10);
                     iollInfo.ch1SensState = (ushort)((iollInfo.parameter[2] & 0x0800) >> 11);
 
                     // 機種名抽出
-                    if (333 == iollInfo.parameter[44])
+                    if (333 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                     {
                         iollInfo.modelName = "BL2N87SW-J2IL-2D220"; // IO-Link統合ユニット(ダブル)
                     }
-                    else if (334 == iollInfo.parameter[44])
+                    else if (334 == iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch])
                     {
                         iollInfo.modelName = "BL2N87SW-J2IL-CC20"; // IO-Link統合ユニット(デュアルコンパチ)
                     }
 
                     // 先頭IO番号とUnitID紐付け格納
                     IolLinkerInfo linkerInfo = new IolLinkerInfo();
-                    linkerInfo.unitModel = (ushort)iollInfo.parameter[44];
-                    linkerInfo.version = (ushort)iollInfo.parameter[45];
+                    linkerInfo.unitModel = (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkModelIndex2Ch];
+                    linkerInfo.version = (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkVersionIndex2Dh];
                     // The unit ID from parameter word 0 is stored against the start I/O number so
                     // later screens can look up the model and version.
-                    DataManager.AddIolLinkerInfo(startIoNumber, iollInfo.parameter[0], linkerInfo);
+                    DataManager.AddIolLinkerInfo(startIoNumber, iollInfo.parameter[RuleManager.ConstDefine.LinkUnitIdIndex00h], linkerInfo);
 
                     // IO-Link装置
                     IollDeviceSequence iollDeviceSeq = new IollDeviceSequence();
 
                     // CH0/CH1の装置選択
-                    int iResultDeviceSel0 = iollDeviceSeq.SelectDevice(startIoNumber, (ushort)iollInfo.parameter[0], (ushort)IollDeviceSequence.EnumCh.CH0);
-                    ushort usCommandLockBitChk = 0xFFFF;
-                    ushort usComandRst = 0x0000;
+                    int iResultDeviceSel0 = iollDeviceSeq.SelectDevice(startIoNumber, (ushort)iollInfo.parameter[RuleManager.ConstDefine.LinkUnitIdIndex00h], (ushort)IollDeviceSequence.EnumCh.CH0);
+                    ushort usDummy = 0xFFFF;
+                    ushort usUseCHSetting = 0x0000;
                     ushort usLockEnableBit = 0x0000;
                     // One variable receives several outputs that are not needed here. Only the
-                    // reset code and the lock-enable flag are used afterwards.
-                    iResult = ParameterAreaControl.Instance.GetParameter2(out usCommandLockBitChk, out usCommandLockBitChk, out usCommandLockBitChk, out usComandRst, out usLockEnableBit, out usCommandLockBitChk, out usCommandLockBitChk);
+                    // channel-use setting and the lock-enable flag are used afterwards.
+                    iResult = ParameterAreaControl.Instance.GetParameter2(out usDummy, out usDummy, out usDummy, out usUseCHSetting, out usLockEnableBit, out usDummy, out usDummy);
 
                     // A lock flag of 1 means the command area is busy. The code polls until it
                     // reads 0 or the retry count from the settings is reached.
@@ -212,31 +212,31 @@ namespace IOLCfgTool.Communication
                         iCommLockCounter++;
 
                         // リトライ有はビットが[0]になる(LOCK解除を確認する為リトライだけ追加)
-                        SleepAsync();
+                        Sleep();
                         // The counter is not reset between units unless the channel reads
                         // complete. A lock seen on one unit therefore shortens the retries left
                         // for the next one.
                         while (iCommLockCounter < IniAppSetting.Instance.GetCommRetry())
                         {
-                            iResult = ParameterAreaControl.Instance.GetParameter2(out usCommandLockBitChk, out usCommandLockBitChk, out usCommandLockBitChk, out usComandRst, out usLockEnableBit, out usCommandLockBitChk, out usCommandLockBitChk);
+                            iResult = ParameterAreaControl.Instance.GetParameter2(out usDummy, out usDummy, out usDummy, out usUseCHSetting, out usLockEnableBit, out usDummy, out usDummy);
                             // LOCKビットがオフならば次の処理へ
                             if (0 == usLockEnableBit)
                             {
                                 break;
                             }
                             iCommLockCounter++;
-                            SleepAsync();
+                            Sleep();
                         }
                     }
 
-                    // A reset code of 1 forces CH1 to be treated as not sensing, and 2 does the
+                    // Channel use 1 forces CH1 to be treated as not sensing, and 2 does the
                     // same for CH0. This happens even when the SENS bits are set, so that channel
                     // is not queried.
-                    if (1 == usComandRst)
+                    if (1 == usUseCHSetting)
                     {
                         iollInfo.ch1SensState = 0;
                     }
-                    else if (2 == usComandRst)
+                    else if (2 == usUseCHSetting)
                     {
                         iollInfo.ch0SensState = 0;
                     }
@@ -380,7 +380,7 @@ namespace IOLCfgTool.Communication
                                     // 製品名称表示
                                     List<ushort> usTbuff = new List<ushort>();
                                     ushort usSetSize = 0;
-                                    // Address 49 is the CH1 read area, and 1 is the CH0 area used
+                                    // Command 49 is the CH1 read, and 1 is the CH0 read used
                                     // above.
                                     iResult = iollDeviceSeq.GetTransferData(49, 18, RuleManager.ConstDefine.SubIndex00h, usTbuff, out usSetSize);
                                     if ((int)SequencerManager.EnumResult.TIMEOUT_ERR == iResult)
@@ -468,7 +468,7 @@ namespace IOLCfgTool.Communication
                     // list so the screen can show it.
                     if (iollInfo.ch0SensInquireErr || iollInfo.ch1SensInquireErr)
                     {
-                        iMasterErrFlg = true;
+                        bMasterErrFlg = true;
                     }
                     // 認識IO一覧に追加
                     masterInfo.iollList.Add(iollInfo);
@@ -606,7 +606,7 @@ namespace IOLCfgTool.Communication
             int iResult;
             ushort usIndex = 0;
             ushort usSubIndex = 0;
-            ushort usAddress;
+            ushort usCommand;
 
             // IO-Linkマスタ購読クラス
             IolLinkerSequence iollLinkerSeq = new IolLinkerSequence();
@@ -657,9 +657,9 @@ namespace IOLCfgTool.Communication
                 readInfo.ch0DevIoNum = 0;
 
                 // ポートI/O番号1を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index13h;
-                ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index13h;
+                ushort usGetValue;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -667,58 +667,58 @@ namespace IOLCfgTool.Communication
                 }
                 // A port I/O number of 0 means not set. Only non-zero numbers are counted in
                 // ch0DevIoNum, which therefore ranges from 0 to 4.
-                readInfo.ch0PdIoPos1 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos1 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index14h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index14h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos2 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos2 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index15h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index15h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos3 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos3 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index16h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index16h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0PdIoPos4 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch0PdIoPos4 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch0DevIoNum += 1;
                 }
 
                 // PDデバイスポジション1を取得(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index18h;
+                usCommand = RuleManager.ConstDefine.Index18h;
                 ushort[] usGetSet;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -739,8 +739,8 @@ namespace IOLCfgTool.Communication
                 // リリース予定の4ポート対応マスタの場合は、CH0の47byte目からはチャンネルデバイスポジション2しか配置されていない
                 if (unitID < 1536)
                 {
-                    usAddress = RuleManager.ConstDefine.Index19h;
-                    iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                    usCommand = RuleManager.ConstDefine.Index19h;
+                    iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -758,14 +758,14 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index11h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index11h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch0InLed = usGetSize;
+                readInfo.ch0InLed = usGetValue;
             }
 
             // ChDは使用しない指定が無ければCh1を読み取り
@@ -783,66 +783,66 @@ namespace IOLCfgTool.Communication
                 readInfo.ch1DevIoNum = 0;
 
                 // ポートI/O番号1を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index43h;
-                ushort usGetSize;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index43h;
+                ushort usGetValue;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos1 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos1 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号2を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index44h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index44h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos2 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos2 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号3を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index45h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index45h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos3 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos3 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // ポートI/O番号4を取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index46h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index46h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1PdIoPos4 = usGetSize;
-                if (0 != usGetSize)
+                readInfo.ch1PdIoPos4 = usGetValue;
+                if (0 != usGetValue)
                 {
                     readInfo.ch1DevIoNum += 1;
                 }
 
                 // PDデバイスポジション1を取得(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index48h;
+                usCommand = RuleManager.ConstDefine.Index48h;
                 ushort[] usGetSet;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -862,8 +862,8 @@ namespace IOLCfgTool.Communication
                 // リリース予定の4ポート対応マスタの場合は取得しない
                 if (unitID < 1536)
                 {
-                    usAddress = RuleManager.ConstDefine.Index49h;
-                    iResult = iollDeviceSeq.GetTransferData(usAddress, out usGetSet);
+                    usCommand = RuleManager.ConstDefine.Index49h;
+                    iResult = iollDeviceSeq.GetTransferData(usCommand, out usGetSet);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -881,14 +881,14 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを取得(2byteデータ)
-                usAddress = RuleManager.ConstDefine.Index41h;
-                iResult = iollDeviceSeq.GetTransferData(usAddress, usIndex, usSubIndex, out usGetSize);
+                usCommand = RuleManager.ConstDefine.Index41h;
+                iResult = iollDeviceSeq.GetTransferData(usCommand, usIndex, usSubIndex, out usGetValue);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
                     return iResult;
                 }
-                readInfo.ch1InLed = usGetSize;
+                readInfo.ch1InLed = usGetValue;
             }
 
             return 0;
@@ -906,7 +906,7 @@ namespace IOLCfgTool.Communication
             int iResult;
             ushort usIndex = 0;
             ushort usSubIndex = 0;
-            ushort usAddress;
+            ushort usCommand;
 
             // IO-Linkマスタ購読クラス
             IolLinkerSequence iollLinkerSeq = new IolLinkerSequence();
@@ -954,8 +954,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号1を設定
-                usAddress = RuleManager.ConstDefine.Index09h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos1);
+                usCommand = RuleManager.ConstDefine.Index09h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos1);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -963,8 +963,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を設定
-                usAddress = RuleManager.ConstDefine.Index0Ah;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos2);
+                usCommand = RuleManager.ConstDefine.Index0Ah;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos2);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -972,8 +972,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を設定
-                usAddress = RuleManager.ConstDefine.Index0Bh;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos3);
+                usCommand = RuleManager.ConstDefine.Index0Bh;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos3);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -981,8 +981,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を設定
-                usAddress = RuleManager.ConstDefine.Index0Ch;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0PdIoPos4);
+                usCommand = RuleManager.ConstDefine.Index0Ch;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0PdIoPos4);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -990,9 +990,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を設定(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index0Eh;
+                usCommand = RuleManager.ConstDefine.Index0Eh;
                 ushort[] usSetPdPos = { writeInfo.ch0Pd1StartPos, writeInfo.ch0Pd1EndPos };
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos);
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1003,9 +1003,9 @@ namespace IOLCfgTool.Communication
                 if (unitID < 1536)
                 {
                     // PDデバイスポジション2を設定
-                    usAddress = RuleManager.ConstDefine.Index0Fh;
+                    usCommand = RuleManager.ConstDefine.Index0Fh;
                     ushort[] usSetPdPos2 = { writeInfo.ch0Pd2StartPos, writeInfo.ch0Pd2EndPos };
-                    iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos2);
+                    iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos2);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -1014,8 +1014,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを設定
-                usAddress = RuleManager.ConstDefine.Index07h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch0InLed);
+                usCommand = RuleManager.ConstDefine.Index07h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch0InLed);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1035,8 +1035,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号1を設定
-                usAddress = RuleManager.ConstDefine.Index39h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos1);
+                usCommand = RuleManager.ConstDefine.Index39h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos1);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1044,8 +1044,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号2を設定
-                usAddress = RuleManager.ConstDefine.Index3Ah;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos2);
+                usCommand = RuleManager.ConstDefine.Index3Ah;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos2);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1053,8 +1053,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号3を設定
-                usAddress = RuleManager.ConstDefine.Index3Bh;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos3);
+                usCommand = RuleManager.ConstDefine.Index3Bh;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos3);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1062,8 +1062,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // ポートI/O番号4を設定
-                usAddress = RuleManager.ConstDefine.Index3Ch;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1PdIoPos4);
+                usCommand = RuleManager.ConstDefine.Index3Ch;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1PdIoPos4);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1071,9 +1071,9 @@ namespace IOLCfgTool.Communication
                 }
 
                 // PDデバイスポジション1を設定(2byteデータ*2)
-                usAddress = RuleManager.ConstDefine.Index3Eh;
+                usCommand = RuleManager.ConstDefine.Index3Eh;
                 ushort[] usSetPdPos = { writeInfo.ch1Pd1StartPos, writeInfo.ch1Pd1EndPos };
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos);
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1084,9 +1084,9 @@ namespace IOLCfgTool.Communication
                 if (unitID < 1536)
                 {
                     // PDデバイスポジション2を設定
-                    usAddress = RuleManager.ConstDefine.Index3Fh;
+                    usCommand = RuleManager.ConstDefine.Index3Fh;
                     ushort[] usSetPdPos2 = { writeInfo.ch1Pd2StartPos, writeInfo.ch1Pd2EndPos };
-                    iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, usSetPdPos2);
+                    iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, usSetPdPos2);
                     // エラー時は処理終了
                     if (0 != iResult)
                     {
@@ -1095,8 +1095,8 @@ namespace IOLCfgTool.Communication
                 }
 
                 // 入力データ配置LEDを設定
-                usAddress = RuleManager.ConstDefine.Index37h;
-                iResult = iollDeviceSeq.SetTransferData(usAddress, usIndex, usSubIndex, writeInfo.ch1InLed);
+                usCommand = RuleManager.ConstDefine.Index37h;
+                iResult = iollDeviceSeq.SetTransferData(usCommand, usIndex, usSubIndex, writeInfo.ch1InLed);
                 // エラー時は処理終了
                 if (0 != iResult)
                 {
@@ -1143,8 +1143,8 @@ namespace IOLCfgTool.Communication
                 ushort subIndex = (ushort)column.subIndex;
 
                 ushort usGetSize;
-                // The read area is 1 for CH0 and 49 for CH1. Any devCh other than 1 reads from the
-                // CH0 area.
+                // The read command is 1 for CH0 and 49 for CH1. Any devCh other than 1 reads from
+                // CH0.
                 iResult = iollDeviceSeq.GetTransferData((ushort)((1 != devCh) ? 1 : 49), index, subIndex, column.rwData, out usGetSize);
                 // エラー時は終了情報を返して読込終了
                 if (0 != iResult)
@@ -1196,7 +1196,7 @@ namespace IOLCfgTool.Communication
                 ushort index = (ushort)column.index;
                 ushort subIndex = (ushort)column.subIndex;
 
-                // The write area is 2 for CH0 and 50 for CH1, one above the matching read area.
+                // The write command is 2 for CH0 and 50 for CH1, one above the matching read command.
                 iResult = iollDeviceSeq.SetTransferData((ushort)((1 != devCh) ? 2 : 50), index, subIndex, column.rwData, column.rwDataSize);
                 // エラー時は終了情報を返して書込終了
                 if (0 != iResult)
@@ -1700,7 +1700,7 @@ namespace IOLCfgTool.Communication
             }
 
             // 設定値を反映し、保存ファイル情報から入力可能な項目を反映
-            ushort[] iCh1parameter = new ushort[19];
+            ushort[] usParameter = new ushort[19];
             // CH0/1のパラメータを一つずつ読取
             for (int cnt = 0; cnt < 19; ++cnt)
             {
@@ -1711,12 +1711,12 @@ namespace IOLCfgTool.Communication
                         // The saved words are four-digit hexadecimal text, as ReadIolLinkerBackup
                         // writes them. A value that does not parse aborts the whole restore with
                         // result 18 before anything is written.
-                        iCh1parameter[cnt] = System.Convert.ToUInt16(linkerNode.parameter[cnt], 16);
+                        usParameter[cnt] = System.Convert.ToUInt16(linkerNode.parameter[cnt], 16);
                     }
                     catch (Exception exc)
                     {
                         UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                        iResult = 18;
+                        iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                         return iResult;
                     }
                 }
@@ -1729,35 +1729,35 @@ namespace IOLCfgTool.Communication
             // The first restored word holds five packed fields. For example, 0x4A53 gives CH0 mode
             // 3, CH1 mode 2 (bits 3-5), CH0 time 9 (bits 6-9), CH1 time 2 (bits 10-13) and
             // sensLvCH 1 (bit 14).
-            sendData1.ch0CommMode = (ushort)(iCh1parameter[0] & 0x0007);
-            sendData1.ch1CommMode = (ushort)((iCh1parameter[0] & 0x0038) >> 3);
-            sendData1.ch0DigTime = (ushort)((iCh1parameter[0] & 0x03C0) >> 6);
-            sendData1.ch1DigTime = (ushort)((iCh1parameter[0] & 0x3C00) >> 10);
-            sendData1.sensLvCH = (ushort)((iCh1parameter[0] & 0x4000) >> 14);
+            sendData1.ch0CommMode = (ushort)(usParameter[0] & 0x0007);
+            sendData1.ch1CommMode = (ushort)((usParameter[0] & 0x0038) >> 3);
+            sendData1.ch0DigTime = (ushort)((usParameter[0] & 0x03C0) >> 6);
+            sendData1.ch1DigTime = (ushort)((usParameter[0] & 0x3C00) >> 10);
+            sendData1.sensLvCH = (ushort)((usParameter[0] & 0x4000) >> 14);
             // The channel-use setting is bits 8-9 of the second word. For example, 0x0200 gives 2,
             // which makes the per-channel reads and writes skip CH0.
-            sendData1.useCHSetting = (ushort)((iCh1parameter[1] & 0x0300) >> 8);
+            sendData1.useCHSetting = (ushort)((usParameter[1] & 0x0300) >> 8);
             // The sensing-bit setting is taken from bit 15 only for unit IDs below 1536. At or
             // above 1536 it keeps the default of a new LinkerSetting1Info.
             if (unitID < 1536)
             {
-                sendData1.sensBitComm = (ushort)((iCh1parameter[1] & 0x8000) >> 15);
+                sendData1.sensBitComm = (ushort)((usParameter[1] & 0x8000) >> 15);
             }
             // The device modes are 3-bit fields at bits 8-10 (CH0) and 11-13 (CH1) of the fourth
             // word. For example, 0x1A00 gives CH0 = 2 and CH1 = 3.
-            sendData1.ch0DevMode = (ushort)((iCh1parameter[3] & 0x0700) >> 8);
-            sendData1.ch1DevMode = (ushort)((iCh1parameter[3] & 0x3800) >> 11);
+            sendData1.ch0DevMode = (ushort)((usParameter[3] & 0x0700) >> 8);
+            sendData1.ch1DevMode = (ushort)((usParameter[3] & 0x3800) >> 11);
             // The change-byte flags are bits 14 and 15 of the seventeenth word.
-            sendData1.ch0ChangeByte = (ushort)((iCh1parameter[16] & 0x4000) >> 14);
-            sendData1.ch1ChangeByte = (ushort)((iCh1parameter[16] & 0x8000) >> 15);
+            sendData1.ch0ChangeByte = (ushort)((usParameter[16] & 0x4000) >> 14);
+            sendData1.ch1ChangeByte = (ushort)((usParameter[16] & 0x8000) >> 15);
             // The I/O delays are 6-bit fields: bits 0-5 for CH0 and bits 6-11 for CH1. For
             // example, 0x0145 gives CH0 = 5 and CH1 = 5.
-            sendData1.ch0IoDelay = (ushort)(iCh1parameter[17] & 0x003F);
-            sendData1.ch1IoDelay = (ushort)((iCh1parameter[17] & 0x0FC0) >> 6);
+            sendData1.ch0IoDelay = (ushort)(usParameter[17] & 0x003F);
+            sendData1.ch1IoDelay = (ushort)((usParameter[17] & 0x0FC0) >> 6);
             // Bits 14 and 15 of the same word become the packed device-change value: bit 14
             // adds 1 and bit 15 adds 2. For example, 0xC000 gives 1 + 2 = 3 and 0x8000 gives 2.
             // This matches the encoding that WriteLinkerSeting1 unpacks.
-            sendData1.deviceChange = (ushort)((((iCh1parameter[17] & 0x4000) >> 14) + (((iCh1parameter[17] & 0x8000) >> 15) * 2)));
+            sendData1.deviceChange = (ushort)((((usParameter[17] & 0x4000) >> 14) + (((usParameter[17] & 0x8000) >> 15) * 2)));
 
             // The restore reuses the normal setting-1 write path, so the unit is selected again
             // and the same unit ID check applies.
@@ -1823,10 +1823,10 @@ namespace IOLCfgTool.Communication
                 catch (Exception exc)
                 {
                     UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                    iResult = 18;
+                    iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
-                usIndex = (ushort)usTrialTemp;
+                usIndex = usTrialTemp;
                 // SUBINDEX抜け取り
                 try
                 {
@@ -1835,10 +1835,10 @@ namespace IOLCfgTool.Communication
                 catch (Exception exc)
                 {
                     UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                    iResult = 18;
+                    iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                     return iResult;
                 }
-                usSubIndex = (ushort)usTrialTemp;
+                usSubIndex = usTrialTemp;
                 // DATA抜け取り
                 string[] strSet = column.data.Split(' ');
                 for (int cnt = 0; cnt < strSet.Length; ++cnt)
@@ -1865,7 +1865,7 @@ namespace IOLCfgTool.Communication
                     catch (Exception exc)
                     {
                         UtilityLogOut.Instance.errorLogOut("[LoadCfgFileIolDevice] product_name error, System.UnauthorizedAccessException:{0}", exc.Message);
-                        iResult = 18;
+                        iResult = (int)ERR_RET.RET_CFG_FILE_INVALID;
                         return iResult;
                     }
                 }
@@ -1907,7 +1907,7 @@ namespace IOLCfgTool.Communication
         /// 処理終了が頻発するのでWaitを追加
         /// </summary>
         /// waitはasyncを使わないlock処理専用
-        private static void SleepAsync()
+        private static void Sleep()
         {
             // The setting is in seconds and is converted to milliseconds. The calling thread
             // blocks for the whole wait.
