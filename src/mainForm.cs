@@ -705,20 +705,16 @@ namespace IOLCfgTool
             if (System.Windows.Forms.DialogResult.OK == mCpuSelectForm.DialogResult)
             {
                 //CPUシリーズ設定
-                UInt16 cpuSeries = mCpuSelectForm.GetCpuSeries();
-                mCpuSeries = cpuSeries;
+                mCpuSeries = mCpuSelectForm.GetCpuSeries();
 
                 //MultiCPU対象モデル設定
-                UInt16 multiCpuTargetModel = mCpuSelectForm.GetMultiCpuTargetModel();
-                mMultiCpuTargetModel = multiCpuTargetModel;
+                mMultiCpuTargetModel = mCpuSelectForm.GetMultiCpuTargetModel();
 
                 //接続対象設定
-                UInt16 connectMethod = mCpuSelectForm.GetConnectMethod();
-                mConnectMethod = connectMethod;
+                mConnectMethod = mCpuSelectForm.GetConnectMethod();
 
                 //IPアドレス設定
-                string ioAddress = mCpuSelectForm.GetIpAddress();
-                mIpAddress = ioAddress;
+                mIpAddress = mCpuSelectForm.GetIpAddress();
                 UtilityLogOut.Instance.messageLogOut("[CpuSelForm_FormClosed] mCpuSeries={0}", mCpuSeries);
 
                 //AslinkMaster編集フォームメモリ再生成判定
