@@ -90,7 +90,7 @@ namespace IOLCfgTool
 			{
 				string strCpuSeries = this.cpuSeriesCombo.SelectedValue.ToString();
 				// An empty value column also maps to 0.
-				mSelectCpuSeries = ("" == strCpuSeries.ToString() ? (ushort)0 : ushort.Parse(strCpuSeries));
+				mSelectCpuSeries = ("" == strCpuSeries ? (ushort)0 : ushort.Parse(strCpuSeries));
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace IOLCfgTool
 			if (this.connectMethodCombo.SelectedValue != null)
 			{
 				string strConnectMethod = this.connectMethodCombo.SelectedValue.ToString();
-				mSelectConnectMethod = ("" == strConnectMethod.ToString() ? (ushort)0 : ushort.Parse(strConnectMethod));
+				mSelectConnectMethod = ("" == strConnectMethod ? (ushort)0 : ushort.Parse(strConnectMethod));
 			}
 		}
 

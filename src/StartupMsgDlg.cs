@@ -33,7 +33,7 @@ namespace IOLCfgTool
 		private void StartupMsgDlg_Load(object sender, System.EventArgs e)
 		{
 			// 起動時メッセージ表示設定を反映
-			nextStartupCheck.Checked = (bool)IniAppSetting.Instance.GetStartupHide();
+			nextStartupCheck.Checked = IniAppSetting.Instance.GetStartupHide();
 		}
 
 		/// <summary>

@@ -192,7 +192,7 @@ namespace IOLCfgTool
                             //StartIONo
                             ushort startIoNo = ushort.Parse(unitListGrid.Rows[e.RowIndex].Cells[5].Value.ToString());
                             //パラメータ順取得処理
-                            mLinkerSetForm.ReadLinkerSettingPage(strUnitName, (ushort)startIoNo);
+                            mLinkerSetForm.ReadLinkerSettingPage(strUnitName, startIoNo);
                             // Cancelling keeps the current row selected and the linker form open.
                             e.Cancel = true;
                         }
