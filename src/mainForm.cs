@@ -304,7 +304,7 @@ namespace IOLCfgTool
                 {
                     // A result of 2 ends quietly with no message. Every other non-zero code is
                     // reported as a timeout or a general save failure.
-                    if (2 == RetSaveAsFileParam)
+                    if ((int)BackupRestoreManager.EnumResult.CANCEL == RetSaveAsFileParam)
                     {
                         return;
                     }
@@ -387,7 +387,7 @@ namespace IOLCfgTool
                 if (0 != RetSaveAsFileParam)
                 {
                     // A result of 2 ends quietly, as in saveMenuItem_Click.
-                    if (2 == RetSaveAsFileParam)
+                    if ((int)BackupRestoreManager.EnumResult.CANCEL == RetSaveAsFileParam)
                     {
                         return;
                     }
@@ -1454,7 +1454,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message, as in the save paths.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1541,7 +1541,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1624,7 +1624,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1799,7 +1799,7 @@ namespace IOLCfgTool
                         case (int)ERR_RET.RET_INPUT_SIGNAL_STATUS_4_CHECK_ERR:
                             MessageBox.Show(this, Resource.IDS_ERR_INPUTSIGNAL_X4_FAILED, Resource.IDS_TITLE_FILE_OPEN_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
-                        case 2:
+                        case (int)BackupRestoreManager.EnumResult.CANCEL:
                             break;
                         default:
                             if (ret >= 0x2000 && ret <= 0x280B)
