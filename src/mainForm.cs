@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AdvancedDataGridView;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using IOLCfgTool.BackupRestore;
+using IOLCfgTool.Common;
 using IOLCfgTool.Communication;
 using IOLCfgTool.DataManagement;
 using IOLCfgTool.FileControl;
@@ -1089,7 +1090,7 @@ namespace IOLCfgTool
                             UInt16 retNo = 0xffff;
                             UInt16 con0No = 0x0;
                             UInt16 con1No = 0x0;
-                            UInt16 param4 = 0x0;
+                            UInt16 useChSetting = 0x0;
                             IolLinkerSequence linkerSequence = new IolLinkerSequence();
 
                             ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
@@ -1100,10 +1101,10 @@ namespace IOLCfgTool
                             if (ret == 0)
                                 ret = ParameterAreaControl.Instance.GetParameter1(out con0No, out con1No, out retNo, out retNo, out retNo);
                             if (ret == 0)
-                                ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out param4, out retNo, out retNo, out retNo);
+                                ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out useChSetting, out retNo, out retNo, out retNo);
 
                             //CH0未接続時、CH0接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch0SensState == 0 && 2 != param4)
+                            if (maserList[index].iollList[linkerCount].ch0SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != useChSetting)
                             {
                                 //CH0未接続時、コネクタがCDから外されている場合
                                 if ((con0No == 0) || (4 == con0No)) // CD回線数指定=回線未設定
@@ -1114,7 +1115,7 @@ namespace IOLCfgTool
                                 }
                             }
                             //CH1未接続時、CH1接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch1SensState == 0 && 1 != param4)
+                            if (maserList[index].iollList[linkerCount].ch1SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH0 != useChSetting)
                             {
                                 //CH1未接続時、コネクタがCDから外されている場合
                                 if ((con1No == 0) || (4 == con1No)) // CD回線数指定=回線未設定
