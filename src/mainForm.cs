@@ -654,7 +654,7 @@ namespace IOLCfgTool
         /// <param name="form"></param>
         /// <returns></returns>
         private TreeGridNode AddUnitListGridNode(TreeGridNode parent, string unitName, string modelName, string numName, string form,
-            string startIoNum, UInt16 unitID, UInt16 ch, UInt16 masterCount, UInt16 linkerCount)
+            string startIoNum, UInt16 unitID, UInt16 ch, UInt16 masterPosition, UInt16 linkerPosition)
         {
             // Cells must be created against the grid before values are set. The node is attached
             // before its cells are filled.
@@ -679,8 +679,8 @@ namespace IOLCfgTool
             node.Cells[4].Value = startIoNum;
             node.Cells[5].Value = unitID;
             node.Cells[6].Value = ch;
-            node.Cells[7].Value = masterCount;
-            node.Cells[8].Value = linkerCount;
+            node.Cells[7].Value = masterPosition;
+            node.Cells[8].Value = linkerPosition;
 
             // Linker and device rows get a light blue background unless InquireUnderCpu recolors
             // them later.
@@ -955,20 +955,20 @@ namespace IOLCfgTool
             this.Invoke(new Action(() =>
             {
                 UInt16 index;
-                //IOLリンカ番号
-                UInt16 numCount = 0;
-                //コネクタ番号
-                UInt16 num = 0;
+                //マスタ位置
+                UInt16 masterPosition = 0;
+                //リンカ位置
+                UInt16 linkerPosition = 0;
                 for (index = 0; index < maserList.Count; index++)
                 {
                     //編集設定ツリーNode生成
                     String strUnitName = IniCpuSeries.Instance.GetUnitName(usCpuSeries, (ushort)(index+1));
                     String strModelName = IniCpuSeries.Instance.GetModelName(usCpuSeries, (ushort)(index+1));
                     string strNumName = String.Format(Resource.IDS_GRID_ASLINK_MASTER_NUMBERNAME, maserList[index].startIoNumber);
-                    // numCount is the master's position and num is the linker's position under it.
+                    // masterPosition counts the masters and linkerPosition the linkers under each one.
                     // They are stored in cells 7 and 8 of every row so each row can be traced back
                     // to its master and linker.
-                    TreeGridNode rootNode =AddUnitListGridNode(mCpuNode, strUnitName, strModelName, strNumName, "AslinkMasterForm", maserList[index].startIoNumber, 0, 0, numCount, num);
+                    TreeGridNode rootNode =AddUnitListGridNode(mCpuNode, strUnitName, strModelName, strNumName, "AslinkMasterForm", maserList[index].startIoNumber, 0, 0, masterPosition, linkerPosition);
 
                     // LightGray with DarkGray text marks a master whose paramExt is non-zero. The
                     // same marking is copied to its linkers and devices, and CellClickUnitListGrid
@@ -979,7 +979,7 @@ namespace IOLCfgTool
                         rootNode.DefaultCellStyle.ForeColor = Color.DarkGray;	// 文字色を濃い灰色に変える。
                     }
                     // The linker counter restarts at 0 for each master.
-                    num = 0; //番号
+                    linkerPosition = 0; //番号
                     for (int linkerCount = 0; linkerCount < maserList[index].iollList.Count; linkerCount++)
                     {
                         //編集設定ツリーNode生成
@@ -996,7 +996,7 @@ namespace IOLCfgTool
                         {
                             strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0600);
                         }
-                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, numCount, num);
+                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                         if (maserList[index].paramExt != 0)
                         {
                             linker.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
@@ -1009,7 +1009,7 @@ namespace IOLCfgTool
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
                             strModelName = maserList[index].iollList[linkerCount].ch0ProductName;
                             strNumName = "CH 0";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, numCount, num);
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                             // A sensor-inquiry error is marked by LightGray with Red text.
                             // CellClickUnitListGrid uses this color pair to refuse opening the
                             // row.
@@ -1034,7 +1034,7 @@ namespace IOLCfgTool
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
                             strModelName = maserList[index].iollList[linkerCount].ch1ProductName;
                             strNumName = "CH 1";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, numCount, num);
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, masterPosition, linkerPosition);
                             if (maserList[index].iollList[linkerCount].ch1SensInquireErr == true)
                             {
                                 node.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
@@ -1127,9 +1127,9 @@ namespace IOLCfgTool
                             }
                         }
 
-                        num++;
+                        linkerPosition++;
                     }
-                    numCount++;
+                    masterPosition++;
                 }
                 return;
             }));
