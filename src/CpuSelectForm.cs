@@ -94,7 +94,7 @@ namespace IOLCfgTool
 			}
 		}
 
-		public void ChangeMultiCpuTargetModel(ushort ConnectMethod)
+		public void ChangeMultiCpuTargetModel(ushort MultiCpuTargetModel)
 		{
 		}
 
@@ -324,7 +324,7 @@ namespace IOLCfgTool
 		/// <summary>
 		/// 各Addressの値をチェックする.数値や0～255までの値かチェックを行う.
 		/// </summary>
-		private void addressBox_TextChanged(object sender, KeyPressEventArgs e)
+		private void addressBox_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// 数字以外の入力を削除
 			if (!(0x30 <= e.KeyChar && 0x39 >= e.KeyChar))
@@ -508,7 +508,7 @@ namespace IOLCfgTool
 			this.ipAddressBox4.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			resources.ApplyResources(this.ipAddressBox4, "ipAddressBox4");
 			this.ipAddressBox4.Name = "ipAddressBox4";
-			this.ipAddressBox4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_TextChanged);
+			this.ipAddressBox4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_KeyPress);
 			this.ipAddressBox4.Leave += new System.EventHandler(this.addressBox_Leave);
 			// 
 			// ipAddressBox3
@@ -516,7 +516,7 @@ namespace IOLCfgTool
 			this.ipAddressBox3.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			resources.ApplyResources(this.ipAddressBox3, "ipAddressBox3");
 			this.ipAddressBox3.Name = "ipAddressBox3";
-			this.ipAddressBox3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_TextChanged);
+			this.ipAddressBox3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_KeyPress);
 			this.ipAddressBox3.Leave += new System.EventHandler(this.addressBox_Leave);
 			// 
 			// ipAddressBox2
@@ -524,7 +524,7 @@ namespace IOLCfgTool
 			this.ipAddressBox2.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			resources.ApplyResources(this.ipAddressBox2, "ipAddressBox2");
 			this.ipAddressBox2.Name = "ipAddressBox2";
-			this.ipAddressBox2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_TextChanged);
+			this.ipAddressBox2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_KeyPress);
 			this.ipAddressBox2.Leave += new System.EventHandler(this.addressBox_Leave);
 			// 
 			// ipAddressBox1
@@ -532,7 +532,7 @@ namespace IOLCfgTool
 			this.ipAddressBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			resources.ApplyResources(this.ipAddressBox1, "ipAddressBox1");
 			this.ipAddressBox1.Name = "ipAddressBox1";
-			this.ipAddressBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_TextChanged);
+			this.ipAddressBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.addressBox_KeyPress);
 			this.ipAddressBox1.Leave += new System.EventHandler(this.addressBox_Leave);
 			// 
 			// ipAddressLabel
