@@ -264,7 +264,7 @@ namespace IOLCfgTool
             this.IsMdiContainer = true;
             this.KeyPreview = true;
             this.Name = "mainForm";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.mainForm_Load);
             this.mainMenuStrip.ResumeLayout(false);
             this.mainMenuStrip.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.unitListGrid)).EndInit();

@@ -109,7 +109,7 @@ namespace IOLCfgTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
             //Application終了通知イベント登録
             Application.ApplicationExit += new EventHandler(this.Application_ApplicationExit);
