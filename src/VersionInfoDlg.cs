@@ -19,8 +19,8 @@ namespace IOLCfgTool
             string strProductName = System.Windows.Forms.Application.ProductName;
             string strCompanyName = System.Windows.Forms.Application.CompanyName;
             string strVersion = "0015";
-            System.Reflection.AssemblyCopyrightAttribute[] strCopyrightAttribyte = (System.Reflection.AssemblyCopyrightAttribute[])System.Reflection.Assembly.GetEntryAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyCopyrightAttribute), false);
-            string strCopyright = strCopyrightAttribyte[0].Copyright;
+            System.Reflection.AssemblyCopyrightAttribute[] copyrightAttributes = (System.Reflection.AssemblyCopyrightAttribute[])System.Reflection.Assembly.GetEntryAssembly().GetCustomAttributes(typeof(System.Reflection.AssemblyCopyrightAttribute), false);
+            string strCopyright = copyrightAttributes[0].Copyright;
             string strVersionInfoCopyrightMessage = Resource.IDS_VERSION_INFO_COPYRIGHT_MESSAGE;
 
 
