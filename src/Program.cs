@@ -15,7 +15,7 @@ namespace IOLCfgTool
         /// The Global\ prefix makes the mutex visible in every Windows session, so only one copy
         /// runs per machine, not per user.
         /// </summary>
-        static readonly string name = @"Global\IOLCfgTool";
+        static readonly string mutexName = @"Global\IOLCfgTool";
 
         /// <summary>
         /// アプリケーションのメイン エントリ ポイントです。
@@ -27,7 +27,7 @@ namespace IOLCfgTool
             // finally must run on the same thread.
             bool createdNew;
             //新しく作られたミューテックスかどうかを取得する
-            Mutex mu = new Mutex(true, name, out createdNew);
+            Mutex mu = new Mutex(true, mutexName, out createdNew);
 
             //ミューテックスがすでに存在していた時
             if (createdNew == false)
