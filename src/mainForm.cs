@@ -1642,12 +1642,12 @@ namespace IOLCfgTool
             int ret = 0;
             UInt16 cpuSeriesType;
             UInt16 multiCpuType;
-            UInt16 ioSettingState;
+            UInt16 connectMethod;
             string ipAddress;
 
             // Search failures only show a message here. Execution continues, so the out values
             // decide below whether loading goes ahead.
-            ret = BackupRestoreManager.Instance.SearchCfgCpuSeries(loadFileName, out cpuSeriesType, out multiCpuType, out ioSettingState, out ipAddress);
+            ret = BackupRestoreManager.Instance.SearchCfgCpuSeries(loadFileName, out cpuSeriesType, out multiCpuType, out connectMethod, out ipAddress);
             switch (ret)
             {
                 case 0:
@@ -1701,7 +1701,7 @@ namespace IOLCfgTool
             // series or no connection method still leaves an empty tree, and the message appears
             // only when the search itself succeeded. The connection is closed, so the state is
             // reset as on an open failure below.
-            if ((cpuSeriesType == 0) || (ioSettingState == 0))
+            if ((cpuSeriesType == 0) || (connectMethod == 0))
             {
                 if (ret == 0)
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CPU_INF_ERR, Resource.IDS_TITLE_FILE_OPEN_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1712,7 +1712,7 @@ namespace IOLCfgTool
 
             mCpuSeries = cpuSeriesType;
             mMultiCpuTargetModel = multiCpuType;
-            mConnectMethod = ioSettingState;
+            mConnectMethod = connectMethod;
             // A connection method of 1 leaves mIpAddress as it was. Any other method takes the
             // file's address, with null treated as an empty string.
             if (mConnectMethod != 1)
