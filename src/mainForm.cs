@@ -980,23 +980,23 @@ namespace IOLCfgTool
                     }
                     // The linker counter restarts at 0 for each master.
                     linkerPosition = 0; //番号
-                    for (int linkerCount = 0; linkerCount < maserList[index].iollList.Count; linkerCount++)
+                    for (int linkerIndex = 0; linkerIndex < maserList[index].iollList.Count; linkerIndex++)
                     {
                         //編集設定ツリーNode生成
                         strUnitName = Resource.IDS_GRID_LINKER_UNITNAME;
-                        strModelName = maserList[index].iollList[linkerCount].modelName;
+                        strModelName = maserList[index].iollList[linkerIndex].modelName;
                         // Linker rows are numbered from the unit ID in parameter
                         // PARAM_BASIC_UNIT_ID. IDs below 0x0600 are offset from 0x0200 and the
                         // rest from 0x0600, so 0x0205 shows as 5 and 0x0603 shows as 3.
-                        if (maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] < 0x0600)
+                        if (maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] < 0x0600)
                         {
-                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0200);
+                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0200);
                         }
                         else
                         {
-                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0600);
+                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0600);
                         }
-                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
+                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                         if (maserList[index].paramExt != 0)
                         {
                             linker.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
@@ -1004,16 +1004,16 @@ namespace IOLCfgTool
                         }
 
                         //CH0台数分
-                        if (maserList[index].iollList[linkerCount].ch0SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch0SensState != 0)
                         {
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
-                            strModelName = maserList[index].iollList[linkerCount].ch0ProductName;
+                            strModelName = maserList[index].iollList[linkerIndex].ch0ProductName;
                             strNumName = "CH 0";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                             // A sensor-inquiry error is marked by LightGray with Red text.
                             // CellClickUnitListGrid uses this color pair to refuse opening the
                             // row.
-                            if (maserList[index].iollList[linkerCount].ch0SensInquireErr == true)
+                            if (maserList[index].iollList[linkerIndex].ch0SensInquireErr == true)
                             {
                                 node.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
                                 node.DefaultCellStyle.ForeColor = Color.Red;	// 文字色を赤に変える。
@@ -1029,13 +1029,13 @@ namespace IOLCfgTool
                         }
 
                         //CH1台数分
-                        if (maserList[index].iollList[linkerCount].ch1SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch1SensState != 0)
                         {
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
-                            strModelName = maserList[index].iollList[linkerCount].ch1ProductName;
+                            strModelName = maserList[index].iollList[linkerIndex].ch1ProductName;
                             strNumName = "CH 1";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, masterPosition, linkerPosition);
-                            if (maserList[index].iollList[linkerCount].ch1SensInquireErr == true)
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, masterPosition, linkerPosition);
+                            if (maserList[index].iollList[linkerIndex].ch1SensInquireErr == true)
                             {
                                 node.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
                                 node.DefaultCellStyle.ForeColor = Color.Red;	// 文字色を赤に変える。
@@ -1049,43 +1049,43 @@ namespace IOLCfgTool
 
                         //管理リスト取得：IOL_ASLINK_DEVICEリストにて管理
                         IolLinkerInfo linkerInfo = new IolLinkerInfo();
-                        linkerInfo.unitModel = (ushort)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_EXT_UNIT_MODEL];
-                        linkerInfo.version = (ushort)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_EXT_VERSION];
-                        linkerInfo.sensState[0] = maserList[index].iollList[linkerCount].ch0SensState;
-                        linkerInfo.sensState[1] = maserList[index].iollList[linkerCount].ch1SensState;
+                        linkerInfo.unitModel = (ushort)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_EXT_UNIT_MODEL];
+                        linkerInfo.version = (ushort)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_EXT_VERSION];
+                        linkerInfo.sensState[0] = maserList[index].iollList[linkerIndex].ch0SensState;
+                        linkerInfo.sensState[1] = maserList[index].iollList[linkerIndex].ch1SensState;
                         //CH0接続状態の場合
-                        if (maserList[index].iollList[linkerCount].ch0SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch0SensState != 0)
                         {
                             DeviceSettingInfo ch0Info = new DeviceSettingInfo();
-                            ch0Info.productName = maserList[index].iollList[linkerCount].ch0ProductName;
-                            ch0Info.serialNumber = maserList[index].iollList[linkerCount].ch0SerialNumber;
+                            ch0Info.productName = maserList[index].iollList[linkerIndex].ch0ProductName;
+                            ch0Info.serialNumber = maserList[index].iollList[linkerIndex].ch0SerialNumber;
 
                             // An entry is registered for CH0 and for CH1 on every linker. An
                             // unconnected channel gets an empty DeviceSettingInfo, so later
                             // lookups by channel always find an entry.
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
                         }
                         else
                         {
                             DeviceSettingInfo ch0Info = new DeviceSettingInfo();
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
                         }
                         //CH1接続状態の場合
-                        if (maserList[index].iollList[linkerCount].ch1SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch1SensState != 0)
                         {
                             DeviceSettingInfo ch1Info = new DeviceSettingInfo();
-                            ch1Info.productName = maserList[index].iollList[linkerCount].ch1ProductName;
-                            ch1Info.serialNumber = maserList[index].iollList[linkerCount].ch1SerialNumber;
+                            ch1Info.productName = maserList[index].iollList[linkerIndex].ch1ProductName;
+                            ch1Info.serialNumber = maserList[index].iollList[linkerIndex].ch1SerialNumber;
 
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
                         }
                         else
                         {
                             DeviceSettingInfo ch1Info = new DeviceSettingInfo();
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
                         }
                         //コワレパラ情報/リストア処理対象外情報追加
-                        if ((maserList[index].iollList[linkerCount].ch0SensState == 0) || (maserList[index].iollList[linkerCount].ch1SensState == 0))
+                        if ((maserList[index].iollList[linkerIndex].ch0SensState == 0) || (maserList[index].iollList[linkerIndex].ch1SensState == 0))
                         {
                             UInt16 retNo = 0xffff;
                             UInt16 con0No = 0x0;
@@ -1093,7 +1093,7 @@ namespace IOLCfgTool
                             UInt16 useChSetting = 0x0;
                             IolLinkerSequence linkerSequence = new IolLinkerSequence();
 
-                            ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
+                            ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
 
                             // Unused outputs are all written into retNo, so retNo's value after
                             // these calls means nothing. A failed select or read leaves the
@@ -1104,7 +1104,7 @@ namespace IOLCfgTool
                                 ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out useChSetting, out retNo, out retNo, out retNo);
 
                             //CH0未接続時、CH0接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch0SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != useChSetting)
+                            if (maserList[index].iollList[linkerIndex].ch0SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != useChSetting)
                             {
                                 //CH0未接続時、コネクタがCDから外されている場合
                                 if ((con0No == 0) || (4 == con0No)) // CD回線数指定=回線未設定
@@ -1115,7 +1115,7 @@ namespace IOLCfgTool
                                 }
                             }
                             //CH1未接続時、CH1接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch1SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH0 != useChSetting)
+                            if (maserList[index].iollList[linkerIndex].ch1SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH0 != useChSetting)
                             {
                                 //CH1未接続時、コネクタがCDから外されている場合
                                 if ((con1No == 0) || (4 == con1No)) // CD回線数指定=回線未設定
