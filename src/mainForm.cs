@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using AdvancedDataGridView;
 using Microsoft.WindowsAPICodePack.Dialogs;
 using IOLCfgTool.BackupRestore;
+using IOLCfgTool.Common;
 using IOLCfgTool.Communication;
 using IOLCfgTool.DataManagement;
 using IOLCfgTool.FileControl;
@@ -108,7 +109,7 @@ namespace IOLCfgTool
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void mainForm_Load(object sender, EventArgs e)
         {
             //Application終了通知イベント登録
             Application.ApplicationExit += new EventHandler(this.Application_ApplicationExit);
@@ -192,7 +193,7 @@ namespace IOLCfgTool
                             //StartIONo
                             ushort startIoNo = ushort.Parse(unitListGrid.Rows[e.RowIndex].Cells[5].Value.ToString());
                             //パラメータ順取得処理
-                            mLinkerSetForm.ReadLinkerSettingPage(strUnitName, (ushort)startIoNo);
+                            mLinkerSetForm.ReadLinkerSettingPage(strUnitName, startIoNo);
                             // Cancelling keeps the current row selected and the linker form open.
                             e.Cancel = true;
                         }
@@ -304,7 +305,7 @@ namespace IOLCfgTool
                 {
                     // A result of 2 ends quietly with no message. Every other non-zero code is
                     // reported as a timeout or a general save failure.
-                    if (2 == RetSaveAsFileParam)
+                    if ((int)BackupRestoreManager.EnumResult.CANCEL == RetSaveAsFileParam)
                     {
                         return;
                     }
@@ -387,7 +388,7 @@ namespace IOLCfgTool
                 if (0 != RetSaveAsFileParam)
                 {
                     // A result of 2 ends quietly, as in saveMenuItem_Click.
-                    if (2 == RetSaveAsFileParam)
+                    if ((int)BackupRestoreManager.EnumResult.CANCEL == RetSaveAsFileParam)
                     {
                         return;
                     }
@@ -653,7 +654,7 @@ namespace IOLCfgTool
         /// <param name="form"></param>
         /// <returns></returns>
         private TreeGridNode AddUnitListGridNode(TreeGridNode parent, string unitName, string modelName, string numName, string form,
-            string startIoNum, UInt16 unitID, UInt16 ch, UInt16 masterCount, UInt16 linkerCount)
+            string startIoNum, UInt16 unitID, UInt16 ch, UInt16 masterPosition, UInt16 linkerPosition)
         {
             // Cells must be created against the grid before values are set. The node is attached
             // before its cells are filled.
@@ -678,8 +679,8 @@ namespace IOLCfgTool
             node.Cells[4].Value = startIoNum;
             node.Cells[5].Value = unitID;
             node.Cells[6].Value = ch;
-            node.Cells[7].Value = masterCount;
-            node.Cells[8].Value = linkerCount;
+            node.Cells[7].Value = masterPosition;
+            node.Cells[8].Value = linkerPosition;
 
             // Linker and device rows get a light blue background unless InquireUnderCpu recolors
             // them later.
@@ -705,20 +706,16 @@ namespace IOLCfgTool
             if (System.Windows.Forms.DialogResult.OK == mCpuSelectForm.DialogResult)
             {
                 //CPUシリーズ設定
-                UInt16 cpuSeries = mCpuSelectForm.GetCpuSeries();
-                mCpuSeries = cpuSeries;
+                mCpuSeries = mCpuSelectForm.GetCpuSeries();
 
                 //MultiCPU対象モデル設定
-                UInt16 multiCpuTargetModel = mCpuSelectForm.GetMultiCpuTargetModel();
-                mMultiCpuTargetModel = multiCpuTargetModel;
+                mMultiCpuTargetModel = mCpuSelectForm.GetMultiCpuTargetModel();
 
                 //接続対象設定
-                UInt16 connectMethod = mCpuSelectForm.GetConnectMethod();
-                mConnectMethod = connectMethod;
+                mConnectMethod = mCpuSelectForm.GetConnectMethod();
 
                 //IPアドレス設定
-                string ioAddress = mCpuSelectForm.GetIpAddress();
-                mIpAddress = ioAddress;
+                mIpAddress = mCpuSelectForm.GetIpAddress();
                 UtilityLogOut.Instance.messageLogOut("[CpuSelForm_FormClosed] mCpuSeries={0}", mCpuSeries);
 
                 //AslinkMaster編集フォームメモリ再生成判定
@@ -958,20 +955,20 @@ namespace IOLCfgTool
             this.Invoke(new Action(() =>
             {
                 UInt16 index;
-                //IOLリンカ番号
-                UInt16 numCount = 0;
-                //コネクタ番号
-                UInt16 num = 0;
+                //マスタ位置
+                UInt16 masterPosition = 0;
+                //リンカ位置
+                UInt16 linkerPosition = 0;
                 for (index = 0; index < maserList.Count; index++)
                 {
                     //編集設定ツリーNode生成
                     String strUnitName = IniCpuSeries.Instance.GetUnitName(usCpuSeries, (ushort)(index+1));
                     String strModelName = IniCpuSeries.Instance.GetModelName(usCpuSeries, (ushort)(index+1));
                     string strNumName = String.Format(Resource.IDS_GRID_ASLINK_MASTER_NUMBERNAME, maserList[index].startIoNumber);
-                    // numCount is the master's position and num is the linker's position under it.
+                    // masterPosition counts the masters and linkerPosition the linkers under each one.
                     // They are stored in cells 7 and 8 of every row so each row can be traced back
                     // to its master and linker.
-                    TreeGridNode rootNode =AddUnitListGridNode(mCpuNode, strUnitName, strModelName, strNumName, "AslinkMasterForm", maserList[index].startIoNumber, 0, 0, numCount, num);
+                    TreeGridNode rootNode =AddUnitListGridNode(mCpuNode, strUnitName, strModelName, strNumName, "AslinkMasterForm", maserList[index].startIoNumber, 0, 0, masterPosition, linkerPosition);
 
                     // LightGray with DarkGray text marks a master whose paramExt is non-zero. The
                     // same marking is copied to its linkers and devices, and CellClickUnitListGrid
@@ -982,24 +979,24 @@ namespace IOLCfgTool
                         rootNode.DefaultCellStyle.ForeColor = Color.DarkGray;	// 文字色を濃い灰色に変える。
                     }
                     // The linker counter restarts at 0 for each master.
-                    num = 0; //番号
-                    for (int linkerCount = 0; linkerCount < maserList[index].iollList.Count; linkerCount++)
+                    linkerPosition = 0; //番号
+                    for (int linkerIndex = 0; linkerIndex < maserList[index].iollList.Count; linkerIndex++)
                     {
                         //編集設定ツリーNode生成
                         strUnitName = Resource.IDS_GRID_LINKER_UNITNAME;
-                        strModelName = maserList[index].iollList[linkerCount].modelName;
+                        strModelName = maserList[index].iollList[linkerIndex].modelName;
                         // Linker rows are numbered from the unit ID in parameter
                         // PARAM_BASIC_UNIT_ID. IDs below 0x0600 are offset from 0x0200 and the
                         // rest from 0x0600, so 0x0205 shows as 5 and 0x0603 shows as 3.
-                        if (maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] < 0x0600)
+                        if (maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] < 0x0600)
                         {
-                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0200);
+                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0200);
                         }
                         else
                         {
-                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0600);
+                            strNumName = string.Format(Resource.IDS_GRID_LINKER_NUMBERNAME, maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID] - 0x0600);
                         }
-                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, numCount, num);
+                        TreeGridNode linker = AddUnitListGridNode(rootNode, strUnitName, strModelName, strNumName, "LinkerSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                         if (maserList[index].paramExt != 0)
                         {
                             linker.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
@@ -1007,16 +1004,16 @@ namespace IOLCfgTool
                         }
 
                         //CH0台数分
-                        if (maserList[index].iollList[linkerCount].ch0SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch0SensState != 0)
                         {
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
-                            strModelName = maserList[index].iollList[linkerCount].ch0ProductName;
+                            strModelName = maserList[index].iollList[linkerIndex].ch0ProductName;
                             strNumName = "CH 0";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, numCount, num);
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 0, masterPosition, linkerPosition);
                             // A sensor-inquiry error is marked by LightGray with Red text.
                             // CellClickUnitListGrid uses this color pair to refuse opening the
                             // row.
-                            if (maserList[index].iollList[linkerCount].ch0SensInquireErr == true)
+                            if (maserList[index].iollList[linkerIndex].ch0SensInquireErr == true)
                             {
                                 node.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
                                 node.DefaultCellStyle.ForeColor = Color.Red;	// 文字色を赤に変える。
@@ -1032,13 +1029,13 @@ namespace IOLCfgTool
                         }
 
                         //CH1台数分
-                        if (maserList[index].iollList[linkerCount].ch1SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch1SensState != 0)
                         {
                             strUnitName = Resource.IDS_GRID_DEVICE_UNITNAME;
-                            strModelName = maserList[index].iollList[linkerCount].ch1ProductName;
+                            strModelName = maserList[index].iollList[linkerIndex].ch1ProductName;
                             strNumName = "CH 1";
-                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, numCount, num);
-                            if (maserList[index].iollList[linkerCount].ch1SensInquireErr == true)
+                            TreeGridNode node = AddUnitListGridNode(linker, strUnitName, strModelName, strNumName, "IollDeviceSettingForm", maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], 1, masterPosition, linkerPosition);
+                            if (maserList[index].iollList[linkerIndex].ch1SensInquireErr == true)
                             {
                                 node.DefaultCellStyle.BackColor = Color.LightGray;	// 色を灰色に変える。
                                 node.DefaultCellStyle.ForeColor = Color.Red;	// 文字色を赤に変える。
@@ -1052,51 +1049,51 @@ namespace IOLCfgTool
 
                         //管理リスト取得：IOL_ASLINK_DEVICEリストにて管理
                         IolLinkerInfo linkerInfo = new IolLinkerInfo();
-                        linkerInfo.unitModel = (ushort)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_EXT_UNIT_MODEL];
-                        linkerInfo.version = (ushort)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_EXT_VERSION];
-                        linkerInfo.sensState[0] = maserList[index].iollList[linkerCount].ch0SensState;
-                        linkerInfo.sensState[1] = maserList[index].iollList[linkerCount].ch1SensState;
+                        linkerInfo.unitModel = (ushort)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_EXT_UNIT_MODEL];
+                        linkerInfo.version = (ushort)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_EXT_VERSION];
+                        linkerInfo.sensState[0] = maserList[index].iollList[linkerIndex].ch0SensState;
+                        linkerInfo.sensState[1] = maserList[index].iollList[linkerIndex].ch1SensState;
                         //CH0接続状態の場合
-                        if (maserList[index].iollList[linkerCount].ch0SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch0SensState != 0)
                         {
                             DeviceSettingInfo ch0Info = new DeviceSettingInfo();
-                            ch0Info.productName = maserList[index].iollList[linkerCount].ch0ProductName;
-                            ch0Info.serialNumber = maserList[index].iollList[linkerCount].ch0SerialNumber;
+                            ch0Info.productName = maserList[index].iollList[linkerIndex].ch0ProductName;
+                            ch0Info.serialNumber = maserList[index].iollList[linkerIndex].ch0SerialNumber;
 
                             // An entry is registered for CH0 and for CH1 on every linker. An
                             // unconnected channel gets an empty DeviceSettingInfo, so later
                             // lookups by channel always find an entry.
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
                         }
                         else
                         {
                             DeviceSettingInfo ch0Info = new DeviceSettingInfo();
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)0, ch0Info);
                         }
                         //CH1接続状態の場合
-                        if (maserList[index].iollList[linkerCount].ch1SensState != 0)
+                        if (maserList[index].iollList[linkerIndex].ch1SensState != 0)
                         {
                             DeviceSettingInfo ch1Info = new DeviceSettingInfo();
-                            ch1Info.productName = maserList[index].iollList[linkerCount].ch1ProductName;
-                            ch1Info.serialNumber = maserList[index].iollList[linkerCount].ch1SerialNumber;
+                            ch1Info.productName = maserList[index].iollList[linkerIndex].ch1ProductName;
+                            ch1Info.serialNumber = maserList[index].iollList[linkerIndex].ch1SerialNumber;
 
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
                         }
                         else
                         {
                             DeviceSettingInfo ch1Info = new DeviceSettingInfo();
-                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
+                            DataManager.AddIolLinkerInfo(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID], (Int16)1, ch1Info);
                         }
                         //コワレパラ情報/リストア処理対象外情報追加
-                        if ((maserList[index].iollList[linkerCount].ch0SensState == 0) || (maserList[index].iollList[linkerCount].ch1SensState == 0))
+                        if ((maserList[index].iollList[linkerIndex].ch0SensState == 0) || (maserList[index].iollList[linkerIndex].ch1SensState == 0))
                         {
                             UInt16 retNo = 0xffff;
                             UInt16 con0No = 0x0;
                             UInt16 con1No = 0x0;
-                            UInt16 param4 = 0x0;
+                            UInt16 useChSetting = 0x0;
                             IolLinkerSequence linkerSequence = new IolLinkerSequence();
 
-                            ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerCount].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
+                            ret = linkerSequence.SelectLinker(maserList[index].startIoNumber, (UInt16)maserList[index].iollList[linkerIndex].parameter[(int)ParameterID.PARAM_BASIC_UNIT_ID]);
 
                             // Unused outputs are all written into retNo, so retNo's value after
                             // these calls means nothing. A failed select or read leaves the
@@ -1104,10 +1101,10 @@ namespace IOLCfgTool
                             if (ret == 0)
                                 ret = ParameterAreaControl.Instance.GetParameter1(out con0No, out con1No, out retNo, out retNo, out retNo);
                             if (ret == 0)
-                                ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out param4, out retNo, out retNo, out retNo);
+                                ret = ParameterAreaControl.Instance.GetParameter2(out retNo, out retNo, out retNo, out useChSetting, out retNo, out retNo, out retNo);
 
                             //CH0未接続時、CH0接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch0SensState == 0 && 2 != param4)
+                            if (maserList[index].iollList[linkerIndex].ch0SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != useChSetting)
                             {
                                 //CH0未接続時、コネクタがCDから外されている場合
                                 if ((con0No == 0) || (4 == con0No)) // CD回線数指定=回線未設定
@@ -1118,7 +1115,7 @@ namespace IOLCfgTool
                                 }
                             }
                             //CH1未接続時、CH1接続先にデバイスが接続されているかを確認する
-                            if (maserList[index].iollList[linkerCount].ch1SensState == 0 && 1 != param4)
+                            if (maserList[index].iollList[linkerIndex].ch1SensState == 0 && (int)SettingPage1Info.UseCHSetting.USECH_CH0 != useChSetting)
                             {
                                 //CH1未接続時、コネクタがCDから外されている場合
                                 if ((con1No == 0) || (4 == con1No)) // CD回線数指定=回線未設定
@@ -1130,9 +1127,9 @@ namespace IOLCfgTool
                             }
                         }
 
-                        num++;
+                        linkerPosition++;
                     }
-                    numCount++;
+                    masterPosition++;
                 }
                 return;
             }));
@@ -1458,7 +1455,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message, as in the save paths.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1545,7 +1542,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1628,7 +1625,7 @@ namespace IOLCfgTool
                     MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
                 // A result of 2 ends without any message.
-                case 2:
+                case (int)BackupRestoreManager.EnumResult.CANCEL:
                     break;
                 default:
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_FILED, Resource.IDS_TITLE_RESTORE_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1645,12 +1642,12 @@ namespace IOLCfgTool
             int ret = 0;
             UInt16 cpuSeriesType;
             UInt16 multiCpuType;
-            UInt16 ioSettingState;
+            UInt16 connectMethod;
             string ipAddress;
 
             // Search failures only show a message here. Execution continues, so the out values
             // decide below whether loading goes ahead.
-            ret = BackupRestoreManager.Instance.SearchCfgCpuSeries(loadFileName, out cpuSeriesType, out multiCpuType, out ioSettingState, out ipAddress);
+            ret = BackupRestoreManager.Instance.SearchCfgCpuSeries(loadFileName, out cpuSeriesType, out multiCpuType, out connectMethod, out ipAddress);
             switch (ret)
             {
                 case 0:
@@ -1704,7 +1701,7 @@ namespace IOLCfgTool
             // series or no connection method still leaves an empty tree, and the message appears
             // only when the search itself succeeded. The connection is closed, so the state is
             // reset as on an open failure below.
-            if ((cpuSeriesType == 0) || (ioSettingState == 0))
+            if ((cpuSeriesType == 0) || (connectMethod == 0))
             {
                 if (ret == 0)
                     MessageBox.Show(this, Resource.IDS_ERR_RESTORE_CPU_INF_ERR, Resource.IDS_TITLE_FILE_OPEN_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1715,7 +1712,7 @@ namespace IOLCfgTool
 
             mCpuSeries = cpuSeriesType;
             mMultiCpuTargetModel = multiCpuType;
-            mConnectMethod = ioSettingState;
+            mConnectMethod = connectMethod;
             // A connection method of 1 leaves mIpAddress as it was. Any other method takes the
             // file's address, with null treated as an empty string.
             if (mConnectMethod != 1)
@@ -1803,7 +1800,7 @@ namespace IOLCfgTool
                         case (int)ERR_RET.RET_INPUT_SIGNAL_STATUS_4_CHECK_ERR:
                             MessageBox.Show(this, Resource.IDS_ERR_INPUTSIGNAL_X4_FAILED, Resource.IDS_TITLE_FILE_OPEN_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             break;
-                        case 2:
+                        case (int)BackupRestoreManager.EnumResult.CANCEL:
                             break;
                         default:
                             if (ret >= 0x2000 && ret <= 0x280B)
