@@ -1368,7 +1368,7 @@ namespace IOLCfgTool
                 Int32 i;
                 UInt64 pdContent = 0;
                 UInt16 startIoNo = 0;
-                UInt16 startIoNo2 = 0;
+                UInt16 useChSetting = 0;
                 UInt16 skIoNo = 0;
                 UInt64 ullSensValue = 0;
                 UInt64 bitSensValue = 0;
@@ -1388,10 +1388,10 @@ namespace IOLCfgTool
 
                 Result =  IoLinkSeque.SelectLinker(this.mStartIoNum, (UInt16)this.mUnitID);
                 //P2Pが有効状態されたかの確認
-                Result = Communication.ParameterAreaControl.Instance.GetParameter2(out status, out wData0, out wData1, out startIoNo2, out wData2, out wData3, out wData3);
+                Result = Communication.ParameterAreaControl.Instance.GetParameter2(out status, out wData0, out wData1, out useChSetting, out wData2, out wData3, out wData3);
 
                 //同じデバイスの場合、ＩＯ１は指定されない。
-                if (startIoNo2 > 1 && startIoNo2 == 2 && mDevCh == 1)
+                if (useChSetting > 1 && useChSetting == 2 && mDevCh == 1)
                 {
                     i = 0;
                 }
@@ -1418,15 +1418,15 @@ namespace IOLCfgTool
 
                 if (IO_IP_MIN <= mUnitID)
                 {
-                    // For IP units, startIoNo2 decides which channel shows the combined data. The
+                    // For IP units, useChSetting decides which channel shows the combined data. The
                     // other channel is greyed out.
-                    if (0 == startIoNo2)
+                    if (0 == useChSetting)
                     {
                         //背景＝白色
                         this.pdContText.BackColor = System.Drawing.Color.White;
                         this.pdContText.Text = Value;
                     }
-                    else if (1 == startIoNo2)
+                    else if (1 == useChSetting)
                     {
                         if (0 == mDevCh)
                         {
@@ -1449,7 +1449,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == startIoNo2)
+                    else if (2 == useChSetting)
                     {
                         if (1 == mDevCh)
                         {
@@ -1477,7 +1477,7 @@ namespace IOLCfgTool
                 {
                     //背景＝スノーホワイト
                     this.pdContText.BackColor = System.Drawing.Color.WhiteSmoke;
-                    if (1 == startIoNo2)
+                    if (1 == useChSetting)
                     {
                         if (mDevCh != 0)
                         {
@@ -1492,7 +1492,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == startIoNo2)
+                    else if (2 == useChSetting)
                     {
                         if (mDevCh != 1)
                         {
@@ -1510,7 +1510,7 @@ namespace IOLCfgTool
                 }
 
                 //ch0-------------------------------------
-                if (mDevCh == 0 && startIoNo2 != 2)
+                if (mDevCh == 0 && useChSetting != 2)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch0DevIoNum && (0 == info.setting1Info.ch0CommMode || 4 == info.setting1Info.ch0CommMode))
@@ -1759,7 +1759,7 @@ namespace IOLCfgTool
                 }
 
                 //ch1----------
-                if (mDevCh == 1 && startIoNo2 != 1)
+                if (mDevCh == 1 && useChSetting != 1)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch1DevIoNum && (0 == info.setting1Info.ch1CommMode || 4 == info.setting1Info.ch1CommMode))
@@ -2083,7 +2083,7 @@ namespace IOLCfgTool
                                 //通信動作の場合
                                 if (info.setting1Info.ch0CommMode == 0 || info.setting1Info.ch0CommMode == 4)
                                 {
-                                    if (startIoNo2 != 2)
+                                    if (useChSetting != 2)
                                     {
                                         //入力データ２
                                         bitSensValue = (UInt16)ConvertBitSensingLevel(1);
