@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using IOLCfgTool.Common;
 using IOLCfgTool.DataManagement;
 using Resource = IOLCfgTool.Resource;
 
@@ -1391,7 +1392,7 @@ namespace IOLCfgTool
                 Result = Communication.ParameterAreaControl.Instance.GetParameter2(out status, out wData0, out wData1, out useChSetting, out wData2, out wData3, out wData3);
 
                 //同じデバイスの場合、ＩＯ１は指定されない。
-                if (useChSetting > 1 && useChSetting == 2 && mDevCh == 1)
+                if (useChSetting > 1 && useChSetting == (int)SettingPage1Info.UseCHSetting.USECH_CH1 && mDevCh == 1)
                 {
                     i = 0;
                 }
@@ -1420,13 +1421,13 @@ namespace IOLCfgTool
                 {
                     // For IP units, useChSetting decides which channel shows the combined data. The
                     // other channel is greyed out.
-                    if (0 == useChSetting)
+                    if ((int)SettingPage1Info.UseCHSetting.USECH_CH0_CH1 == useChSetting)
                     {
                         //背景＝白色
                         this.pdContText.BackColor = System.Drawing.Color.White;
                         this.pdContText.Text = Value;
                     }
-                    else if (1 == useChSetting)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH0 == useChSetting)
                     {
                         if (0 == mDevCh)
                         {
@@ -1449,7 +1450,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == useChSetting)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH1 == useChSetting)
                     {
                         if (1 == mDevCh)
                         {
@@ -1477,7 +1478,7 @@ namespace IOLCfgTool
                 {
                     //背景＝スノーホワイト
                     this.pdContText.BackColor = System.Drawing.Color.WhiteSmoke;
-                    if (1 == useChSetting)
+                    if ((int)SettingPage1Info.UseCHSetting.USECH_CH0 == useChSetting)
                     {
                         if (mDevCh != 0)
                         {
@@ -1492,7 +1493,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == useChSetting)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH1 == useChSetting)
                     {
                         if (mDevCh != 1)
                         {
@@ -1510,7 +1511,7 @@ namespace IOLCfgTool
                 }
 
                 //ch0-------------------------------------
-                if (mDevCh == 0 && useChSetting != 2)
+                if (mDevCh == 0 && useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH1)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch0DevIoNum && (0 == info.setting1Info.ch0CommMode || 4 == info.setting1Info.ch0CommMode))
@@ -1759,7 +1760,7 @@ namespace IOLCfgTool
                 }
 
                 //ch1----------
-                if (mDevCh == 1 && useChSetting != 1)
+                if (mDevCh == 1 && useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH0)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch1DevIoNum && (0 == info.setting1Info.ch1CommMode || 4 == info.setting1Info.ch1CommMode))
@@ -1777,7 +1778,7 @@ namespace IOLCfgTool
                         // For channel 1, the pin inputs start after those used by channel 0. For
                         // example, with ch0DevIoNum 2 and channel 0 in mode 4, the skip is 1, so i
                         // starts at 3.
-                        if (5 != info.setting1Info.ch0CommMode && 2 != info.setting1Info.useCHSetting)
+                        if (5 != info.setting1Info.ch0CommMode && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != info.setting1Info.useCHSetting)
                         {
                             if (0 == info.setting1Info.ch0CommMode || 4 == info.setting1Info.ch0CommMode)
                             {
@@ -2083,7 +2084,7 @@ namespace IOLCfgTool
                                 //通信動作の場合
                                 if (info.setting1Info.ch0CommMode == 0 || info.setting1Info.ch0CommMode == 4)
                                 {
-                                    if (useChSetting != 2)
+                                    if (useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH1)
                                     {
                                         //入力データ２
                                         bitSensValue = (UInt16)ConvertBitSensingLevel(1);
