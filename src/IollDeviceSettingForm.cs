@@ -821,7 +821,7 @@ namespace IOLCfgTool
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Hand);
                             }
-                            else if (result[2] == 11)
+                            else if (result[2] == (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR)
                             {
                                 MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                     , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
@@ -893,7 +893,7 @@ namespace IOLCfgTool
                         }
                         else if (0 != result[2]) 
                         {
-                            if (result[2] == 11)
+                            if (result[2] == (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR)
                             {
                                 MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                     , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
@@ -976,7 +976,7 @@ namespace IOLCfgTool
                     // the error table has text for them.
                     if (0 != result)
                     {
-                        if (11 == result)
+                        if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == result)
                         {
                             MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                 , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
