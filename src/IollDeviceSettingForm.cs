@@ -2314,7 +2314,7 @@ namespace IOLCfgTool
                             }
 
                             // Index, subindex and data are stored as three consecutive entries per
-                            // new row and read back in groups of three at 2221.
+                            // new row and read back in groups of three below.
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_INDEX].Value));
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_SUBINDEX].Value));
                             ConvertStrData.Add(useData);
