@@ -3023,7 +3023,7 @@ namespace IOLCfgTool
             for (Count = 0; Count <= (endPos - startPos); Count++)
             {
                 //データ領域は、感応値開始位置の配列要素から開始される
-                UInt16 bitValue = (UInt16)(((UInt64)pdContent >> (pos + Count)) & (UInt64)0x1);
+                UInt16 bitValue = (UInt16)((pdContent >> (pos + Count)) & 0x1);
 
                 //データ領域設定位置は、カウントオフセットになる。
                 ullValue |= (UInt64)bitValue << Count;
