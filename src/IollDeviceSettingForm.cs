@@ -1226,8 +1226,7 @@ namespace IOLCfgTool
             cycleReadFlag = false;
 
             //画面タイトル
-            String str = String.Format(Resource.IDS_TITLE_IOLL_DEVICEFORM, mDevCh.ToString());
-            this.Text = str;
+            this.Text = String.Format(Resource.IDS_TITLE_IOLL_DEVICEFORM, mDevCh.ToString());
 
             // 取得する値を更新する
             IolLinkerInfo info = DataManagement.DataManager.AddIolLinkerInfo(mStartIoNum, mUnitID);
