@@ -2665,9 +2665,9 @@ namespace IOLCfgTool
         /// </summary>
         /// <param name="method">変換する表示形式を格納します。</param>
         /// <param name="usValue">変換元となる値を格納します。</param>
-        /// <param name="odValue">0の場合、16進数を4桁で表示します。</param>
+        /// <param name="hexFormat">0の場合、16進数を4桁で表示します。</param>
         /// <returns>表示データです。</returns>
-        private String ConvertDisplayMethod(DisplayMethod method, UInt16 usValue, int odValue)
+        private String ConvertDisplayMethod(DisplayMethod method, UInt16 usValue, int hexFormat)
         {
             String sValue = "";
 
@@ -2678,9 +2678,9 @@ namespace IOLCfgTool
                     //16進数を設定する
                     sValue = Convert.ToString(usValue, 16);
                     //4桁にそろえる場合
-                    if (odValue == 0)
+                    if (hexFormat == 0)
                     {
-                        // Only odValue 0 pads to four digits. For example, 0x1f becomes "001f",
+                        // Only hexFormat 0 pads to four digits. For example, 0x1f becomes "001f",
                         // while 0x1234 is left as it is.
                         if (sValue.Length == 1)
                         {
