@@ -2281,7 +2281,7 @@ namespace IOLCfgTool
             //文字列の場合 
             if (this.mOdDisMethd[mDevCh] == DisplayMethod.String)
             {
-                int c = 0;
+                int splitRowCount = 0;
                 //文字列セルを分割してから、纏まるので、弄れないリスト内容は変数に格納する
                 for (Count = 0; Count < this.odListGrid.Rows.Count - 1; Count++)
                 {
@@ -2317,22 +2317,22 @@ namespace IOLCfgTool
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_INDEX].Value));
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_SUBINDEX].Value));
                             ConvertStrData.Add(useData);
-                            c++;
+                            splitRowCount++;
                         }
                     }
                 }
 
                 //表示するために、新しいリスト内容によって、ラインを挿入する。
-                int d = c - (odListGrid.Rows.Count - 1);
+                int addRowCount = splitRowCount - (odListGrid.Rows.Count - 1);
 
-                for (Count = 0; Count < d; Count++)
+                for (Count = 0; Count < addRowCount; Count++)
                 {
                     odListGrid.Rows.Add();
                 }
 
 
                 //変数にある纏まりデータによって、表示する
-                for (Count = 0; Count < c; Count++)
+                for (Count = 0; Count < splitRowCount; Count++)
                 {
                     int c3 = Count * 3;
                     // The split rows overwrite the grid from the top, so rows are not merged with
