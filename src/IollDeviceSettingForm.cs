@@ -2240,7 +2240,7 @@ namespace IOLCfgTool
             UInt16 usValue = 0;
             int Count;
             int SctNo = 0;
-            String Dataj = "";
+            String joinedText = "";
             String[] KeyStrIndex = new String[0];
             String[] KeyStrSubIndex = new String[0];
             String OldStrIndex = "";
@@ -2362,15 +2362,15 @@ namespace IOLCfgTool
                         //先頭行の場合、文字列変換データを保持しておく
                         if (0 == Count - useEndCount)
                         {
-                            Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                            joinedText = ConvertDisplayMethod(method, usValue, SctNo);
 
                             this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                Dataj;
+                                joinedText;
                         }
                         else
                         {
                             // Consecutive rows with the same index and subindex are joined into
-                            // one string row, and the later row is removed. Dataj holds the text
+                            // one string row, and the later row is removed. joinedText holds the text
                             // built up so far for the current pair.
                             if (System.Convert.ToUInt16(this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_INDEX].Value) ==
                                 System.Convert.ToUInt16(this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_INDEX].Value))
@@ -2380,9 +2380,9 @@ namespace IOLCfgTool
                                     System.Convert.ToUInt16(this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_SUBINDEX].Value))
                                 {
                                     //次のサブインデックスの場合
-                                    Dataj = Dataj + ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = joinedText + ConvertDisplayMethod(method, usValue, SctNo);
                                     this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                        Dataj;
+                                        joinedText;
                                     this.odListGrid.Rows.RemoveAt(Count - useEndCount);
                                     useEndCount++;
 
@@ -2391,18 +2391,18 @@ namespace IOLCfgTool
                                 {
                                     // The same index with a different subindex starts a new
                                     // string.
-                                    Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = ConvertDisplayMethod(method, usValue, SctNo);
                                     this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                        Dataj;
+                                        joinedText;
                                 }
                             }
                             else
                             {
                                 //インデックスが異なる場合、新たに文字列変換データを保持しておく
-                                Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                                joinedText = ConvertDisplayMethod(method, usValue, SctNo);
 
                                 this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                            Dataj;
+                                            joinedText;
                             }
                         }
                     }
