@@ -2239,7 +2239,7 @@ namespace IOLCfgTool
         {
             UInt16 usValue = 0;
             int Count;
-            int SctNo = 0;
+            int hexFormat = 0;
             String joinedText = "";
             String[] KeyStrIndex = new String[0];
             String[] KeyStrSubIndex = new String[0];
@@ -2339,7 +2339,7 @@ namespace IOLCfgTool
                     // their original positions.
                     odListGrid.Rows[Count].Cells[ODGRID_COL_INDEX].Value = ConvertStrData[c3 + 0];
                     odListGrid.Rows[Count].Cells[ODGRID_COL_SUBINDEX].Value = ConvertStrData[c3 + 1];
-                    odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value = ConvertDisplayMethod(method, ConvertStrData[c3 + 2], SctNo);
+                    odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value = ConvertDisplayMethod(method, ConvertStrData[c3 + 2], hexFormat);
 
                 }
             }
@@ -2362,7 +2362,7 @@ namespace IOLCfgTool
                         //先頭行の場合、文字列変換データを保持しておく
                         if (0 == Count - useEndCount)
                         {
-                            joinedText = ConvertDisplayMethod(method, usValue, SctNo);
+                            joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
 
                             this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
                                 joinedText;
@@ -2380,7 +2380,7 @@ namespace IOLCfgTool
                                     System.Convert.ToUInt16(this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_SUBINDEX].Value))
                                 {
                                     //次のサブインデックスの場合
-                                    joinedText = joinedText + ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = joinedText + ConvertDisplayMethod(method, usValue, hexFormat);
                                     this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_DATA].Value =
                                         joinedText;
                                     this.odListGrid.Rows.RemoveAt(Count - useEndCount);
@@ -2391,7 +2391,7 @@ namespace IOLCfgTool
                                 {
                                     // The same index with a different subindex starts a new
                                     // string.
-                                    joinedText = ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
                                     this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
                                         joinedText;
                                 }
@@ -2399,7 +2399,7 @@ namespace IOLCfgTool
                             else
                             {
                                 //インデックスが異なる場合、新たに文字列変換データを保持しておく
-                                joinedText = ConvertDisplayMethod(method, usValue, SctNo);
+                                joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
 
                                 this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
                                             joinedText;
@@ -2423,7 +2423,7 @@ namespace IOLCfgTool
                             this.odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value.ToString());
                         
                         this.odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value =
-                        ConvertDisplayMethod(method, usValue, SctNo);
+                        ConvertDisplayMethod(method, usValue, hexFormat);
                     }
                 }
             }
