@@ -157,7 +157,7 @@ namespace IOLCfgTool
         public void UpdatePage()
         {
             // Row numbers are the stock index plus one, so the first code shows as row 1.
-            int Rowcount;       //最初に何も表示なしの場合、行番号を＋1にするように変更
+            int rowNo;
 
             if ( mDevCh == 0 )
             {
@@ -185,8 +185,8 @@ namespace IOLCfgTool
                             {
                                 sEventContent = EventContentTable.GetContentString(mCh0EventCodeStock[k]);
                             }
-                            Rowcount = k + 1;
-                            this.eventGrid.Rows.Add(new object[] { Rowcount, sEventCode, sEventContent });      //イベント表示欄に内容反映
+                            rowNo = k + 1;
+                            this.eventGrid.Rows.Add(new object[] { rowNo, sEventCode, sEventContent });      //イベント表示欄に内容反映
                         }
                         else if (mCh0EventCodeStock[k] == 0)
                         {
@@ -243,8 +243,8 @@ namespace IOLCfgTool
                                 {
                                     sEventContent = EventContentTable.GetContentString(mCh0EventCodeStock[k]);
                                 }
-                                Rowcount = k + 1;
-                                this.eventGrid.Rows.Add(new object[] { Rowcount, sEventCode, sEventContent });      //イベント表示欄に内容反映
+                                rowNo = k + 1;
+                                this.eventGrid.Rows.Add(new object[] { rowNo, sEventCode, sEventContent });      //イベント表示欄に内容反映
                             }
                             else if (mCh0EventCodeStock[k] == 0)
                             {
@@ -280,8 +280,8 @@ namespace IOLCfgTool
                             {
                                 sEventContent = EventContentTable.GetContentString(mCh1EventCodeStock[k]);
                             }
-                            Rowcount = k + 1;
-                            this.eventGrid.Rows.Add(new object[] { Rowcount, sEventCode, sEventContent });      //イベント表示欄に内容反映
+                            rowNo = k + 1;
+                            this.eventGrid.Rows.Add(new object[] { rowNo, sEventCode, sEventContent });      //イベント表示欄に内容反映
                         }
                         else if (mCh1EventCodeStock[k] == 0)
                         {
@@ -335,8 +335,8 @@ namespace IOLCfgTool
                                 {
                                     sEventContent = EventContentTable.GetContentString(mCh1EventCodeStock[k]);
                                 }
-                                Rowcount = k + 1;
-                                this.eventGrid.Rows.Add(new object[] { Rowcount, sEventCode, sEventContent });      //イベント表示欄に内容反映
+                                rowNo = k + 1;
+                                this.eventGrid.Rows.Add(new object[] { rowNo, sEventCode, sEventContent });      //イベント表示欄に内容反映
                             }
                             else if (mCh1EventCodeStock[k] == 0)
                             {
