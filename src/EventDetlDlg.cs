@@ -73,7 +73,7 @@ namespace IOLCfgTool
             mDevCh = (short)usCh;
             mNowEventInfo = null;
 
-            ushort allzero = 0;
+            ushort codeSum = 0;
 
             //IOLが違うときは、gridを削除
             if (( mch0UnitChgFlag )&&( mch1UnitChgFlag ))
@@ -95,11 +95,11 @@ namespace IOLCfgTool
                 mNowEventInfo = new EventDataInfo() { eventCode = new ushort[0] };
             }
 
-            // Adds codes only until the first non-zero one, so allzero is non-zero exactly when
+            // Adds codes only until the first non-zero one, so codeSum is non-zero exactly when
             // that array holds any non-zero code; the cast back to ushort cannot wrap here.
             for (int i = 0; i < mNowEventInfo.eventCode.Length; i++)
             {
-                allzero = (ushort)(allzero + mNowEventInfo.eventCode[i]);
+                codeSum = (ushort)(codeSum + mNowEventInfo.eventCode[i]);
                 if (mNowEventInfo.eventCode[i] != 0)
                 {
                     break;
@@ -111,7 +111,7 @@ namespace IOLCfgTool
             {
                 for (int i = 0; i < mDeviceCh0EventCodeStock.Length; i++)
                 {
-                    allzero = (ushort)(allzero + mDeviceCh0EventCodeStock[i]);
+                    codeSum = (ushort)(codeSum + mDeviceCh0EventCodeStock[i]);
                     if (mDeviceCh0EventCodeStock[i] != 0)
                     {
                         break;
@@ -122,7 +122,7 @@ namespace IOLCfgTool
             {
                 for (int i = 0; i < mDeviceCh1EventCodeStock.Length; i++)
                 {
-                    allzero = (ushort)(allzero + mDeviceCh1EventCodeStock[i]);
+                    codeSum = (ushort)(codeSum + mDeviceCh1EventCodeStock[i]);
                     if (mDeviceCh1EventCodeStock[i] != 0)
                     {
                         break;
@@ -131,7 +131,7 @@ namespace IOLCfgTool
             }
             // Redraw when codes exist, the channel changed since the last draw, or both hand-over
             // flags are set; otherwise the grid keeps its rows.
-            if (allzero != 0)
+            if (codeSum != 0)
             {
                 UpdatePage();
             }
