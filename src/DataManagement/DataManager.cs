@@ -179,11 +179,11 @@ namespace IOLCfgTool.DataManagement
             // Rows follow the dictionary's enumeration order. For a dictionary that is only added
             // to, this matches insertion order in practice, so the prefixes come out 0, 1, 2 and
             // so on.
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 通信モード名
-                table.Rows[index][1] = key.Value;   // 通信モードの値
+                table.Rows[index][0] = entry.Key;     // 通信モード名
+                table.Rows[index][1] = entry.Value;   // 通信モードの値
                 index++;
             }
             return table;
@@ -207,11 +207,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("2 : " + Resource.IDS_MST_DEV_EXCHANGE2, Resource.IDS_MST_DEV_EXCHANGE2);
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 機器交換モード名
-                table.Rows[index][1] = key.Value;   // 機器交換モード値
+                table.Rows[index][0] = entry.Key;     // 機器交換モード名
+                table.Rows[index][1] = entry.Value;   // 機器交換モード値
                 index++;
             }
             return table;
@@ -241,11 +241,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("6 : " + Resource.IDS_MST_DIGTAL_TIME8, Resource.IDS_MST_DIGTAL_TIME8);
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // ディジタルINP時名
-                table.Rows[index][1] = key.Value;   // ディジタルINP時値
+                table.Rows[index][0] = entry.Key;     // ディジタルINP時名
+                table.Rows[index][1] = entry.Value;   // ディジタルINP時値
                 index++;
             }
             return table;
@@ -270,11 +270,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("1 : " + Resource.IDS_MST_SENSINGLV_CH1, Resource.IDS_MST_SENSINGLV_CH1);
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // センサ感度名
-                table.Rows[index][1] = key.Value;   // センサ感度値
+                table.Rows[index][0] = entry.Key;     // センサ感度名
+                table.Rows[index][1] = entry.Value;   // センサ感度値
                 index++;
             }
             return table;
@@ -297,11 +297,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("1 : " + Resource.IDS_MST_CHANGE_BYTE1, Resource.IDS_MST_CHANGE_BYTE1);
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 時分秒チェンジバイト名
-                table.Rows[index][1] = key.Value;   // 時分秒チェンジバイト値
+                table.Rows[index][0] = entry.Key;     // 時分秒チェンジバイト名
+                table.Rows[index][1] = entry.Value;   // 時分秒チェンジバイト値
                 index++;
             }
             return table;
@@ -327,11 +327,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("2 : " + Resource.IDS_MST_USE_CH_SETTING2, Resource.IDS_MST_USE_CH_SETTING2);       // CH1のみ(1点)
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 使用CH設定名
-                table.Rows[index][1] = key.Value;   // 使用CH設定値
+                table.Rows[index][0] = entry.Key;     // 使用CH設定名
+                table.Rows[index][1] = entry.Value;   // 使用CH設定値
                 index++;
             }
             return table;
@@ -357,11 +357,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("3 : " + Resource.IDS_MST_DEVICE_CHANGE_CH_SETTING3, Resource.IDS_MST_DEVICE_CHANGE_CH_SETTING3);
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 不用CH設定名
-                table.Rows[index][1] = key.Value;   // 不用CH設定値
+                table.Rows[index][0] = entry.Key;     // 不用CH設定名
+                table.Rows[index][1] = entry.Value;   // 不用CH設定値
                 index++;
             }
             return table;
@@ -384,11 +384,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("1 : " + Resource.IDS_MST_SENSING_BIT_COMM_SETTING1, Resource.IDS_MST_SENSING_BIT_COMM_SETTING1);       // 出力する
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // センシングビット通信完了名
-                table.Rows[index][1] = key.Value;   // センシングビット通信完了値
+                table.Rows[index][0] = entry.Key;     // センシングビット通信完了名
+                table.Rows[index][1] = entry.Value;   // センシングビット通信完了値
                 index++;
             }
             return table;
@@ -417,11 +417,11 @@ namespace IOLCfgTool.DataManagement
             tableValue.Add("5 : " + Resource.IDS_MST_IN_LED_SETTING5, Resource.IDS_MST_IN_LED_SETTING5);       // CH1，CH2のモニタ両方が正常でON
 
             int index = 0;
-            foreach (var key in tableValue)
+            foreach (var entry in tableValue)
             {
                 table.Rows.Add(table.NewRow());
-                table.Rows[index][0] = key.Key;     // 入力スロットLED点灯条件名
-                table.Rows[index][1] = key.Value;   // 入力スロットLED点灯条件値
+                table.Rows[index][0] = entry.Key;     // 入力スロットLED点灯条件名
+                table.Rows[index][1] = entry.Value;   // 入力スロットLED点灯条件値
                 index++;
             }
             return table;
