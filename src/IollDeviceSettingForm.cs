@@ -2159,7 +2159,7 @@ namespace IOLCfgTool
         /// </summary>
         private void UpdateOnRequestData()
         {
-            int i = 0;
+            int hexFormat = 0;
             String dString = "";
             //入力データ表示ではない場合
             if (mNowDevInfo == null || mNowDevInfo.devCh == -1)
@@ -2205,9 +2205,9 @@ namespace IOLCfgTool
                     {
                         foreach (UInt16 rwData in odColumn.rwData)
                         {
-                            // The format argument i is always 0 here, so hex data is padded to
+                            // hexFormat is always 0 here, so hex data is padded to
                             // four digits.
-                            dData = ConvertDisplayMethod(this.mOdDisMethd[mDevCh], rwData, i);
+                            dData = ConvertDisplayMethod(this.mOdDisMethd[mDevCh], rwData, hexFormat);
                             if (this.mOdDisMethd[mDevCh] != DisplayMethod.String)
                             {
                                 this.odListGrid.Rows.Add(dIndex, dSubIndex, dData);
