@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using IOLCfgTool.Common;
 using IOLCfgTool.DataManagement;
 using Resource = IOLCfgTool.Resource;
 
@@ -820,7 +821,7 @@ namespace IOLCfgTool
                                                     , MessageBoxButtons.OK
                                                     , MessageBoxIcon.Hand);
                             }
-                            else if (result[2] == 11)
+                            else if (result[2] == (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR)
                             {
                                 MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                     , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
@@ -892,7 +893,7 @@ namespace IOLCfgTool
                         }
                         else if (0 != result[2]) 
                         {
-                            if (result[2] == 11)
+                            if (result[2] == (int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR)
                             {
                                 MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                     , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
@@ -975,7 +976,7 @@ namespace IOLCfgTool
                     // the error table has text for them.
                     if (0 != result)
                     {
-                        if (11 == result)
+                        if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == result)
                         {
                             MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT
                                                 , Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE
@@ -1225,8 +1226,7 @@ namespace IOLCfgTool
             cycleReadFlag = false;
 
             //画面タイトル
-            String str = String.Format(Resource.IDS_TITLE_IOLL_DEVICEFORM, mDevCh.ToString());
-            this.Text = str;
+            this.Text = String.Format(Resource.IDS_TITLE_IOLL_DEVICEFORM, mDevCh.ToString());
 
             // 取得する値を更新する
             IolLinkerInfo info = DataManagement.DataManager.AddIolLinkerInfo(mStartIoNum, mUnitID);
@@ -1368,7 +1368,7 @@ namespace IOLCfgTool
                 Int32 i;
                 UInt64 pdContent = 0;
                 UInt16 startIoNo = 0;
-                UInt16 startIoNo2 = 0;
+                UInt16 useChSetting = 0;
                 UInt16 skIoNo = 0;
                 UInt64 ullSensValue = 0;
                 UInt64 bitSensValue = 0;
@@ -1388,10 +1388,10 @@ namespace IOLCfgTool
 
                 Result =  IoLinkSeque.SelectLinker(this.mStartIoNum, (UInt16)this.mUnitID);
                 //P2Pが有効状態されたかの確認
-                Result = Communication.ParameterAreaControl.Instance.GetParameter2(out status, out wData0, out wData1, out startIoNo2, out wData2, out wData3, out wData3);
+                Result = Communication.ParameterAreaControl.Instance.GetParameter2(out status, out wData0, out wData1, out useChSetting, out wData2, out wData3, out wData3);
 
                 //同じデバイスの場合、ＩＯ１は指定されない。
-                if (startIoNo2 > 1 && startIoNo2 == 2 && mDevCh == 1)
+                if (useChSetting > 1 && useChSetting == (int)SettingPage1Info.UseCHSetting.USECH_CH1 && mDevCh == 1)
                 {
                     i = 0;
                 }
@@ -1418,15 +1418,15 @@ namespace IOLCfgTool
 
                 if (IO_IP_MIN <= mUnitID)
                 {
-                    // For IP units, startIoNo2 decides which channel shows the combined data. The
+                    // For IP units, useChSetting decides which channel shows the combined data. The
                     // other channel is greyed out.
-                    if (0 == startIoNo2)
+                    if ((int)SettingPage1Info.UseCHSetting.USECH_CH0_CH1 == useChSetting)
                     {
                         //背景＝白色
                         this.pdContText.BackColor = System.Drawing.Color.White;
                         this.pdContText.Text = Value;
                     }
-                    else if (1 == startIoNo2)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH0 == useChSetting)
                     {
                         if (0 == mDevCh)
                         {
@@ -1449,7 +1449,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == startIoNo2)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH1 == useChSetting)
                     {
                         if (1 == mDevCh)
                         {
@@ -1477,7 +1477,7 @@ namespace IOLCfgTool
                 {
                     //背景＝スノーホワイト
                     this.pdContText.BackColor = System.Drawing.Color.WhiteSmoke;
-                    if (1 == startIoNo2)
+                    if ((int)SettingPage1Info.UseCHSetting.USECH_CH0 == useChSetting)
                     {
                         if (mDevCh != 0)
                         {
@@ -1492,7 +1492,7 @@ namespace IOLCfgTool
                             this.pdPin2Text.BackColor = System.Drawing.Color.WhiteSmoke;
                         }
                     }
-                    else if (2 == startIoNo2)
+                    else if ((int)SettingPage1Info.UseCHSetting.USECH_CH1 == useChSetting)
                     {
                         if (mDevCh != 1)
                         {
@@ -1510,7 +1510,7 @@ namespace IOLCfgTool
                 }
 
                 //ch0-------------------------------------
-                if (mDevCh == 0 && startIoNo2 != 2)
+                if (mDevCh == 0 && useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH1)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch0DevIoNum && (0 == info.setting1Info.ch0CommMode || 4 == info.setting1Info.ch0CommMode))
@@ -1759,7 +1759,7 @@ namespace IOLCfgTool
                 }
 
                 //ch1----------
-                if (mDevCh == 1 && startIoNo2 != 1)
+                if (mDevCh == 1 && useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH0)
                 {
                     //ピンＩＯが有効で、ピン通信動作の場合
                     if (0 != info.setting2Info.ch1DevIoNum && (0 == info.setting1Info.ch1CommMode || 4 == info.setting1Info.ch1CommMode))
@@ -1777,7 +1777,7 @@ namespace IOLCfgTool
                         // For channel 1, the pin inputs start after those used by channel 0. For
                         // example, with ch0DevIoNum 2 and channel 0 in mode 4, the skip is 1, so i
                         // starts at 3.
-                        if (5 != info.setting1Info.ch0CommMode && 2 != info.setting1Info.useCHSetting)
+                        if (5 != info.setting1Info.ch0CommMode && (int)SettingPage1Info.UseCHSetting.USECH_CH1 != info.setting1Info.useCHSetting)
                         {
                             if (0 == info.setting1Info.ch0CommMode || 4 == info.setting1Info.ch0CommMode)
                             {
@@ -2083,7 +2083,7 @@ namespace IOLCfgTool
                                 //通信動作の場合
                                 if (info.setting1Info.ch0CommMode == 0 || info.setting1Info.ch0CommMode == 4)
                                 {
-                                    if (startIoNo2 != 2)
+                                    if (useChSetting != (int)SettingPage1Info.UseCHSetting.USECH_CH1)
                                     {
                                         //入力データ２
                                         bitSensValue = (UInt16)ConvertBitSensingLevel(1);
@@ -2159,7 +2159,7 @@ namespace IOLCfgTool
         /// </summary>
         private void UpdateOnRequestData()
         {
-            int i = 0;
+            int hexFormat = 0;
             String dString = "";
             //入力データ表示ではない場合
             if (mNowDevInfo == null || mNowDevInfo.devCh == -1)
@@ -2205,9 +2205,9 @@ namespace IOLCfgTool
                     {
                         foreach (UInt16 rwData in odColumn.rwData)
                         {
-                            // The format argument i is always 0 here, so hex data is padded to
+                            // hexFormat is always 0 here, so hex data is padded to
                             // four digits.
-                            dData = ConvertDisplayMethod(this.mOdDisMethd[mDevCh], rwData, i);
+                            dData = ConvertDisplayMethod(this.mOdDisMethd[mDevCh], rwData, hexFormat);
                             if (this.mOdDisMethd[mDevCh] != DisplayMethod.String)
                             {
                                 this.odListGrid.Rows.Add(dIndex, dSubIndex, dData);
@@ -2239,8 +2239,8 @@ namespace IOLCfgTool
         {
             UInt16 usValue = 0;
             int Count;
-            int SctNo = 0;
-            String Dataj = "";
+            int hexFormat = 0;
+            String joinedText = "";
             String[] KeyStrIndex = new String[0];
             String[] KeyStrSubIndex = new String[0];
             String OldStrIndex = "";
@@ -2281,7 +2281,7 @@ namespace IOLCfgTool
             //文字列の場合 
             if (this.mOdDisMethd[mDevCh] == DisplayMethod.String)
             {
-                int c = 0;
+                int splitRowCount = 0;
                 //文字列セルを分割してから、纏まるので、弄れないリスト内容は変数に格納する
                 for (Count = 0; Count < this.odListGrid.Rows.Count - 1; Count++)
                 {
@@ -2313,33 +2313,33 @@ namespace IOLCfgTool
                             }
 
                             // Index, subindex and data are stored as three consecutive entries per
-                            // new row and read back in groups of three at 2221.
+                            // new row and read back in groups of three below.
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_INDEX].Value));
                             ConvertStrData.Add(System.Convert.ToUInt16(odListGrid.Rows[Count].Cells[ODGRID_COL_SUBINDEX].Value));
                             ConvertStrData.Add(useData);
-                            c++;
+                            splitRowCount++;
                         }
                     }
                 }
 
                 //表示するために、新しいリスト内容によって、ラインを挿入する。
-                int d = c - (odListGrid.Rows.Count - 1);
+                int addRowCount = splitRowCount - (odListGrid.Rows.Count - 1);
 
-                for (Count = 0; Count < d; Count++)
+                for (Count = 0; Count < addRowCount; Count++)
                 {
                     odListGrid.Rows.Add();
                 }
 
 
                 //変数にある纏まりデータによって、表示する
-                for (Count = 0; Count < c; Count++)
+                for (Count = 0; Count < splitRowCount; Count++)
                 {
                     int c3 = Count * 3;
                     // The split rows overwrite the grid from the top, so rows are not merged with
                     // their original positions.
                     odListGrid.Rows[Count].Cells[ODGRID_COL_INDEX].Value = ConvertStrData[c3 + 0];
                     odListGrid.Rows[Count].Cells[ODGRID_COL_SUBINDEX].Value = ConvertStrData[c3 + 1];
-                    odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value = ConvertDisplayMethod(method, ConvertStrData[c3 + 2], SctNo);
+                    odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value = ConvertDisplayMethod(method, ConvertStrData[c3 + 2], hexFormat);
 
                 }
             }
@@ -2362,15 +2362,15 @@ namespace IOLCfgTool
                         //先頭行の場合、文字列変換データを保持しておく
                         if (0 == Count - useEndCount)
                         {
-                            Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                            joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
 
                             this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                Dataj;
+                                joinedText;
                         }
                         else
                         {
                             // Consecutive rows with the same index and subindex are joined into
-                            // one string row, and the later row is removed. Dataj holds the text
+                            // one string row, and the later row is removed. joinedText holds the text
                             // built up so far for the current pair.
                             if (System.Convert.ToUInt16(this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_INDEX].Value) ==
                                 System.Convert.ToUInt16(this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_INDEX].Value))
@@ -2380,9 +2380,9 @@ namespace IOLCfgTool
                                     System.Convert.ToUInt16(this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_SUBINDEX].Value))
                                 {
                                     //次のサブインデックスの場合
-                                    Dataj = Dataj + ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = joinedText + ConvertDisplayMethod(method, usValue, hexFormat);
                                     this.odListGrid.Rows[Count - 1 - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                        Dataj;
+                                        joinedText;
                                     this.odListGrid.Rows.RemoveAt(Count - useEndCount);
                                     useEndCount++;
 
@@ -2391,18 +2391,18 @@ namespace IOLCfgTool
                                 {
                                     // The same index with a different subindex starts a new
                                     // string.
-                                    Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                                    joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
                                     this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                        Dataj;
+                                        joinedText;
                                 }
                             }
                             else
                             {
                                 //インデックスが異なる場合、新たに文字列変換データを保持しておく
-                                Dataj = ConvertDisplayMethod(method, usValue, SctNo);
+                                joinedText = ConvertDisplayMethod(method, usValue, hexFormat);
 
                                 this.odListGrid.Rows[Count - useEndCount].Cells[ODGRID_COL_DATA].Value =
-                                            Dataj;
+                                            joinedText;
                             }
                         }
                     }
@@ -2423,7 +2423,7 @@ namespace IOLCfgTool
                             this.odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value.ToString());
                         
                         this.odListGrid.Rows[Count].Cells[ODGRID_COL_DATA].Value =
-                        ConvertDisplayMethod(method, usValue, SctNo);
+                        ConvertDisplayMethod(method, usValue, hexFormat);
                     }
                 }
             }
@@ -2665,9 +2665,9 @@ namespace IOLCfgTool
         /// </summary>
         /// <param name="method">変換する表示形式を格納します。</param>
         /// <param name="usValue">変換元となる値を格納します。</param>
-        /// <param name="odValue">0の場合、16進数を4桁で表示します。</param>
+        /// <param name="hexFormat">0の場合、16進数を4桁で表示します。</param>
         /// <returns>表示データです。</returns>
-        private String ConvertDisplayMethod(DisplayMethod method, UInt16 usValue, int odValue)
+        private String ConvertDisplayMethod(DisplayMethod method, UInt16 usValue, int hexFormat)
         {
             String sValue = "";
 
@@ -2678,9 +2678,9 @@ namespace IOLCfgTool
                     //16進数を設定する
                     sValue = Convert.ToString(usValue, 16);
                     //4桁にそろえる場合
-                    if (odValue == 0)
+                    if (hexFormat == 0)
                     {
-                        // Only odValue 0 pads to four digits. For example, 0x1f becomes "001f",
+                        // Only hexFormat 0 pads to four digits. For example, 0x1f becomes "001f",
                         // while 0x1234 is left as it is.
                         if (sValue.Length == 1)
                         {
@@ -3022,7 +3022,7 @@ namespace IOLCfgTool
             for (Count = 0; Count <= (endPos - startPos); Count++)
             {
                 //データ領域は、感応値開始位置の配列要素から開始される
-                UInt16 bitValue = (UInt16)(((UInt64)pdContent >> (pos + Count)) & (UInt64)0x1);
+                UInt16 bitValue = (UInt16)((pdContent >> (pos + Count)) & 0x1);
 
                 //データ領域設定位置は、カウントオフセットになる。
                 ullValue |= (UInt64)bitValue << Count;
