@@ -6,7 +6,7 @@ using System.Xml.Linq;
 
 //***********************************************************************************
 //IO-Link設定値作成ツール                                                      for PCB
-//LinkerSettingPage2.cs
+//LinkerSettingPage2.IoPosGrid.cs
 //***********************************************************************************
 
 namespace IOLCfgTool
