@@ -28,7 +28,7 @@ namespace IOLCfgTool
             TemplateOnRequestDataInfo templateOdInfo;
             // The result is compared against codes from both BackupRestoreManager and
             // MasterManager, so those enums must not reuse each other's values.
-            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID); ;
+            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID);
             switch (result)
             {
 
@@ -111,7 +111,7 @@ namespace IOLCfgTool
 
             TemplateIoInfo targetInfo;
             TemplateOnRequestDataInfo templateOdInfo;
-            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID); ;
+            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID);
             switch (result)
             {
 

@@ -321,7 +321,7 @@ namespace IOLCfgTool
             {
                 dgv.Rows[0].Cells[i].Value = "b" + cnt.ToString();
                 dgv.Rows[0].Cells[i].Style.BackColor = Color.Empty;
-                cnt++; ;
+                cnt++;
             }
             // Clearing CurrentCell removes the selection highlight, which would otherwise hide the
             // cell's BackColor.
@@ -337,7 +337,7 @@ namespace IOLCfgTool
             for (int i = 7; i >= 0; i--)
             {
                 dgv.Rows[0].Cells[i].Style.ForeColor = Color.Black;
-                cnt++; ;
+                cnt++;
             }
             dgv.CurrentCell = null;
         }
