@@ -374,7 +374,7 @@ namespace IOLCfgTool
                         ProcessingMessage.Instance.EnabledControl = true;
                         ProcessingMessage.Instance.Visible = false;
 
-                        if (funcRslt == 11)
+                        if (funcRslt == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                         {
                             MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                             Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE,
@@ -463,7 +463,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 
-                    if (retCode == 11)
+                    if (retCode == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                         Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE,
@@ -575,7 +575,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 
-                    if (retCode == 11)
+                    if (retCode == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                         Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE,
@@ -1294,7 +1294,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 
-                    if (funcRslt == 11)
+                    if (funcRslt == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                         Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE,

@@ -505,7 +505,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 
-                    if (functionReturnCode == 11)
+                    if (functionReturnCode == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;

@@ -27,7 +27,7 @@ namespace IOLCfgTool
             TemplateIoInfo targetInfo;
             TemplateOnRequestDataInfo templateOdInfo;
             // The result is compared against codes from both BackupRestoreManager and
-            // MasterManager, so those enums must not reuse each other's values.
+            // SequencerManager, so those enums must not reuse each other's values.
             int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID);
             switch (result)
             {
@@ -256,7 +256,7 @@ namespace IOLCfgTool
                                 // the blank state from before the read.
                                 return;
                             }
-							else if (ret != (int)BackupRestoreManager.EnumResult.SUCCESS)
+							else if (ret != (int)SequencerManager.EnumResult.SUCCESS)
 							{
 								using (Form parent = new Form())
 								{

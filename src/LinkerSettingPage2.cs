@@ -67,10 +67,10 @@ namespace IOLCfgTool
                     {
                         Communication.ProcessingMessage.Instance.EnabledControl = true;
                         Communication.ProcessingMessage.Instance.Visible = false;
-                        // Return code 11 gets its own timeout message. It must be tested before
+                        // TIMEOUT_ERR gets its own timeout message. It must be tested before
                         // the general non-zero check, or it would show the generic read error
                         // instead.
-                        if (11 == ret)
+                        if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                         {
                             MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                 Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -520,9 +520,9 @@ namespace IOLCfgTool
                 {
                     Communication.ProcessingMessage.Instance.EnabledControl = true;
                     Communication.ProcessingMessage.Instance.Visible = false;
-                    // As in the load path, 11 is tested before the general non-zero check so the
+                    // As in the load path, TIMEOUT_ERR is tested before the general non-zero check so the
                     // timeout message wins.
-                    if (11 == ret)
+                    if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                             Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -779,9 +779,9 @@ namespace IOLCfgTool
                 {
                     Communication.ProcessingMessage.Instance.EnabledControl = true;
                     Communication.ProcessingMessage.Instance.Visible = false;
-                    // The timeout code 11 is handled before the generic write failure, as in the
+                    // The timeout code TIMEOUT_ERR is handled before the generic write failure, as in the
                     // read paths.
-                    if (11 == ret)
+                    if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                             Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
