@@ -943,9 +943,9 @@ namespace IOLCfgTool
             this.ch0SensBitRangeText1.MaxLength = 2;
             this.ch0SensBitRangeText1.Name = "ch0SensBitRangeText1";
             this.ch0SensBitRangeText1.ReadOnly = true;
-            this.ch0SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0Sens2RangeText1_KeyDown);
-            this.ch0SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0Sens2RangeText1_KeyPress);
-            this.ch0SensBitRangeText1.Leave += new System.EventHandler(this.ch0Sens2RangeText1_Leave);
+            this.ch0SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0SensBitRangeText1_KeyDown);
+            this.ch0SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0SensBitRangeText1_KeyPress);
+            this.ch0SensBitRangeText1.Leave += new System.EventHandler(this.ch0SensBitRangeText1_Leave);
             // 
             // ch0SensBitLabel
             // 
@@ -958,9 +958,9 @@ namespace IOLCfgTool
             this.ch0SensBitRangeText2.MaxLength = 2;
             this.ch0SensBitRangeText2.Name = "ch0SensBitRangeText2";
             this.ch0SensBitRangeText2.ReadOnly = true;
-            this.ch0SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0Sens2RangeText2_KeyDown);
-            this.ch0SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0Sens2RangeText2_KeyPress);
-            this.ch0SensBitRangeText2.Leave += new System.EventHandler(this.ch0Sens2RangeText2_Leave);
+            this.ch0SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0SensBitRangeText2_KeyDown);
+            this.ch0SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0SensBitRangeText2_KeyPress);
+            this.ch0SensBitRangeText2.Leave += new System.EventHandler(this.ch0SensBitRangeText2_Leave);
             // 
             // ch0InLedLabel
             // 
@@ -1288,9 +1288,9 @@ namespace IOLCfgTool
             this.ch1SensBitRangeText1.MaxLength = 2;
             this.ch1SensBitRangeText1.Name = "ch1SensBitRangeText1";
             this.ch1SensBitRangeText1.ReadOnly = true;
-            this.ch1SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1Sens2RangeText1_KeyDown);
-            this.ch1SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1Sens2RangeText1_KeyPress);
-            this.ch1SensBitRangeText1.Leave += new System.EventHandler(this.ch1Sens2RangeText1_Leave);
+            this.ch1SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1SensBitRangeText1_KeyDown);
+            this.ch1SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1SensBitRangeText1_KeyPress);
+            this.ch1SensBitRangeText1.Leave += new System.EventHandler(this.ch1SensBitRangeText1_Leave);
             // 
             // ch1SensBitLabel
             // 
@@ -1303,9 +1303,9 @@ namespace IOLCfgTool
             this.ch1SensBitRangeText2.MaxLength = 2;
             this.ch1SensBitRangeText2.Name = "ch1SensBitRangeText2";
             this.ch1SensBitRangeText2.ReadOnly = true;
-            this.ch1SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1Sens2RangeText2_KeyDown);
-            this.ch1SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1Sens2RangeText2_KeyPress);
-            this.ch1SensBitRangeText2.Leave += new System.EventHandler(this.ch1Sens2RangeText2_Leave);
+            this.ch1SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1SensBitRangeText2_KeyDown);
+            this.ch1SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1SensBitRangeText2_KeyPress);
+            this.ch1SensBitRangeText2.Leave += new System.EventHandler(this.ch1SensBitRangeText2_Leave);
             // 
             // ch1InLedLabel
             // 

@@ -330,7 +330,7 @@ namespace IOLCfgTool
 
         }
 
-        private void ch0Sens2RangeText1_KeyDown(object sender, KeyEventArgs e)
+        private void ch0SensBitRangeText1_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -342,7 +342,7 @@ namespace IOLCfgTool
         /// Only digits and backspace get through. Every other key is marked handled and never
         /// reaches the text box. Pasted text does not go through this handler.
         /// </summary>
-        private void ch0Sens2RangeText1_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch0SensBitRangeText1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -353,14 +353,14 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText1_Leave(object sender, EventArgs e)
+        private void ch0SensBitRangeText1_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(0, ch0Sens1RangeText1, ch0Sens1RangeText2,
                 ch0SensBitRangeText1, ch0SensBitRangeText2, ch0SensCheck, ch0SensBitCheck);
             ChangeIoPosGrid(0, mCh0IoPos);
         }
 
-        private void ch0Sens2RangeText2_KeyDown(object sender, KeyEventArgs e)
+        private void ch0SensBitRangeText2_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -368,7 +368,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText2_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch0SensBitRangeText2_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -379,7 +379,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText2_Leave(object sender, EventArgs e)
+        private void ch0SensBitRangeText2_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(0, ch0Sens1RangeText1, ch0Sens1RangeText2,
                 ch0SensBitRangeText1, ch0SensBitRangeText2, ch0SensCheck, ch0SensBitCheck);
@@ -427,7 +427,7 @@ namespace IOLCfgTool
             ChangeIoPosGrid(1, mCh1IoPos);
         }
 
-        private void ch1Sens2RangeText1_KeyDown(object sender, KeyEventArgs e)
+        private void ch1SensBitRangeText1_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -435,7 +435,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText1_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch1SensBitRangeText1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -446,14 +446,14 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText1_Leave(object sender, EventArgs e)
+        private void ch1SensBitRangeText1_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(1, ch1Sens1RangeText1, ch1Sens1RangeText2,
                 ch1SensBitRangeText1, ch1SensBitRangeText2, ch1SensCheck, ch1SensBitCheck);
             ChangeIoPosGrid(1, mCh1IoPos);
         }
 
-        private void ch1Sens2RangeText2_KeyDown(object sender, KeyEventArgs e)
+        private void ch1SensBitRangeText2_KeyDown(object sender, KeyEventArgs e)
         {
             if(Keys.Return == e.KeyCode)
             {
@@ -461,7 +461,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText2_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch1SensBitRangeText2_KeyPress(object sender, KeyPressEventArgs e)
         {
             if('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -472,7 +472,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText2_Leave(object sender, EventArgs e)
+        private void ch1SensBitRangeText2_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(1, ch1Sens1RangeText1, ch1Sens1RangeText2,
                 ch1SensBitRangeText1, ch1SensBitRangeText2, ch1SensCheck, ch1SensBitCheck);

@@ -196,8 +196,8 @@ namespace IOLCfgTool.Tests
 
                     var letter = new KeyPressEventArgs('a');
                     var digit = new KeyPressEventArgs('5');
-                    Ui.Call(page2, "ch0Sens2RangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), letter);
-                    Ui.Call(page2, "ch0Sens2RangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), digit);
+                    Ui.Call(page2, "ch0SensBitRangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), letter);
+                    Ui.Call(page2, "ch0SensBitRangeText1_KeyPress", Text(page2, "ch0SensBitRangeText1"), digit);
                     Assert.True(letter.Handled);
                     Assert.False(digit.Handled);
 
