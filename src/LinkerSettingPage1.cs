@@ -121,7 +121,7 @@ namespace IOLCfgTool
         private void AslinkSetPage1_Load(object sender, EventArgs e)
         {
             int i;
-            int num = 0;
+            int maxWidth = 0;
             Graphics graphics;
 
             // Comm Mode
@@ -133,9 +133,9 @@ namespace IOLCfgTool
             graphics = this.ch0CommModeCombo.CreateGraphics();
             for (i = 0; i < dtCommMode.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch0CommModeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch0CommModeCombo.Font).Width);
             }
-            this.ch0CommModeCombo.DropDownWidth = num;
+            this.ch0CommModeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             dtCommMode = DataManager.MakeCommModeMst();
@@ -144,12 +144,12 @@ namespace IOLCfgTool
             this.ch1CommModeCombo.ValueMember = dtCommMode.Columns[1].ColumnName;
             this.ch1CommModeCombo.SelectedIndex = -1;
             graphics = this.ch1CommModeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtCommMode.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch1CommModeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtCommMode.Rows[i][0].ToString(), this.ch1CommModeCombo.Font).Width);
             }
-            this.ch1CommModeCombo.DropDownWidth = num;
+            this.ch1CommModeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Digital time mode
@@ -159,12 +159,12 @@ namespace IOLCfgTool
             this.ch0DigTimeCombo.ValueMember = dtDgtalTimeMode.Columns[1].ColumnName;
             this.ch0DigTimeCombo.SelectedIndex = -1;
             graphics = this.ch0DigTimeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtDgtalTimeMode.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch0DigTimeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch0DigTimeCombo.Font).Width);
             }
-            this.ch0DigTimeCombo.DropDownWidth = num;
+            this.ch0DigTimeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             dtDgtalTimeMode = DataManager.MakeDigtalTimeMst();
@@ -173,12 +173,12 @@ namespace IOLCfgTool
             this.ch1DigTimeCombo.ValueMember = dtDgtalTimeMode.Columns[1].ColumnName;
             this.ch1DigTimeCombo.SelectedIndex = -1;
             graphics = this.ch1DigTimeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtDgtalTimeMode.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch1DigTimeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtDgtalTimeMode.Rows[i][0].ToString(), this.ch1DigTimeCombo.Font).Width);
             }
-            this.ch1DigTimeCombo.DropDownWidth = num;
+            this.ch1DigTimeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Device exchange mode
@@ -188,12 +188,12 @@ namespace IOLCfgTool
             this.ch0DevModeCombo.ValueMember = dtDevExchange.Columns[1].ColumnName;
             this.ch0DevModeCombo.SelectedIndex = -1;
             graphics = this.ch0DevModeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtDevExchange.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch0DevModeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch0DevModeCombo.Font).Width);
             }
-            this.ch0DevModeCombo.DropDownWidth = num;
+            this.ch0DevModeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             dtDevExchange = DataManager.MakeDevExchangeMst();
@@ -202,12 +202,12 @@ namespace IOLCfgTool
             this.ch1DevModeCombo.ValueMember = dtDevExchange.Columns[1].ColumnName;
             this.ch1DevModeCombo.SelectedIndex = -1;
             graphics = this.ch1DevModeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtDevExchange.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch1DevModeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtDevExchange.Rows[i][0].ToString(), this.ch1DevModeCombo.Font).Width);
             }
-            this.ch1DevModeCombo.DropDownWidth = num;
+            this.ch1DevModeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Sensing level
@@ -217,12 +217,12 @@ namespace IOLCfgTool
             this.sensLvCombo.ValueMember = dtSensingLv.Columns[1].ColumnName;
             this.sensLvCombo.SelectedIndex = -1;
             graphics = this.sensLvCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtSensingLv.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtSensingLv.Rows[i][0].ToString(), this.sensLvCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtSensingLv.Rows[i][0].ToString(), this.sensLvCombo.Font).Width);
             }
-            this.sensLvCombo.DropDownWidth = num;
+            this.sensLvCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Change byte communication setting
@@ -232,12 +232,12 @@ namespace IOLCfgTool
             this.ch0ChangeByteCombo.ValueMember = dtChangeByte.Columns[1].ColumnName;
             this.ch0ChangeByteCombo.SelectedIndex = -1;
             graphics = this.ch0ChangeByteCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtChangeByte.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch0ChangeByteCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch0ChangeByteCombo.Font).Width);
             }
-            this.ch0ChangeByteCombo.DropDownWidth = num;
+            this.ch0ChangeByteCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             dtChangeByte = DataManager.MakeChangeByteMst();
@@ -246,12 +246,12 @@ namespace IOLCfgTool
             this.ch1ChangeByteCombo.ValueMember = dtChangeByte.Columns[1].ColumnName;
             this.ch1ChangeByteCombo.SelectedIndex = -1;
             graphics = this.ch1ChangeByteCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtChangeByte.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch1ChangeByteCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtChangeByte.Rows[i][0].ToString(), this.ch1ChangeByteCombo.Font).Width);
             }
-            this.ch1ChangeByteCombo.DropDownWidth = num;
+            this.ch1ChangeByteCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Use CH setting
@@ -261,12 +261,12 @@ namespace IOLCfgTool
             this.useCHSettingCombo.ValueMember = dtUseChSetting.Columns[1].ColumnName;
             this.useCHSettingCombo.SelectedIndex = -1;
             graphics = this.useCHSettingCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtUseChSetting.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtUseChSetting.Rows[i][0].ToString(), this.useCHSettingCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtUseChSetting.Rows[i][0].ToString(), this.useCHSettingCombo.Font).Width);
             }
-            this.useCHSettingCombo.DropDownWidth = num;
+            this.useCHSettingCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Device change setting
@@ -276,12 +276,12 @@ namespace IOLCfgTool
             this.deviceChangeCombo.ValueMember = dtDeviceChange.Columns[1].ColumnName;
             this.deviceChangeCombo.SelectedIndex = -1;
             graphics = this.deviceChangeCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtDeviceChange.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtDeviceChange.Rows[i][0].ToString(), this.deviceChangeCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtDeviceChange.Rows[i][0].ToString(), this.deviceChangeCombo.Font).Width);
             }
-            this.deviceChangeCombo.DropDownWidth = num;
+            this.deviceChangeCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // Sensor bit communication specification
@@ -291,12 +291,12 @@ namespace IOLCfgTool
             this.sensBitCombo.ValueMember = dtSensBitComm.Columns[1].ColumnName;
             this.sensBitCombo.SelectedIndex = -1;
             graphics = this.sensBitCombo.CreateGraphics();
-            num = 0;
+            maxWidth = 0;
             for (i = 0; i < dtSensBitComm.Rows.Count; i++)
             {
-                num = (int)Math.Max(num, graphics.MeasureString(dtSensBitComm.Rows[i][0].ToString(), this.sensBitCombo.Font).Width);
+                maxWidth = (int)Math.Max(maxWidth, graphics.MeasureString(dtSensBitComm.Rows[i][0].ToString(), this.sensBitCombo.Font).Width);
             }
-            this.sensBitCombo.DropDownWidth = num;
+            this.sensBitCombo.DropDownWidth = maxWidth;
             graphics.Dispose();
 
             // For IO delay (Only Numeric Values)
