@@ -118,7 +118,7 @@ namespace IOLCfgTool
             SetPage1_Load_Chack = false;
         }
 
-        private void AslinkSetPage1_Load(object sender, EventArgs e)
+        private void LinkerSettingPage1_Load(object sender, EventArgs e)
         {
             int i;
             int maxWidth = 0;
@@ -1265,7 +1265,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void sensBitComm_SelectedValueChanged(object sender, EventArgs e)
+        private void sensBitCombo_SelectedValueChanged(object sender, EventArgs e)
         {
             if (this.sensBitCombo.SelectedIndex != -1)
             {
@@ -1927,7 +1927,7 @@ namespace IOLCfgTool
             this.sensBitCombo.FormattingEnabled = true;
             resources.ApplyResources(this.sensBitCombo, "sensBitCombo");
             this.sensBitCombo.Name = "sensBitCombo";
-            this.sensBitCombo.SelectedValueChanged += new EventHandler(this.sensBitComm_SelectedValueChanged);
+            this.sensBitCombo.SelectedValueChanged += new EventHandler(this.sensBitCombo_SelectedValueChanged);
             // 
             // LinkerSettingPage1
             // 
@@ -1950,7 +1950,7 @@ namespace IOLCfgTool
             this.Controls.Add(this.ch1CommModeGroup);
             this.Controls.Add(this.ch0CommModeGroup);
             this.Name = "LinkerSettingPage1";
-            this.Load += new EventHandler(this.AslinkSetPage1_Load);
+            this.Load += new EventHandler(this.LinkerSettingPage1_Load);
             this.sensLvGroup.ResumeLayout(false);
             this.sensLvGroup.PerformLayout();
             this.ch1DevModeGroup.ResumeLayout(false);
