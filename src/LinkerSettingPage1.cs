@@ -311,8 +311,8 @@ namespace IOLCfgTool
             int funcRslt;
             LinkerSetting1Info set1Info = new LinkerSetting1Info();
 
-            int unitId = 12288;
-            funcRslt = EZSocketControl.ReadBufferMemory(this.mStartIoNum, unitId, out this.mUnitID);
+            int unitIdAddress = 12288;
+            funcRslt = EZSocketControl.ReadBufferMemory(this.mStartIoNum, unitIdAddress, out this.mUnitID);
 
             if (funcRslt != 0)
             {
