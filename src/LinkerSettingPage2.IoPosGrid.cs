@@ -92,7 +92,7 @@ namespace IOLCfgTool
                 if ("" != ch1IoPos4Text.Text) { listIoPos.Add((ushort)(int.Parse(ch1IoPos4Text.Text) + 1)); };
             }
 
-            int Cnt = 0;
+            int column = 0;
             foreach (int pos in listIoPos)
             {
                 foreach (KeyValuePair<int, object> dic in dicIo)
@@ -100,27 +100,27 @@ namespace IOLCfgTool
                     if (0 != pos && pos <= dic.Key)
                     {
                         // This turns a plus-one position back into a column. Example: bit 9 is
-                        // stored as 10. The first key that is at least 10 is 16, so Cnt is 16 - 10
+                        // stored as 10. The first key that is at least 10 is 16, so column is 16 - 10
                         // = 6. Column 6 of Grid2 is labelled b9 by InitIoPosGrid.
-                        Cnt = dic.Key - pos;
+                        column = dic.Key - pos;
 
                         // A reserved point that lies inside a sensing range keeps its range colour
                         // and only its text turns red. The break ends the key search once the grid
                         // holding the point is found.
-                        if (((DataGridView)dic.Value)[Cnt, 0].Style.BackColor == Color.Yellow)
+                        if (((DataGridView)dic.Value)[column, 0].Style.BackColor == Color.Yellow)
                         {
-                            ((DataGridView)dic.Value)[Cnt, 0].Style.ForeColor = Color.Red;
+                            ((DataGridView)dic.Value)[column, 0].Style.ForeColor = Color.Red;
                             break;
                         };
 
-                        if (((DataGridView)dic.Value)[Cnt, 0].Style.BackColor == Color.Orange)
+                        if (((DataGridView)dic.Value)[column, 0].Style.BackColor == Color.Orange)
                         {
-                            ((DataGridView)dic.Value)[Cnt, 0].Style.ForeColor = Color.Red;
+                            ((DataGridView)dic.Value)[column, 0].Style.ForeColor = Color.Red;
                             break;
                         };
 
-                        ((DataGridView)dic.Value)[Cnt, 0].Style.BackColor = Color.Aqua;
-                        ((DataGridView)dic.Value)[Cnt, 0].Style.ForeColor = Color.Black;
+                        ((DataGridView)dic.Value)[column, 0].Style.BackColor = Color.Aqua;
+                        ((DataGridView)dic.Value)[column, 0].Style.ForeColor = Color.Black;
                         break;
                     };
                 };
@@ -167,7 +167,7 @@ namespace IOLCfgTool
                     {64, ch1IoPosGrid8}
                 };
             }
-            // The value -1 means no range given, and it matches no bit because every Cnt is 0 or
+            // The value -1 means no range given, and it matches no bit because every bit is 0 or
             // more. If only one of the two boxes is filled, the range collapses to that single
             // bit. Example: the first box is empty and the second holds 12, so the range is 12 to
             // 12.
@@ -183,17 +183,17 @@ namespace IOLCfgTool
             if (sens2Text1.Text != "") { sens2Range1 = int.Parse(sens2Text1.Text); sens2Range2 = sens2Range1; };
             if (sens2Text2.Text != "") { sens2Range2 = int.Parse(sens2Text2.Text); if (-1 == sens2Range1) { sens2Range1 = sens2Range2; }; };
 
-            int Cnt = 0;
+            int bit = 0;
             foreach (KeyValuePair<int, object> dic in dicIo)
             {
                 for (int i = 0; i < 8; i++)
                 {
                     // This is the bit number shown in column i. Example: key 16 and i = 0 give 15,
                     // which is the b15 label written into column 0 of Grid2.
-                    Cnt = dic.Key - (i + 1);
+                    bit = dic.Key - (i + 1);
                     if (sens1Check.Checked)
                     {
-                        if ((sens1Range1 <= Cnt) && (sens1Range2 >= Cnt)) //センシング1範囲
+                        if ((sens1Range1 <= bit) && (sens1Range2 >= bit)) //センシング1範囲
                         {
                             // The sensing 1 pass runs first. The sensing 2 pass below then
                             // upgrades Yellow to Orange where the ranges overlap, so swapping the
@@ -208,11 +208,11 @@ namespace IOLCfgTool
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Yellow;
                                 }
-                                else if (sens2Range1 <= Cnt && sens2Range2 >= Cnt) //センシング2範囲内
+                                else if (sens2Range1 <= bit && sens2Range2 >= bit) //センシング2範囲内
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Orange;
                                 }
-                                else if (sens2Range1 >= Cnt || sens2Range2 <= Cnt) //センシング2範囲外
+                                else if (sens2Range1 >= bit || sens2Range2 <= bit) //センシング2範囲外
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Yellow;
                                 }
@@ -249,7 +249,7 @@ namespace IOLCfgTool
 
                     if (sensBitCheck.Checked)
                     {
-                        if ((sens2Range1 <= Cnt) && (sens2Range2 >= Cnt)) //センシング2範囲内
+                        if ((sens2Range1 <= bit) && (sens2Range2 >= bit)) //センシング2範囲内
                         {
                             // This cell got Yellow from the sensing 1 pass in this same call, so
                             // being in range for sensing 2 as well makes it Orange.
@@ -263,11 +263,11 @@ namespace IOLCfgTool
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Salmon;
                                 }
-                                else if (sens1Range1 <= Cnt && sens1Range2 >= Cnt) //センシング1範囲内
+                                else if (sens1Range1 <= bit && sens1Range2 >= bit) //センシング1範囲内
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Orange;
                                 }
-                                else if (sens1Range1 >= Cnt || sens1Range2 <= Cnt) //センシング1範囲外
+                                else if (sens1Range1 >= bit || sens1Range2 <= bit) //センシング1範囲外
                                 {
                                     ((DataGridView)dic.Value)[i, 0].Style.BackColor = Color.Salmon;
                                 }
@@ -413,11 +413,11 @@ namespace IOLCfgTool
                     ch0Sens1RangeText1.Text != "" &&
                     ch0Sens1RangeText2.Text != "")
                 {
-                    int Cnt = nOffset + (8 - e.ColumnIndex - 1);
+                    int bit = nOffset + (8 - e.ColumnIndex - 1);
                     int Sens1Range1 = int.Parse(ch0Sens1RangeText1.Text);
                     int Sens1Range2 = int.Parse(ch0Sens1RangeText2.Text);
 
-                    if ((Sens1Range1 <= Cnt) && (Sens1Range2 >= Cnt))
+                    if ((Sens1Range1 <= bit) && (Sens1Range2 >= bit))
                     {
                         // A cell inside sensing 1 goes back to Yellow when released, not Empty, so
                         // its range colour is restored.
@@ -427,28 +427,28 @@ namespace IOLCfgTool
                     {
                         // The first slot whose text equals this bit is cleared. Its stored column,
                         // row and offset are reset to 0 as well.
-                        if (ch0IoPos1Text.Text == Cnt.ToString())
+                        if (ch0IoPos1Text.Text == bit.ToString())
                         {
                             ch0IoPos1Text.ResetText();
                             ch0IoPosColumn[0] = 0;
                             ch0IoPosRow[0] = 0;
                             ch0IoPosOffset[0] = 0;
                         }
-                        else if (ch0IoPos2Text.Text == Cnt.ToString())
+                        else if (ch0IoPos2Text.Text == bit.ToString())
                         {
                             ch0IoPos2Text.ResetText();
                             ch0IoPosColumn[1] = 0;
                             ch0IoPosRow[1] = 0;
                             ch0IoPosOffset[1] = 0;
                         }
-                        else if (ch0IoPos3Text.Text == Cnt.ToString())
+                        else if (ch0IoPos3Text.Text == bit.ToString())
                         {
                             ch0IoPos3Text.ResetText();
                             ch0IoPosColumn[2] = 0;
                             ch0IoPosRow[2] = 0;
                             ch0IoPosOffset[2] = 0;
                         }
-                        else if (ch0IoPos4Text.Text == Cnt.ToString())
+                        else if (ch0IoPos4Text.Text == bit.ToString())
                         {
                             ch0IoPos4Text.ResetText();
                             ch0IoPosColumn[3] = 0;
@@ -503,30 +503,30 @@ namespace IOLCfgTool
                 {
                     // This handles Orange and Aqua cells. The matching slot is released and the
                     // cell is set to Empty.
-                    int Cnt = nOffset + (8 - e.ColumnIndex - 1);
+                    int bit = nOffset + (8 - e.ColumnIndex - 1);
 
-                    if (ch0IoPos1Text.Text == Cnt.ToString())
+                    if (ch0IoPos1Text.Text == bit.ToString())
                     {
                         ch0IoPos1Text.ResetText();
                         ch0IoPosColumn[0] = 0;
                         ch0IoPosRow[0] = 0;
                         ch0IoPosOffset[0] = 0;
                     }
-                    else if (ch0IoPos2Text.Text == Cnt.ToString())
+                    else if (ch0IoPos2Text.Text == bit.ToString())
                     {
                         ch0IoPos2Text.ResetText();
                         ch0IoPosColumn[1] = 0;
                         ch0IoPosRow[1] = 0;
                         ch0IoPosOffset[1] = 0;
                     }
-                    else if (ch0IoPos3Text.Text == Cnt.ToString())
+                    else if (ch0IoPos3Text.Text == bit.ToString())
                     {
                         ch0IoPos3Text.ResetText();
                         ch0IoPosColumn[2] = 0;
                         ch0IoPosRow[2] = 0;
                         ch0IoPosOffset[2] = 0;
                     }
-                    else if (ch0IoPos4Text.Text == Cnt.ToString())
+                    else if (ch0IoPos4Text.Text == bit.ToString())
                     {
                         ch0IoPos4Text.ResetText();
                         ch0IoPosColumn[3] = 0;
@@ -599,38 +599,38 @@ namespace IOLCfgTool
                     ch1Sens1RangeText1.Text != "" &&
                     ch1Sens1RangeText2.Text != "")
                 {
-                    int Cnt = nOffset + (8 - e.ColumnIndex - 1);
+                    int bit = nOffset + (8 - e.ColumnIndex - 1);
                     int Sens1Range1 = int.Parse(ch1Sens1RangeText1.Text);
                     int Sens1Range2 = int.Parse(ch1Sens1RangeText2.Text);
 
-                    if ((Sens1Range1 <= Cnt) && (Sens1Range2 >= Cnt))
+                    if ((Sens1Range1 <= bit) && (Sens1Range2 >= bit))
                     {
                         d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Yellow;
                     }
                     else
                     {
-                        if (ch1IoPos1Text.Text == Cnt.ToString())
+                        if (ch1IoPos1Text.Text == bit.ToString())
                         {
                             ch1IoPos1Text.ResetText();
                             ch1IoPosColumn[0] = 0;
                             ch1IoPosRow[0] = 0;
                             ch1IoPosOffset[0] = 0;
                         }
-                        else if (ch1IoPos2Text.Text == Cnt.ToString())
+                        else if (ch1IoPos2Text.Text == bit.ToString())
                         {
                             ch1IoPos2Text.ResetText();
                             ch1IoPosColumn[1] = 0;
                             ch1IoPosRow[1] = 0;
                             ch1IoPosOffset[1] = 0;
                         }
-                        else if (ch1IoPos3Text.Text == Cnt.ToString())
+                        else if (ch1IoPos3Text.Text == bit.ToString())
                         {
                             ch1IoPos3Text.ResetText();
                             ch1IoPosColumn[2] = 0;
                             ch1IoPosRow[2] = 0;
                             ch1IoPosOffset[2] = 0;
                         }
-                        else if (ch1IoPos4Text.Text == Cnt.ToString())
+                        else if (ch1IoPos4Text.Text == bit.ToString())
                         {
                             ch1IoPos4Text.ResetText();
                             ch1IoPosColumn[3] = 0;
@@ -681,30 +681,30 @@ namespace IOLCfgTool
                 }
                 else
                 {
-                    int Cnt = nOffset + (8 - e.ColumnIndex - 1);
+                    int bit = nOffset + (8 - e.ColumnIndex - 1);
 
-                    if (ch1IoPos1Text.Text == Cnt.ToString())
+                    if (ch1IoPos1Text.Text == bit.ToString())
                     {
                         ch1IoPos1Text.ResetText();
                         ch1IoPosColumn[0] = 0;
                         ch1IoPosRow[0] = 0;
                         ch1IoPosOffset[0] = 0;
                     }
-                    else if (ch1IoPos2Text.Text == Cnt.ToString())
+                    else if (ch1IoPos2Text.Text == bit.ToString())
                     {
                         ch1IoPos2Text.ResetText();
                         ch1IoPosColumn[1] = 0;
                         ch1IoPosRow[1] = 0;
                         ch1IoPosOffset[1] = 0;
                     }
-                    else if (ch1IoPos3Text.Text == Cnt.ToString())
+                    else if (ch1IoPos3Text.Text == bit.ToString())
                     {
                         ch1IoPos3Text.ResetText();
                         ch1IoPosColumn[2] = 0;
                         ch1IoPosRow[2] = 0;
                         ch1IoPosOffset[2] = 0;
                     }
-                    else if (ch1IoPos4Text.Text == Cnt.ToString())
+                    else if (ch1IoPos4Text.Text == bit.ToString())
                     {
                         ch1IoPos4Text.ResetText();
                         ch1IoPosColumn[3] = 0;
