@@ -312,16 +312,16 @@ namespace IOLCfgTool
         }
 
         //IOポイントグリッドの初期化
-        private void InitIoPosGrid(DataGridView dgv, int cnt)
+        private void InitIoPosGrid(DataGridView dgv, int bitNo)
         {
             //IO状態表示のグリッド初期化
             dgv.ColumnHeadersVisible = false;
             //最終行に書き込み
             for (int i = 7; i >= 0; i--)
             {
-                dgv.Rows[0].Cells[i].Value = "b" + cnt.ToString();
+                dgv.Rows[0].Cells[i].Value = "b" + bitNo.ToString();
                 dgv.Rows[0].Cells[i].Style.BackColor = Color.Empty;
-                cnt++;
+                bitNo++;
             }
             // Clearing CurrentCell removes the selection highlight, which would otherwise hide the
             // cell's BackColor.
@@ -329,7 +329,7 @@ namespace IOLCfgTool
         }
 
         //I/OポイントグリッドのIO図の文字色を初期化
-        private void InitGridFontColor(DataGridView dgv, int cnt)
+        private void InitGridFontColor(DataGridView dgv, int bitNo)
         {
             //IO状態表示のグリッド初期化
             dgv.ColumnHeadersVisible = false;
@@ -337,7 +337,7 @@ namespace IOLCfgTool
             for (int i = 7; i >= 0; i--)
             {
                 dgv.Rows[0].Cells[i].Style.ForeColor = Color.Black;
-                cnt++;
+                bitNo++;
             }
             dgv.CurrentCell = null;
         }
