@@ -137,13 +137,13 @@ namespace IOLCfgTool
                     break;
             }
 
-            // ch + 1 gives a one-based slot number; zero entries are skipped. The cast to ushort
+            // slot + 1 gives a one-based slot number; zero entries are skipped. The cast to ushort
             // assumes stored positions fit in 0..65535.
-            for (int ch = 0; ch < ioInfo.position.Count; ch++)
+            for (int slot = 0; slot < ioInfo.position.Count; slot++)
             {
-                if (ioInfo.position[ch] != 0)
+                if (ioInfo.position[slot] != 0)
                 {
-                    ReadCh0IoPosStock(ch + 1, (ushort)ioInfo.position[ch]);
+                    ReadCh0IoPosStock(slot + 1, (ushort)ioInfo.position[slot]);
                 }
             }
 
@@ -285,11 +285,11 @@ namespace IOLCfgTool
             }
 
             // Slot numbers start at 1; stored 0 entries mean empty and are skipped.
-            for (int ch = 0; ch < ioInfo.position.Count; ch++)
+            for (int slot = 0; slot < ioInfo.position.Count; slot++)
             {
-                if (ioInfo.position[ch] != 0)
+                if (ioInfo.position[slot] != 0)
                 {
-                    ReadCh1IoPosStock(ch + 1, (ushort)ioInfo.position[ch]);
+                    ReadCh1IoPosStock(slot + 1, (ushort)ioInfo.position[slot]);
                 }
             }
 
