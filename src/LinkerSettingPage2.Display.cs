@@ -70,14 +70,14 @@ namespace IOLCfgTool
                         // A non-null list here makes IsSettingup report unsaved edits until it is
                         // cleared again.
                         mCh0TemplateOdInfo = new OnRequestDataInfo();
-                        foreach (TemplateDeviceParameter writeList in templateOdInfo.indexList)
+                        foreach (TemplateDeviceParameter templateParam in templateOdInfo.indexList)
                         {
                             ODColumnInfo deviceOdInfo = new ODColumnInfo();
-                            deviceOdInfo.index = writeList.index;
-                            deviceOdInfo.subIndex = writeList.subIndex;
+                            deviceOdInfo.index = templateParam.index;
+                            deviceOdInfo.subIndex = templateParam.subIndex;
                             // The data bytes are appended to the new column's rwData list, so each
                             // entry holds only the bytes of its own template parameter.
-                            deviceOdInfo.rwData.AddRange(writeList.data);
+                            deviceOdInfo.rwData.AddRange(templateParam.data);
                             mCh0TemplateOdInfo.odList.Add(deviceOdInfo);
                         }
                     }
@@ -148,12 +148,12 @@ namespace IOLCfgTool
 					if (templateOdInfo != null)
                     {
                         mCh1TemplateOdInfo = new OnRequestDataInfo();
-                        foreach (TemplateDeviceParameter writeList in templateOdInfo.indexList)
+                        foreach (TemplateDeviceParameter templateParam in templateOdInfo.indexList)
                         {
                             ODColumnInfo deviceOdInfo = new ODColumnInfo();
-                            deviceOdInfo.index = writeList.index;
-                            deviceOdInfo.subIndex = writeList.subIndex;
-                            deviceOdInfo.rwData.AddRange(writeList.data);
+                            deviceOdInfo.index = templateParam.index;
+                            deviceOdInfo.subIndex = templateParam.subIndex;
+                            deviceOdInfo.rwData.AddRange(templateParam.data);
                             mCh1TemplateOdInfo.odList.Add(deviceOdInfo);
                         }
 
