@@ -862,17 +862,17 @@ namespace IOLCfgTool
 
             // Both check states are mapped to 0/1 and compared, so a toggle alone counts as an
             // edit.
-            int pdCheck0 = mNowSet2Info.ch0Pd1ChackBox ? 1 : 0;
-            int sensCheck0 = ch0SensCheck.Checked ? 1 : 0;
-            if (pdCheck0 != sensCheck0) { return true; }
+            int storedPd1Check = mNowSet2Info.ch0Pd1ChackBox ? 1 : 0;
+            int shownPd1Check = ch0SensCheck.Checked ? 1 : 0;
+            if (storedPd1Check != shownPd1Check) { return true; }
 
             string s2 = (0 != mNowSet2Info.ch0Pd2StartPos) ? (mNowSet2Info.ch0Pd2StartPos - 1).ToString() : "";
             string e2 = (0 != mNowSet2Info.ch0Pd2EndPos) ? (mNowSet2Info.ch0Pd2EndPos - 1).ToString() : "";
             if ((s2 != ch0SensBitRangeText1.Text) || (e2 != ch0SensBitRangeText2.Text)) { return true; }
 
-            int pdCheck1 = mNowSet2Info.ch0Pd2ChackBox ? 1 : 0;
-            int sensCheck1 = ch0SensBitCheck.Checked ? 1 : 0;
-            if (pdCheck1 != sensCheck1) { return true; }
+            int storedPd2Check = mNowSet2Info.ch0Pd2ChackBox ? 1 : 0;
+            int shownPd2Check = ch0SensBitCheck.Checked ? 1 : 0;
+            if (storedPd2Check != shownPd2Check) { return true; }
             return false;
         }
 
@@ -885,18 +885,18 @@ namespace IOLCfgTool
             string e1 = (0 != mNowSet2Info.ch1Pd1EndPos) ? (mNowSet2Info.ch1Pd1EndPos - 1).ToString() : "";
             if ((s1 != ch1Sens1RangeText1.Text) || (e1 != ch1Sens1RangeText2.Text)) { return true; }
 
-            int pdCheck0 = mNowSet2Info.ch1Pd1ChackBox ? 1 : 0;
-            int sensCheck0 = ch1SensCheck.Checked ? 1 : 0;
-            if (pdCheck0 != sensCheck0) { return true; }
+            int storedPd1Check = mNowSet2Info.ch1Pd1ChackBox ? 1 : 0;
+            int shownPd1Check = ch1SensCheck.Checked ? 1 : 0;
+            if (storedPd1Check != shownPd1Check) { return true; }
 
 
             string s2 = (0 != mNowSet2Info.ch1Pd2StartPos) ? (mNowSet2Info.ch1Pd2StartPos - 1).ToString() : "";
             string e2 = (0 != mNowSet2Info.ch1Pd2EndPos) ? (mNowSet2Info.ch1Pd2EndPos - 1).ToString() : "";
             if ((s2 != ch1SensBitRangeText1.Text) || (e2 != ch1SensBitRangeText2.Text)) { return true; }
 
-            int pdCheck1 = mNowSet2Info.ch1Pd2ChackBox ? 1 : 0;
-            int sensCheck1 = ch1SensBitCheck.Checked ? 1 : 0;
-            if (pdCheck1 != sensCheck1) { return true; }
+            int storedPd2Check = mNowSet2Info.ch1Pd2ChackBox ? 1 : 0;
+            int shownPd2Check = ch1SensBitCheck.Checked ? 1 : 0;
+            if (storedPd2Check != shownPd2Check) { return true; }
             return false;
         }
 
