@@ -116,8 +116,7 @@ namespace IOLCfgTool
         {
             int nMinIndex;
             int nMaxIndex;
-            int t = 8 - (nColumn + 1);
-            int nCheckIndex = nOffset + t;
+            int nCheckIndex = nOffset + (8 - (nColumn + 1));
 
             if (nOffset == 0)
             {
