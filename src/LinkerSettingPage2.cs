@@ -10,7 +10,7 @@ namespace IOLCfgTool
     public partial class LinkerSettingPage2 : UserControl
     {
         /// <summary>
-        /// Runs when the page loads. It takes the stored setting for this unit and start I/O number
+        /// Not called from anywhere. It takes the stored setting for this unit and start I/O number
         /// and shows it. Only when every field is still blank does it read the setting from the
         /// device.
         /// </summary>
