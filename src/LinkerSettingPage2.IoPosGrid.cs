@@ -345,11 +345,11 @@ namespace IOLCfgTool
         //Ch0IOポイント選択
         private int SelectCh0IoPosGrid(object sender, DataGridViewCellEventArgs e, int nOffset)
         {
-            DataGridView d = (DataGridView)sender;
+            DataGridView grid = (DataGridView)sender;
             // Clearing CurrentCell here stops the grid's selection colour from covering the Aqua
             // that is set below.
-            d.CurrentCell = null;
-            if (Color.Empty == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+            grid.CurrentCell = null;
+            if (Color.Empty == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
             {
                 //選択された
                 if (mCh0IoPos.Count >= mCh0IoPosMax + 1) { return 0; };
@@ -391,13 +391,13 @@ namespace IOLCfgTool
                 };
 
                 //選択されたビット状態を変更
-                d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
+                grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
             }
             else
             {
                 // A Yellow cell lies in a sensing 1 range and cannot be selected or cleared from
                 // here.
-                if (Color.Yellow == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+                if (Color.Yellow == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
                 {
                     //黄色（調整不可）は変更不可
                     return 0;
@@ -421,7 +421,7 @@ namespace IOLCfgTool
                     {
                         // A cell inside sensing 1 goes back to Yellow when released, not Empty, so
                         // its range colour is restored.
-                        d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Yellow;
+                        grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Yellow;
                     }
                     else
                     {
@@ -455,10 +455,10 @@ namespace IOLCfgTool
                             ch0IoPosRow[3] = 0;
                             ch0IoPosOffset[3] = 0;
                         };
-                        d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
+                        grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
                     };
                 }
-                else if (Color.Salmon == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+                else if (Color.Salmon == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
                 {
                     // A Salmon cell may still be reserved, under the same count limit that applies
                     // to an Empty cell.
@@ -497,7 +497,7 @@ namespace IOLCfgTool
                     };
 
                     //選択されたビット状態を変更
-                    d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
+                    grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
                 }
                 else
                 {
@@ -533,7 +533,7 @@ namespace IOLCfgTool
                         ch0IoPosRow[3] = 0;
                         ch0IoPosOffset[3] = 0;
                     };
-                    d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
+                    grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
                 };
             }
             return 1;
@@ -542,9 +542,9 @@ namespace IOLCfgTool
         //Ch1IOポイント選択
         private int SelectCh1IoPosGrid(object sender, DataGridViewCellEventArgs e, int nOffset)
         {
-            DataGridView d = (DataGridView)sender;
-            d.CurrentCell = null;
-            if (Color.Empty == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+            DataGridView grid = (DataGridView)sender;
+            grid.CurrentCell = null;
+            if (Color.Empty == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
             {
                 //選択された
                 if (mCh1IoPos.Count >= mCh1IoPosMax + 1) { return 0; };
@@ -582,11 +582,11 @@ namespace IOLCfgTool
                 };
 
                 //選択されたビット状態を変更
-                d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
+                grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
             }
             else
             {
-                if (Color.Yellow == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+                if (Color.Yellow == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
                 {
                     //黄色（調整不可）は変更不可
                     return 0;
@@ -605,7 +605,7 @@ namespace IOLCfgTool
 
                     if ((Sens1Range1 <= bit) && (Sens1Range2 >= bit))
                     {
-                        d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Yellow;
+                        grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Yellow;
                     }
                     else
                     {
@@ -637,10 +637,10 @@ namespace IOLCfgTool
                             ch1IoPosRow[3] = 0;
                             ch1IoPosOffset[3] = 0;
                         };
-                        d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
+                        grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
                     };
                 }
-                else if (Color.Salmon == d[e.ColumnIndex, e.RowIndex].Style.BackColor)
+                else if (Color.Salmon == grid[e.ColumnIndex, e.RowIndex].Style.BackColor)
                 {
                     if (mCh1IoPos.Count >= mCh1IoPosMax + 1) { return 0; };
                     if (ch1IoPos1Radio.Checked)
@@ -677,7 +677,7 @@ namespace IOLCfgTool
                     };
 
                     //選択されたビット状態を変更
-                    d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
+                    grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Aqua;
                 }
                 else
                 {
@@ -711,7 +711,7 @@ namespace IOLCfgTool
                         ch1IoPosRow[3] = 0;
                         ch1IoPosOffset[3] = 0;
                     };
-                    d[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
+                    grid[e.ColumnIndex, e.RowIndex].Style.BackColor = Color.Empty;
                 };
             }
             return 1;
