@@ -748,7 +748,7 @@ namespace IOLCfgTool
         /// share bit 5, so the result is true. Bit 0 is a valid bound; a negative bound (-1 means
         /// "no range") returns false. The four tests cover either range holding an end of the other.
         /// </summary>
-        private bool CheckSensRange(int sens1Range1, int sens1Range2, int sens2Range1, int sens2Range2)
+        private bool SensRangesOverlap(int sens1Range1, int sens1Range2, int sens2Range1, int sens2Range2)
         {
             if (sens1Range1 < 0 || sens1Range2 < 0 || sens2Range1 < 0 || sens2Range2 < 0) { return false; };
             if (sens1Range1 <= sens2Range1 && sens1Range2 >= sens2Range1) { return true; };
