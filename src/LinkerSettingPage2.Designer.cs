@@ -116,8 +116,7 @@ namespace IOLCfgTool
         {
             int nMinIndex;
             int nMaxIndex;
-            int t = 8 - (nColumn + 1);
-            int nCheckIndex = nOffset + t;
+            int nCheckIndex = nOffset + (8 - (nColumn + 1));
 
             if (nOffset == 0)
             {
@@ -505,7 +504,7 @@ namespace IOLCfgTool
                     ProcessingMessage.Instance.EnabledControl = true;
                     ProcessingMessage.Instance.Visible = false;
 
-                    if (functionReturnCode == 11)
+                    if (functionReturnCode == (int)SequencerManager.EnumResult.TIMEOUT_ERR)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT, Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
@@ -943,9 +942,9 @@ namespace IOLCfgTool
             this.ch0SensBitRangeText1.MaxLength = 2;
             this.ch0SensBitRangeText1.Name = "ch0SensBitRangeText1";
             this.ch0SensBitRangeText1.ReadOnly = true;
-            this.ch0SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0Sens2RangeText1_KeyDown);
-            this.ch0SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0Sens2RangeText1_KeyPress);
-            this.ch0SensBitRangeText1.Leave += new System.EventHandler(this.ch0Sens2RangeText1_Leave);
+            this.ch0SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0SensBitRangeText1_KeyDown);
+            this.ch0SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0SensBitRangeText1_KeyPress);
+            this.ch0SensBitRangeText1.Leave += new System.EventHandler(this.ch0SensBitRangeText1_Leave);
             // 
             // ch0SensBitLabel
             // 
@@ -958,9 +957,9 @@ namespace IOLCfgTool
             this.ch0SensBitRangeText2.MaxLength = 2;
             this.ch0SensBitRangeText2.Name = "ch0SensBitRangeText2";
             this.ch0SensBitRangeText2.ReadOnly = true;
-            this.ch0SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0Sens2RangeText2_KeyDown);
-            this.ch0SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0Sens2RangeText2_KeyPress);
-            this.ch0SensBitRangeText2.Leave += new System.EventHandler(this.ch0Sens2RangeText2_Leave);
+            this.ch0SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch0SensBitRangeText2_KeyDown);
+            this.ch0SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch0SensBitRangeText2_KeyPress);
+            this.ch0SensBitRangeText2.Leave += new System.EventHandler(this.ch0SensBitRangeText2_Leave);
             // 
             // ch0InLedLabel
             // 
@@ -1288,9 +1287,9 @@ namespace IOLCfgTool
             this.ch1SensBitRangeText1.MaxLength = 2;
             this.ch1SensBitRangeText1.Name = "ch1SensBitRangeText1";
             this.ch1SensBitRangeText1.ReadOnly = true;
-            this.ch1SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1Sens2RangeText1_KeyDown);
-            this.ch1SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1Sens2RangeText1_KeyPress);
-            this.ch1SensBitRangeText1.Leave += new System.EventHandler(this.ch1Sens2RangeText1_Leave);
+            this.ch1SensBitRangeText1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1SensBitRangeText1_KeyDown);
+            this.ch1SensBitRangeText1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1SensBitRangeText1_KeyPress);
+            this.ch1SensBitRangeText1.Leave += new System.EventHandler(this.ch1SensBitRangeText1_Leave);
             // 
             // ch1SensBitLabel
             // 
@@ -1303,9 +1302,9 @@ namespace IOLCfgTool
             this.ch1SensBitRangeText2.MaxLength = 2;
             this.ch1SensBitRangeText2.Name = "ch1SensBitRangeText2";
             this.ch1SensBitRangeText2.ReadOnly = true;
-            this.ch1SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1Sens2RangeText2_KeyDown);
-            this.ch1SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1Sens2RangeText2_KeyPress);
-            this.ch1SensBitRangeText2.Leave += new System.EventHandler(this.ch1Sens2RangeText2_Leave);
+            this.ch1SensBitRangeText2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ch1SensBitRangeText2_KeyDown);
+            this.ch1SensBitRangeText2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.ch1SensBitRangeText2_KeyPress);
+            this.ch1SensBitRangeText2.Leave += new System.EventHandler(this.ch1SensBitRangeText2_Leave);
             // 
             // ch1InLedLabel
             // 

@@ -10,7 +10,7 @@ namespace IOLCfgTool
     public partial class LinkerSettingPage2 : UserControl
     {
         /// <summary>
-        /// Runs when the page loads. It takes the stored setting for this unit and start I/O number
+        /// Not called from anywhere. It takes the stored setting for this unit and start I/O number
         /// and shows it. Only when every field is still blank does it read the setting from the
         /// device.
         /// </summary>
@@ -67,10 +67,10 @@ namespace IOLCfgTool
                     {
                         Communication.ProcessingMessage.Instance.EnabledControl = true;
                         Communication.ProcessingMessage.Instance.Visible = false;
-                        // Return code 11 gets its own timeout message. It must be tested before
+                        // TIMEOUT_ERR gets its own timeout message. It must be tested before
                         // the general non-zero check, or it would show the generic read error
                         // instead.
-                        if (11 == ret)
+                        if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                         {
                             MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                                 Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -330,7 +330,7 @@ namespace IOLCfgTool
 
         }
 
-        private void ch0Sens2RangeText1_KeyDown(object sender, KeyEventArgs e)
+        private void ch0SensBitRangeText1_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -342,7 +342,7 @@ namespace IOLCfgTool
         /// Only digits and backspace get through. Every other key is marked handled and never
         /// reaches the text box. Pasted text does not go through this handler.
         /// </summary>
-        private void ch0Sens2RangeText1_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch0SensBitRangeText1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -353,14 +353,14 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText1_Leave(object sender, EventArgs e)
+        private void ch0SensBitRangeText1_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(0, ch0Sens1RangeText1, ch0Sens1RangeText2,
                 ch0SensBitRangeText1, ch0SensBitRangeText2, ch0SensCheck, ch0SensBitCheck);
             ChangeIoPosGrid(0, mCh0IoPos);
         }
 
-        private void ch0Sens2RangeText2_KeyDown(object sender, KeyEventArgs e)
+        private void ch0SensBitRangeText2_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -368,7 +368,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText2_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch0SensBitRangeText2_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -379,7 +379,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch0Sens2RangeText2_Leave(object sender, EventArgs e)
+        private void ch0SensBitRangeText2_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(0, ch0Sens1RangeText1, ch0Sens1RangeText2,
                 ch0SensBitRangeText1, ch0SensBitRangeText2, ch0SensCheck, ch0SensBitCheck);
@@ -427,7 +427,7 @@ namespace IOLCfgTool
             ChangeIoPosGrid(1, mCh1IoPos);
         }
 
-        private void ch1Sens2RangeText1_KeyDown(object sender, KeyEventArgs e)
+        private void ch1SensBitRangeText1_KeyDown(object sender, KeyEventArgs e)
         {
             if (Keys.Return == e.KeyCode)
             {
@@ -435,7 +435,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText1_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch1SensBitRangeText1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if ('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -446,14 +446,14 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText1_Leave(object sender, EventArgs e)
+        private void ch1SensBitRangeText1_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(1, ch1Sens1RangeText1, ch1Sens1RangeText2,
                 ch1SensBitRangeText1, ch1SensBitRangeText2, ch1SensCheck, ch1SensBitCheck);
             ChangeIoPosGrid(1, mCh1IoPos);
         }
 
-        private void ch1Sens2RangeText2_KeyDown(object sender, KeyEventArgs e)
+        private void ch1SensBitRangeText2_KeyDown(object sender, KeyEventArgs e)
         {
             if(Keys.Return == e.KeyCode)
             {
@@ -461,7 +461,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText2_KeyPress(object sender, KeyPressEventArgs e)
+        private void ch1SensBitRangeText2_KeyPress(object sender, KeyPressEventArgs e)
         {
             if('0' <= e.KeyChar && '9' >= e.KeyChar)
             {
@@ -472,7 +472,7 @@ namespace IOLCfgTool
             }
         }
 
-        private void ch1Sens2RangeText2_Leave(object sender, EventArgs e)
+        private void ch1SensBitRangeText2_Leave(object sender, EventArgs e)
         {
             DisableIoPosGrid(1, ch1Sens1RangeText1, ch1Sens1RangeText2,
                 ch1SensBitRangeText1, ch1SensBitRangeText2, ch1SensCheck, ch1SensBitCheck);
@@ -520,9 +520,9 @@ namespace IOLCfgTool
                 {
                     Communication.ProcessingMessage.Instance.EnabledControl = true;
                     Communication.ProcessingMessage.Instance.Visible = false;
-                    // As in the load path, 11 is tested before the general non-zero check so the
+                    // As in the load path, TIMEOUT_ERR is tested before the general non-zero check so the
                     // timeout message wins.
-                    if (11 == ret)
+                    if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                             Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -779,9 +779,9 @@ namespace IOLCfgTool
                 {
                     Communication.ProcessingMessage.Instance.EnabledControl = true;
                     Communication.ProcessingMessage.Instance.Visible = false;
-                    // The timeout code 11 is handled before the generic write failure, as in the
+                    // The timeout code TIMEOUT_ERR is handled before the generic write failure, as in the
                     // read paths.
-                    if (11 == ret)
+                    if ((int)Communication.SequencerManager.EnumResult.TIMEOUT_ERR == ret)
                     {
                         MessageBox.Show(this, Resource.IDS_ERR_ASLINK_MASTER_INQUIRY_TIMEOUT,
                             Resource.IDS_TITLE_PARAMETER_LIST_MESSAGE, MessageBoxButtons.OK, MessageBoxIcon.Error);

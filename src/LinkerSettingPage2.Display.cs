@@ -27,8 +27,8 @@ namespace IOLCfgTool
             TemplateIoInfo targetInfo;
             TemplateOnRequestDataInfo templateOdInfo;
             // The result is compared against codes from both BackupRestoreManager and
-            // MasterManager, so those enums must not reuse each other's values.
-            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID); ;
+            // SequencerManager, so those enums must not reuse each other's values.
+            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID);
             switch (result)
             {
 
@@ -70,14 +70,14 @@ namespace IOLCfgTool
                         // A non-null list here makes IsSettingup report unsaved edits until it is
                         // cleared again.
                         mCh0TemplateOdInfo = new OnRequestDataInfo();
-                        foreach (TemplateDeviceParameter writeList in templateOdInfo.indexList)
+                        foreach (TemplateDeviceParameter templateParam in templateOdInfo.indexList)
                         {
                             ODColumnInfo deviceOdInfo = new ODColumnInfo();
-                            deviceOdInfo.index = writeList.index;
-                            deviceOdInfo.subIndex = writeList.subIndex;
+                            deviceOdInfo.index = templateParam.index;
+                            deviceOdInfo.subIndex = templateParam.subIndex;
                             // The data bytes are appended to the new column's rwData list, so each
                             // entry holds only the bytes of its own template parameter.
-                            deviceOdInfo.rwData.AddRange(writeList.data);
+                            deviceOdInfo.rwData.AddRange(templateParam.data);
                             mCh0TemplateOdInfo.odList.Add(deviceOdInfo);
                         }
                     }
@@ -111,7 +111,7 @@ namespace IOLCfgTool
 
             TemplateIoInfo targetInfo;
             TemplateOnRequestDataInfo templateOdInfo;
-            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID); ;
+            int result = BackupRestoreManager.Instance.RestoreCfgTemplateInfo(fileName, out targetInfo, out templateOdInfo, mUnitID);
             switch (result)
             {
 
@@ -148,12 +148,12 @@ namespace IOLCfgTool
 					if (templateOdInfo != null)
                     {
                         mCh1TemplateOdInfo = new OnRequestDataInfo();
-                        foreach (TemplateDeviceParameter writeList in templateOdInfo.indexList)
+                        foreach (TemplateDeviceParameter templateParam in templateOdInfo.indexList)
                         {
                             ODColumnInfo deviceOdInfo = new ODColumnInfo();
-                            deviceOdInfo.index = writeList.index;
-                            deviceOdInfo.subIndex = writeList.subIndex;
-                            deviceOdInfo.rwData.AddRange(writeList.data);
+                            deviceOdInfo.index = templateParam.index;
+                            deviceOdInfo.subIndex = templateParam.subIndex;
+                            deviceOdInfo.rwData.AddRange(templateParam.data);
                             mCh1TemplateOdInfo.odList.Add(deviceOdInfo);
                         }
 
@@ -256,7 +256,7 @@ namespace IOLCfgTool
                                 // the blank state from before the read.
                                 return;
                             }
-							else if (ret != (int)BackupRestoreManager.EnumResult.SUCCESS)
+							else if (ret != (int)SequencerManager.EnumResult.SUCCESS)
 							{
 								using (Form parent = new Form())
 								{
