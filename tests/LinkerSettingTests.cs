@@ -225,7 +225,7 @@ namespace IOLCfgTool.Tests
         [Fact]
         public void TemplateImport_FillsChannelGroup_NonTemplateRefused()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "wt5-template-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(Path.GetTempPath(), "iolcfg-template-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string template = Path.Combine(dir, "template.cfg");
             string other = Path.Combine(dir, "other.cfg");
